@@ -135,10 +135,10 @@ namespace GARVIVEX.SoftwareRegistry.Decryption
 
                 sudKeys = regEditSCRS.GetSubKeyNames();
 
-                // Matching is an exact, case-sensitive string compare against the child key names.
+                // Matching ignores case, as Windows key names do (Mono's file-backed store lower-cases them).
                 foreach (string subkeyName in sudKeys)
                 {
-                    if (subkeyName == decryptSettings.DecryptKey)
+                    if (string.Equals(subkeyName, decryptSettings.DecryptKey, StringComparison.OrdinalIgnoreCase))
                     {
                         isFind = true;
 
