@@ -8,7 +8,7 @@ namespace BellaVia
 	/// <summary>
 	/// Owns a native GeoidDB in a 768-byte buffer, holding the pointer returned by Module1.iz.
 	/// </summary>
-	public class GeoidDBCLR : IDisposable
+	public partial class GeoidDBCLR : IDisposable
 	{
 		private unsafe GeoidDB* m_pGeoidDB;
 

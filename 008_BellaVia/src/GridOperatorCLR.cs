@@ -70,6 +70,8 @@ namespace BellaVia
 				if (ptr != null)
 				{
 					Module1.io(ptr);
+					Module1.delete((void*)ptr);
+					this.gridOperator = null;
 				}
 			}
 		}

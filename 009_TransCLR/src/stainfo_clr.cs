@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-public unsafe class stainfo_clr:IDisposable
+public unsafe partial class stainfo_clr:IDisposable
 {
     public unsafe stainfo* m_sta;
     private unsafe void ReleaseStation()
@@ -18,7 +18,7 @@ public unsafe class stainfo_clr:IDisposable
             capacity = (stainfo*)((byte*)station + 20);
             if (16u <= (uint)(*(int*)capacity))
             {
-                Module1.delete(*(int*)station);
+                Module1.delete(*(void**)station);
             }
             *(int*)capacity = 15;
             *(int*)((byte*)station + 16) = 0;

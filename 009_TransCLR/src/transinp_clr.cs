@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// Owns the native block at m_ipt. Every member reads or writes fixed byte offsets in it, so those
 /// offsets must match the native layout.
 /// </summary>
-public class transinp_clr:IDisposable
+public partial class transinp_clr:IDisposable
 {
         public unsafe transinp* m_ipt;
         private unsafe void ReleaseNative()
@@ -17,7 +17,7 @@ public class transinp_clr:IDisposable
                 int *capacity = (int*)((nint)native + (nint)20);
                 if ((uint)16 <= (uint)(*capacity))
                 {
-                    Module1.delete(*(int*)native);
+                    Module1.delete(*(void**)native);
                 }
                 *capacity = 15;
                 *(int*)((nint)native + (nint)16) = 0;

@@ -7,7 +7,7 @@ namespace branoVio
 	/// <summary>
 	/// Holds no native memory, so Dispose has nothing to release.
 	/// </summary>
-	public class BranoVio : IDisposable
+	public partial class BranoVio : IDisposable
 	{
 		public BranoVio()
 		{

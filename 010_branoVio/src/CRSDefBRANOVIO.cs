@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace branoVio
 {
-	public class CRSDefBRANOVIO : IDisposable
+	public partial class CRSDefBRANOVIO : IDisposable
 	{
 		/// <summary>
 		/// Creates every part, so none of the four part fields is null after construction.

@@ -7,7 +7,7 @@ namespace branoVio
     /// Owns two ellipsoid wrappers and one datum shift wrapper, each holding its own native record.
     /// Disposing the datum disposes all three.
     /// </summary>
-    public class DatumBRANOVIO : IDisposable
+    public partial class DatumBRANOVIO : IDisposable
     {
         #region Constructors
 

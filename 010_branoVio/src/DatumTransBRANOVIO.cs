@@ -92,10 +92,10 @@ namespace branoVio
         public unsafe int rotationDirection
         {
             get
-            { return *(int*)((int)(m_pDatumTransZALNOLOR) + 4); }
+            { return *(int*)((nint)(m_pDatumTransZALNOLOR) + 4); }
 
             set
-            { *(int *)((int)(m_pDatumTransZALNOLOR) + 4) = value; }
+            { *(int *)((nint)(m_pDatumTransZALNOLOR) + 4) = value; }
         }
 
         /// <summary>
@@ -105,91 +105,91 @@ namespace branoVio
         public unsafe double dx
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 8); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 8); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 8) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 8) = value; }
         }
 
         public unsafe double dy
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 16);  }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 16);  }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 16) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 16) = value; }
         }
 
         public unsafe double dz
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 24); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 24); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 24) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 24) = value; }
         }
 
         public unsafe double rx
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 32); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 32); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 32) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 32) = value; }
         }
 
         public unsafe double ry
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 40); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 40); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 40) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 40) = value; }
         }
 
         public unsafe double rz
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 48); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 48); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 48) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 48) = value; }
         }
 
         public unsafe double xp
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 56);  }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 56);  }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 56) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 56) = value; }
         }
 
         public unsafe double yp
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 64);  }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 64);  }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 64) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 64) = value; }
         }
 
         public unsafe double zp
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 72);  }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 72);  }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 72) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 72) = value; }
         }
 
         public unsafe double scale
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 80); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 80); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 80) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 80) = value; }
         }
 
         /// <summary>
@@ -199,64 +199,64 @@ namespace branoVio
         public unsafe double dxdot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 88); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 88); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 88) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 88) = value; }
         }
 
         public unsafe double dydot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 96); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 96); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 96) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 96) = value; }
         }
 
         public unsafe double dzdot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 104); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 104); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 104) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 104) = value; }
         }
 
         public unsafe double rxdot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 112); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 112); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 112) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 112) = value; }
         }
 
         public unsafe double rydot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 120); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 120); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 120) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 120) = value; }
         }
 
         public unsafe double rzdot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 128); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 128); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 128) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 128) = value; }
         }
 
         public unsafe double scaledot
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 136); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 136); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 136) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 136) = value; }
         }
 
         /// <summary>
@@ -265,10 +265,10 @@ namespace branoVio
         public unsafe double t0
         {
             get
-            { return *(double*)((int)(m_pDatumTransZALNOLOR) + 144); }
+            { return *(double*)((nint)(m_pDatumTransZALNOLOR) + 144); }
 
             set
-            { *(double*)((int)(m_pDatumTransZALNOLOR) + 144) = value; }
+            { *(double*)((nint)(m_pDatumTransZALNOLOR) + 144) = value; }
         }
 
         #endregion

@@ -66,17 +66,17 @@ namespace branoVio
             if (temp != null)
             {
                 pEllipsoidZALNOLOR = temp;
-                h = (std.h*)((int)pEllipsoidZALNOLOR + 12);
+                h = (std.h*)((nint)pEllipsoidZALNOLOR + 12);
 
                 // The int at slot offset 20 must be read before it is overwritten below. When it
-                // is 16 or more, the int at the start of the slot is passed to delete.
-                if (16U <= *(int*)((int)(h) + 20))
+                // is 16 or more, the pointer at the start of the slot is passed to delete.
+                if (16U <= *(int*)((nint)(h) + 20))
                 {
-                    branoVio.Module1.delete(*(int*)h);
+                    branoVio.Module1.delete(*(void**)h);
                 }
 
-                *(int*)((int)(h) + 20) = 15;
-                *(int*)((int)(h) + 16) = 0;
+                *(int*)((nint)(h) + 20) = 15;
+                *(int*)((nint)(h) + 16) = 0;
                 *(sbyte*)h = 0;
                 
                 // By now the slot holds 15 at +20, 0 at +16 and a zero first byte. The field is
@@ -106,11 +106,11 @@ namespace branoVio
         {
             get
             {
-                return *(int*)((int)(this.m_pEllipsoidZALNOLOR) + 4);
+                return *(int*)((nint)(this.m_pEllipsoidZALNOLOR) + 4);
             }
             set
             {
-                *(int*)((int)(m_pEllipsoidZALNOLOR) + 4) = value;
+                *(int*)((nint)(m_pEllipsoidZALNOLOR) + 4) = value;
             }
         }
 
@@ -118,11 +118,11 @@ namespace branoVio
         {
             get
             {
-                return *(int*)((int)(this.m_pEllipsoidZALNOLOR) + 8);
+                return *(int*)((nint)(this.m_pEllipsoidZALNOLOR) + 8);
             }
             set
             {
-                *(int*)((int)(this.m_pEllipsoidZALNOLOR) + 8) = value;
+                *(int*)((nint)(this.m_pEllipsoidZALNOLOR) + 8) = value;
             }
         }
 
@@ -130,11 +130,11 @@ namespace branoVio
         {
             get
             {
-                return *(double*)((int)(m_pEllipsoidZALNOLOR) + 40);
+                return *(double*)((nint)(m_pEllipsoidZALNOLOR) + 40);
             }
             set
             {
-                *(double*)((int)(m_pEllipsoidZALNOLOR) + 40) = value;
+                *(double*)((nint)(m_pEllipsoidZALNOLOR) + 40) = value;
             }
         }
 
@@ -142,16 +142,16 @@ namespace branoVio
         {
             get
             {
-                return *(double*)((int)(m_pEllipsoidZALNOLOR) + 48);
+                return *(double*)((nint)(m_pEllipsoidZALNOLOR) + 48);
             }
             set
             {
-                *(double*)((int)(m_pEllipsoidZALNOLOR) + 48) = value;
+                *(double*)((nint)(m_pEllipsoidZALNOLOR) + 48) = value;
             }
         }
         #endregion
 
-        #region Setter-only Properties
+        #region String Properties
 
     /// <summary>
         ///EllipsoidBRANOVIO::name::set(string name)
@@ -159,6 +159,7 @@ namespace branoVio
         public unsafe string name
 		{
 			//EllipsoidBRANOVIO::name::set(System::String ^name)
+			get { return branoVio.Module1.GetString((std.h*)((nint)(m_pEllipsoidZALNOLOR) + 12)); }
 			set
 			{
 				if (! (value == null))
@@ -168,7 +169,7 @@ namespace branoVio
 					std.h* strPtr;
 
 					// This is the same slot that Dispose_nativeMemory resets by hand.
-					strPtr = (std.h*)((int)(m_pEllipsoidZALNOLOR) + 12);
+					strPtr = (std.h*)((nint)(m_pEllipsoidZALNOLOR) + 12);
 
 					sbyte *temp;
 

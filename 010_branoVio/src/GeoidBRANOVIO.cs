@@ -99,22 +99,22 @@ namespace branoVio
 		{
 			//int GeoidBRANOVIO::rows::get()
 			get
-			{	return *(int *)((int)(m_pGeoidZALNOLOR) + 60);  }
+			{	return *(int *)((nint)(m_pGeoidZALNOLOR) + 60);  }
 
             //void GeoidBRANOVIO::rows::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pGeoidZALNOLOR) + 60) = value;  }
+			{	*(int *)((nint)(m_pGeoidZALNOLOR) + 60) = value;  }
 		}
 
         public unsafe int cols
 		{
 			//int GeoidBRANOVIO::cols::get()
 			get
-			{	return *(int *)((int)(m_pGeoidZALNOLOR) + 64);  }
+			{	return *(int *)((nint)(m_pGeoidZALNOLOR) + 64);  }
 
             //void GeoidBRANOVIO::cols::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pGeoidZALNOLOR) + 64) = value;  }
+			{	*(int *)((nint)(m_pGeoidZALNOLOR) + 64) = value;  }
 		}
 
 
@@ -122,33 +122,33 @@ namespace branoVio
 		{
 			//int GeoidBRANOVIO::type::get()
 			get
-			{	return *(int *)((int)(m_pGeoidZALNOLOR) + 68); }
+			{	return *(int *)((nint)(m_pGeoidZALNOLOR) + 68); }
 
             //void GeoidBRANOVIO::type::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pGeoidZALNOLOR) + 68) = value; }
+			{	*(int *)((nint)(m_pGeoidZALNOLOR) + 68) = value; }
 		}
 
         public unsafe int heightIndicator
 		{
             //int GeoidBRANOVIO::heightIndicator::get()
 			get
-			{	return *(int *)((int)(m_pGeoidZALNOLOR) + 72);}
+			{	return *(int *)((nint)(m_pGeoidZALNOLOR) + 72);}
 
             //void GeoidBRANOVIO::heightIndicator::set(int val_ZALNOLOR)
             set
-            { *(int*)((int)(m_pGeoidZALNOLOR) + 72) = value; }
+            { *(int*)((nint)(m_pGeoidZALNOLOR) + 72) = value; }
 		}
 
 		public unsafe int interpMethod
 		{
 			//int GeoidBRANOVIO::interpMethod::get()
             get
-            { return *(int*)((int)(m_pGeoidZALNOLOR) + 76); }
+            { return *(int*)((nint)(m_pGeoidZALNOLOR) + 76); }
 
             //void GeoidBRANOVIO::interpMethod::set(int val_ZALNOLOR)
             set
-			{ *(int*)((int)(m_pGeoidZALNOLOR) + 76) = value; }
+			{ *(int*)((nint)(m_pGeoidZALNOLOR) + 76) = value; }
 		}
 
         /// <summary>
@@ -158,22 +158,22 @@ namespace branoVio
 		{
 			//int GeoidBRANOVIO::plusFlag::get()
             get
-            { return *(int*)((int)(m_pGeoidZALNOLOR) + 84);}
+            { return *(int*)((nint)(m_pGeoidZALNOLOR) + 84);}
 
             //void GeoidBRANOVIO::plusFlag::set(int val_ZALNOLOR)
 			set
-			{ *(int*)((int)(m_pGeoidZALNOLOR) + 84) = value;  }
+			{ *(int*)((nint)(m_pGeoidZALNOLOR) + 84) = value;  }
 		}
 
         public unsafe int windows
 		{
 			//int GeoidBRANOVIO::windows::get()
 			get
-			{	return *(int *)((int)(m_pGeoidZALNOLOR) + 80);  }
+			{	return *(int *)((nint)(m_pGeoidZALNOLOR) + 80);  }
 
             //void GeoidBRANOVIO::windows::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pGeoidZALNOLOR) + 80) = value;}
+			{	*(int *)((nint)(m_pGeoidZALNOLOR) + 80) = value;}
 		}
 
         /// <summary>
@@ -184,77 +184,77 @@ namespace branoVio
 		{
 			//double GeoidBRANOVIO::minLat::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 88);}
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 88);}
 
             //void GeoidBRANOVIO::minLat::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 88) = value;}
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 88) = value;}
 		}
 
         public unsafe double maxLat
 		{
 			//double GeoidBRANOVIO::maxLat::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 96);  }
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 96);  }
 
             //void GeoidBRANOVIO::maxLat::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 96) = value;  }
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 96) = value;  }
 		}
 
         public unsafe double minLon
 		{
 			//double GeoidBRANOVIO::minLon::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 104);}
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 104);}
 
             //void GeoidBRANOVIO::minLon::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 104) = value;	}
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 104) = value;	}
 		}
 
         public unsafe double maxLon
 		{
 			//double GeoidBRANOVIO::maxLon::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 112);  }
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 112);  }
 
             //void GeoidBRANOVIO::maxLon::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 112) = value;  }
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 112) = value;  }
 		}
 
         public unsafe double resLat
 		{
 			//double GeoidBRANOVIO::resLat::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 120);  }
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 120);  }
 
             //void GeoidBRANOVIO::resLat::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 120) = value;  }
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 120) = value;  }
 		}
 
         public unsafe double resLon
 		{
 			//double GeoidBRANOVIO::resLon::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 128);  }
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 128);  }
 
             //void GeoidBRANOVIO::resLon::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 128) = value;  }
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 128) = value;  }
 		}
 
         public unsafe double offsetHgt
 		{
 			//double GeoidBRANOVIO::offsetHgt::get()
 			get
-			{	return *(double *)((int)(m_pGeoidZALNOLOR) + 136);  }
+			{	return *(double *)((nint)(m_pGeoidZALNOLOR) + 136);  }
 
             //void GeoidBRANOVIO::offsetHgt::set(double val_ZALNOLOR)
 			set
-			{	*(double *)((int)(m_pGeoidZALNOLOR) + 136) = value;  }
+			{	*(double *)((nint)(m_pGeoidZALNOLOR) + 136) = value;  }
 		}
 
 		#endregion
@@ -268,19 +268,19 @@ namespace branoVio
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe sbyte get_flag(int index_ZALNOLOR)
         {
-            return *(sbyte *)((index_ZALNOLOR)+(int)(m_pGeoidZALNOLOR) + 144);
+            return *(sbyte *)((index_ZALNOLOR)+(nint)(m_pGeoidZALNOLOR) + 144);
         }
 
 
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe void set_flag(int index_ZALNOLOR, sbyte val_ZALNOLOR)
         {
-            *(sbyte *)((index_ZALNOLOR)+(int)(m_pGeoidZALNOLOR) + 144) = val_ZALNOLOR;
+            *(sbyte *)((index_ZALNOLOR)+(nint)(m_pGeoidZALNOLOR) + 144) = val_ZALNOLOR;
         }
 
         #endregion 
 
-        #region Setter-only Properties
+        #region String Properties
 
 
     /// <summary>
@@ -289,6 +289,7 @@ namespace branoVio
         public unsafe string fileName
         {
             //GeoidBRANOVIO::fileName::set(System::String ^fileName)
+            get { return branoVio.Module1.GetString((std.h*)((nint)(m_pGeoidZALNOLOR) + 4)); }
             set
             {
                 // A null value is ignored and the stored name is left as it was.
@@ -298,7 +299,7 @@ namespace branoVio
 
                     std.h* strPtr;
 
-                    strPtr = (std.h*)((int)(m_pGeoidZALNOLOR) + 4);
+                    strPtr = (std.h*)((nint)(m_pGeoidZALNOLOR) + 4);
 
                     sbyte* temp;
 
@@ -332,6 +333,7 @@ namespace branoVio
         public unsafe string fileFullName
         {
             //GeoidBRANOVIO::fileFullName::set(System::String ^fileName)
+            get { return branoVio.Module1.GetString((std.h*)((nint)(m_pGeoidZALNOLOR) + 32)); }
             set
             {
                 if (! (value == null))
@@ -340,7 +342,7 @@ namespace branoVio
                     
                     std.h* strPtr;
 
-                    strPtr = (std.h*)((int)(m_pGeoidZALNOLOR) + 32);
+                    strPtr = (std.h*)((nint)(m_pGeoidZALNOLOR) + 32);
 
                     sbyte* temp;
 

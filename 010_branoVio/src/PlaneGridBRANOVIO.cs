@@ -131,12 +131,12 @@ namespace branoVio
             [return: MarshalAs(UnmanagedType.U1)]
              get
             { 
-                return *(bool *)((int)(m_planeGridZALNOLOR) + 4); 
+                return *(bool *)((nint)(m_planeGridZALNOLOR) + 4); 
             }
             [param: MarshalAs(UnmanagedType.U1)] 
             set
             { 
-                *(bool *)((int)(m_planeGridZALNOLOR) + 4) = value;
+                *(bool *)((nint)(m_planeGridZALNOLOR) + 4) = value;
             } 
         }
 
@@ -148,11 +148,11 @@ namespace branoVio
         {
             get 
             { 
-                return *(int *)((int)(m_planeGridZALNOLOR) + 24); 
+                return *(int *)((nint)(m_planeGridZALNOLOR) + 24); 
             }
             set 
             { 
-                *(int *)((int)(m_planeGridZALNOLOR) + 24) = value; 
+                *(int *)((nint)(m_planeGridZALNOLOR) + 24) = value; 
             } 
         }
 
@@ -160,11 +160,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(int *)((int)(m_planeGridZALNOLOR) + 28); 
+                return *(int *)((nint)(m_planeGridZALNOLOR) + 28); 
             }
             set 
             { 
-                *(int *)((int)(m_planeGridZALNOLOR) + 28) = value; 
+                *(int *)((nint)(m_planeGridZALNOLOR) + 28) = value; 
             } 
          }
 
@@ -172,11 +172,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(int *)((int)(m_planeGridZALNOLOR) + 152); 
+                return *(int *)((nint)(m_planeGridZALNOLOR) + 152); 
             }
             set 
             { 
-                *(int *)((int)(m_planeGridZALNOLOR) + 152) = value; 
+                *(int *)((nint)(m_planeGridZALNOLOR) + 152) = value; 
             } 
          }
 
@@ -185,11 +185,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(int *)((int)(m_planeGridZALNOLOR) + 156); 
+                return *(int *)((nint)(m_planeGridZALNOLOR) + 156); 
             }
             set 
             { 
-                *(int *)((int)(m_planeGridZALNOLOR) + 156) = value; 
+                *(int *)((nint)(m_planeGridZALNOLOR) + 156) = value; 
             } 
          }
 
@@ -197,11 +197,11 @@ namespace branoVio
         {
             get 
             { 
-                return *(int *)((int)(m_planeGridZALNOLOR) + 32); 
+                return *(int *)((nint)(m_planeGridZALNOLOR) + 32); 
             }
             set 
             { 
-                *(int *)((int)(m_planeGridZALNOLOR) + 32) = value; 
+                *(int *)((nint)(m_planeGridZALNOLOR) + 32) = value; 
             } 
         }
 
@@ -209,11 +209,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(int *)((int)(m_planeGridZALNOLOR) + 36); 
+                return *(int *)((nint)(m_planeGridZALNOLOR) + 36); 
             }
             set 
             { 
-                *(int *)((int)(m_planeGridZALNOLOR) + 36) = value; 
+                *(int *)((nint)(m_planeGridZALNOLOR) + 36) = value; 
             } 
          }
 
@@ -225,11 +225,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 160); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 160); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 160) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 160) = value; 
             } 
          }
 
@@ -237,11 +237,11 @@ namespace branoVio
         {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 168); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 168); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 168) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 168) = value; 
             } 
         }
 
@@ -249,11 +249,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 176); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 176); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 176) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 176) = value; 
             } 
          }
 
@@ -261,11 +261,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 184); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 184); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 184) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 184) = value; 
             } 
          }
 
@@ -273,11 +273,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 192); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 192); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 192) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 192) = value; 
             } 
          }
 
@@ -285,11 +285,11 @@ namespace branoVio
          {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 200); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 200); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 200) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 200) = value; 
             } 
          }
 
@@ -297,11 +297,11 @@ namespace branoVio
         {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 208); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 208); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 208) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 208) = value; 
             } 
         }
 
@@ -309,11 +309,11 @@ namespace branoVio
         {
             get 
             { 
-                return *(double *)((int)(m_planeGridZALNOLOR) + 216); 
+                return *(double *)((nint)(m_planeGridZALNOLOR) + 216); 
             }
             set 
             { 
-                *(double *)((int)(m_planeGridZALNOLOR) + 216) = value; 
+                *(double *)((nint)(m_planeGridZALNOLOR) + 216) = value; 
             } 
         }
 
@@ -330,18 +330,18 @@ namespace branoVio
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe int get_flag(int index_ZALNOLOR)
         {
-            return *(int *)((index_ZALNOLOR * 4) + (int)(m_planeGridZALNOLOR) + 8);
+            return *(int *)((index_ZALNOLOR * 4) + (nint)(m_planeGridZALNOLOR) + 8);
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
         public unsafe void set_flag(int index_ZALNOLOR, int val_ZALNOLOR) 
         {
-            *(int *)((index_ZALNOLOR * 4) + (int)(m_planeGridZALNOLOR) + 8) = val_ZALNOLOR;
+            *(int *)((index_ZALNOLOR * 4) + (nint)(m_planeGridZALNOLOR) + 8) = val_ZALNOLOR;
         }
 
 		#endregion 
  
-        #region Setter-only Properties
+        #region String Properties
 
     /// <summary>
     ///PlaneGridBRANOVIO::fileName1::set(string fileName)
@@ -349,6 +349,7 @@ namespace branoVio
         public unsafe string fileName1
         {
             //PlaneGridBRANOVIO::fileName1::set(System::String ^fileName)
+            get { return branoVio.Module1.GetString((std.h*)((nint)(m_planeGridZALNOLOR) + 40)); }
             set
             {
                 // A null value is ignored and the stored name keeps its previous contents.
@@ -360,7 +361,7 @@ namespace branoVio
 
                     // The four file name slots are at 40, 68, 96 and 124, each 28 bytes apart, and
                     // the last ends where rows begins at 152.
-                    strPtr = (std.h*)((int)(m_planeGridZALNOLOR) + 40);
+                    strPtr = (std.h*)((nint)(m_planeGridZALNOLOR) + 40);
 
                     sbyte* temp;
 
@@ -394,6 +395,7 @@ namespace branoVio
         public unsafe string fileName2
 		{
 			//PlaneGridBRANOVIO::fileName2::set(System::String ^fileName)
+            get { return branoVio.Module1.GetString((std.h*)((nint)(m_planeGridZALNOLOR) + 68)); }
             set
             {
                 if (! (value == null))
@@ -402,7 +404,7 @@ namespace branoVio
                     
                     std.h* strPtr;
 
-                    strPtr = (std.h*)((int)(m_planeGridZALNOLOR) + 68);
+                    strPtr = (std.h*)((nint)(m_planeGridZALNOLOR) + 68);
 
                     sbyte* temp;
 
@@ -434,6 +436,7 @@ namespace branoVio
         public unsafe string fileFullName1
         {
             //PlaneGridBRANOVIO::fileFullName1::set(System::String ^fileName)
+            get { return branoVio.Module1.GetString((std.h*)((nint)(m_planeGridZALNOLOR) + 96)); }
             set
             {
                 if (! (value == null))
@@ -442,7 +445,7 @@ namespace branoVio
                     
                     std.h* strPtr;
 
-                    strPtr = (std.h*)((int)(m_planeGridZALNOLOR) + 96);
+                    strPtr = (std.h*)((nint)(m_planeGridZALNOLOR) + 96);
 
                     sbyte* temp;
 
@@ -474,6 +477,7 @@ namespace branoVio
         public unsafe string fileFullName2
         {
             //PlaneGridBRANOVIO::fileFullName2::set(System::String ^fileName)
+            get { return branoVio.Module1.GetString((std.h*)((nint)(m_planeGridZALNOLOR) + 124)); }
             set
             {
                 if (! (value == null))
@@ -482,7 +486,7 @@ namespace branoVio
                     
                     std.h* strPtr;
 
-                    strPtr = (std.h*)((int)(m_planeGridZALNOLOR) + 124);
+                    strPtr = (std.h*)((nint)(m_planeGridZALNOLOR) + 124);
 
                     sbyte* temp;
 

@@ -93,44 +93,44 @@ namespace branoVio
 		{
 			//int TransGriBRANOVIO::type::get()
 			get
-			{	return *(int *)((int)(m_pTransGridZALNOLOR) + 4);  }
+			{	return *(int *)((nint)(m_pTransGridZALNOLOR) + 4);  }
 
             //void TransGriBRANOVIO::type::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pTransGridZALNOLOR) + 4) = value;  }
+			{	*(int *)((nint)(m_pTransGridZALNOLOR) + 4) = value;  }
 		}
 
         public unsafe int interpMethod
 		{
 			//int TransGriBRANOVIO::interpMethod::get()
 			get
-			{	return *(int *)((int)(m_pTransGridZALNOLOR) + 8);  }
+			{	return *(int *)((nint)(m_pTransGridZALNOLOR) + 8);  }
 
             //void TransGriBRANOVIO::interpMethod::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pTransGridZALNOLOR) + 8) = value;  }
+			{	*(int *)((nint)(m_pTransGridZALNOLOR) + 8) = value;  }
 		}
 
         public unsafe int windows
 		{
 			//int TransGriBRANOVIO::windows::get()
 			get
-			{	return *(int *)((int)(m_pTransGridZALNOLOR) + 12);  }
+			{	return *(int *)((nint)(m_pTransGridZALNOLOR) + 12);  }
 
             //void TransGriBRANOVIO::windows::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pTransGridZALNOLOR) + 12) = value;  }
+			{	*(int *)((nint)(m_pTransGridZALNOLOR) + 12) = value;  }
 		}
 
         public unsafe int plusFlag
 		{
 			//int TransGriBRANOVIO::plusFlag::get()
 			get
-			{	return *(int *)((int)(m_pTransGridZALNOLOR) + 16);  }
+			{	return *(int *)((nint)(m_pTransGridZALNOLOR) + 16);  }
 
             //void TransGriBRANOVIO::plusFlag::set(int val_ZALNOLOR)
 			set
-			{	*(int *)((int)(m_pTransGridZALNOLOR) + 16) = value;  }
+			{	*(int *)((nint)(m_pTransGridZALNOLOR) + 16) = value;  }
         }
         #endregion 
 
@@ -146,15 +146,15 @@ namespace branoVio
         {
 	        //int TransGriBRANOVIO::get_flag(int index_ZALNOLOR)
 	        get
-	        {	return *(int *)((index_ZALNOLOR*4)+(int)(m_pTransGridZALNOLOR) + 76);  }
+	        {	return *(int *)((index_ZALNOLOR*4)+(nint)(m_pTransGridZALNOLOR) + 76);  }
 
             //void TransGriBRANOVIO::set_flag(int index_ZALNOLOR, int val_ZALNOLOR)
 	        set
-	        {	*(int *)((index_ZALNOLOR*4)+(int)(m_pTransGridZALNOLOR) + 76) = value;  }
+	        {	*(int *)((index_ZALNOLOR*4)+(nint)(m_pTransGridZALNOLOR) + 76) = value;  }
         }
         #endregion 
 
-        #region Setter-only Properties
+        #region String Properties
 
 
     /// <summary>
@@ -163,6 +163,7 @@ namespace branoVio
         public unsafe string fileName
 		{
 			//TransGriBRANOVIO::fileName::set(System::String ^fileName)
+			get { return branoVio.Module1.GetString((std.h*)((nint)(m_pTransGridZALNOLOR) + 20)); }
 			set
 			{
 				// A null value is ignored and the stored name is unchanged.
@@ -174,7 +175,7 @@ namespace branoVio
 
 					// The two name slots are at 20 and 48, 28 bytes apart, and the flag ints begin
 					// at 76.
-					strPtr = (std.h*)((int)(m_pTransGridZALNOLOR) + 20);
+					strPtr = (std.h*)((nint)(m_pTransGridZALNOLOR) + 20);
 
 					sbyte *temp;
 
@@ -207,6 +208,7 @@ namespace branoVio
         public unsafe string fileFullName
 		{
 			//TransGriBRANOVIO::fileFullName::set(System::String ^fileName)
+			get { return branoVio.Module1.GetString((std.h*)((nint)(m_pTransGridZALNOLOR) + 48)); }
 			set
 			{
 				if (! (value == null))
@@ -215,7 +217,7 @@ namespace branoVio
 					
 					std.h* strPtr;
 
-					strPtr = (std.h*)((int)(m_pTransGridZALNOLOR) + 48);
+					strPtr = (std.h*)((nint)(m_pTransGridZALNOLOR) + 48);
 
 					sbyte *temp;
 

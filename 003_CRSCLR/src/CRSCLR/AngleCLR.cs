@@ -6,7 +6,7 @@ namespace CRSCLR
     /// <summary>
     /// 角度类
     /// </summary>
-    public unsafe class AngleCLR : System.IDisposable
+    public unsafe partial class AngleCLR : System.IDisposable
     {
         /// <summary>
         /// Owns a 32-byte native Angle. It is null after Dispose, or if the allocation returned
@@ -16,14 +16,14 @@ namespace CRSCLR
 
         public AngleCLR()
         {
-            // If vz throws, m_pAngle still holds the raw 32-byte block because the assignment has
+            // If AngleConstruct throws, m_pAngle still holds the raw 32-byte block because the assignment has
             // not happened yet, so the catch frees that block and rethrows.
             m_pAngle = (Angle*)(Module1.@new(32u));
             try
             {
                 // Starts from 0, 0 and 0.0 with Angle.TOCONVERT.YES. The pointer kept is the one
-                // vz returns.
-                if (m_pAngle != null) m_pAngle = Module1.vz(m_pAngle, 0, 0, (double)(0), Angle.TOCONVERT.YES);
+                // AngleConstruct returns.
+                if (m_pAngle != null) m_pAngle = Module1.AngleConstruct(m_pAngle, 0, 0, (double)(0), Angle.TOCONVERT.YES);
                 else m_pAngle = null;
             }
             catch (Exception)
@@ -38,7 +38,7 @@ namespace CRSCLR
             if (m_pAngle != null)
             {
                 Angle* p = m_pAngle;
-                Module1.wa(m_pAngle);
+                Module1.AngleDestroy(m_pAngle);
                 Module1.delete(m_pAngle);
                 m_pAngle = null;
             }
@@ -66,14 +66,19 @@ namespace CRSCLR
         {
             LONGITUDE = 0,
             LATITUDE = 1,
-            NONE = 2
+            NONE = 2,
+            LONGTITUDE = LONGITUDE,
+            LAT = LATITUDE,
+            AZIMUTH = 3
 
         };
 
         public enum ANGSTYLE
         {
             DMS1 = 0,
-            DMS2 = 1
+            DMS2 = 1,
+            ANG = 2,
+            DMS = 3
         };
 
         /// <summary>
@@ -81,7 +86,7 @@ namespace CRSCLR
         /// </summary>
         public static double getPI()
         {
-            return Module1.wb();
+            return Module1.AnglePi();
         }
 
 
@@ -92,7 +97,7 @@ namespace CRSCLR
         {
             // Every instance member below passes m_pAngle without a null check, so none may be
             // called after Dispose.
-            return Module1.wf(m_pAngle);
+            return Module1.AngleGetDegreePart(m_pAngle);
         }
 
         /// <summary>
@@ -100,7 +105,7 @@ namespace CRSCLR
         /// </summary>
         public int minute()
         {
-            return Module1.wg(m_pAngle);
+            return Module1.AngleGetMinute(m_pAngle);
         }
 
         /// <summary>
@@ -108,7 +113,7 @@ namespace CRSCLR
         /// </summary>
         public double second()
         {
-            return Module1.wh(m_pAngle);
+            return Module1.AngleGetSecond(m_pAngle);
         }
 
 
@@ -117,7 +122,7 @@ namespace CRSCLR
         /// </summary>
         public double getAngle()
         {
-            return Module1.wd(m_pAngle);
+            return Module1.AngleGetDegree(m_pAngle);
         }
 
         /// <summary>
@@ -125,7 +130,7 @@ namespace CRSCLR
         /// </summary>
         public double getRadian()
         {
-            return Module1.wc(m_pAngle);
+            return Module1.AngleGetRadian(m_pAngle);
         }
 
         /// <summary>
@@ -135,7 +140,7 @@ namespace CRSCLR
         {
             // The values go to the native side as given; no range check on minute or second
             // happens here.
-            Module1.wi(m_pAngle, degree, minute, second);
+            Module1.AngleSetDms(m_pAngle, degree, minute, second);
         }
 
 
@@ -144,7 +149,7 @@ namespace CRSCLR
         /// </summary>
         public void setDegree(int degree)
         {
-            Module1.wj(m_pAngle, degree);
+            Module1.AngleSetDegreePart(m_pAngle, degree);
         }
 
         /// <summary>
@@ -152,7 +157,7 @@ namespace CRSCLR
         /// </summary>
         public void setMinute(int minute)
         {
-            Module1.wk(m_pAngle, minute);
+            Module1.AngleSetMinute(m_pAngle, minute);
         }
 
         /// <summary>
@@ -160,7 +165,7 @@ namespace CRSCLR
         /// </summary>
         public void setSecond(double second)
         {
-            Module1.wl(m_pAngle, second);
+            Module1.AngleSetSecond(m_pAngle, second);
         }
 
         /// <summary>
@@ -168,7 +173,7 @@ namespace CRSCLR
         /// </summary>
         public void setAngle(double angle)
         {
-            Module1.wm(m_pAngle, angle);
+            Module1.AngleSetDegree(m_pAngle, angle);
         }
 
         /// <summary>
@@ -176,37 +181,37 @@ namespace CRSCLR
         /// </summary>
         public void setRadian(double radian)
         {
-            Module1.wn(m_pAngle, radian);
+            Module1.AngleSetRadian(m_pAngle, radian);
         }
 
         public void regToAngle()
         {
-            Module1.wo(m_pAngle);
+            Module1.AngleDmsToDegree(m_pAngle);
         }
 
         public void angleToReg()
         {
-            Module1.wp(m_pAngle);
+            Module1.AngleDegreeToDms(m_pAngle);
         }
 
         public void angleToRadian()
         {
-            Module1.wq(m_pAngle);
+            Module1.AngleDegreeToRadian(m_pAngle);
         }
 
         public void radianToAngle()
         {
-            Module1.wr(m_pAngle);
+            Module1.AngleRadianToDegree(m_pAngle);
         }
 
         public void regToRadian()
         {
-            Module1.ws(m_pAngle);
+            Module1.AngleDmsToRadian(m_pAngle);
         }
 
         public void radianToReg()
         {
-            Module1.wt(m_pAngle);
+            Module1.AngleRadianToDms(m_pAngle);
         }
 
         /// <summary>
@@ -214,7 +219,7 @@ namespace CRSCLR
         /// </summary>
         public double regToDms()
         {
-            return Module1.wu(m_pAngle);
+            return Module1.AngleToPackedDms(m_pAngle);
         }
 
         /// <summary>
@@ -222,7 +227,7 @@ namespace CRSCLR
         /// </summary>
         public void regularization()
         {
-            Module1.ww(m_pAngle);
+            Module1.AngleNormalizeDms(m_pAngle);
         }
 
         /// <summary>
@@ -230,7 +235,7 @@ namespace CRSCLR
         /// </summary>
         public void angleRegularization()
         {
-            Module1.wx(m_pAngle);
+            Module1.AngleNormalizeDegree(m_pAngle);
         }
 
         /// <summary>
@@ -238,7 +243,7 @@ namespace CRSCLR
         /// </summary>
         public void radianRegularization()
         {
-            Module1.wy(m_pAngle);
+            Module1.AngleNormalizeRadian(m_pAngle);
         }
 
         #region IDisposable 成员
@@ -254,7 +259,7 @@ namespace CRSCLR
                 if (m_pAngle != null)
                 {
                     Angle* p = m_pAngle;
-                    Module1.wa(m_pAngle);
+                    Module1.AngleDestroy(m_pAngle);
                     Module1.delete(m_pAngle);
                     m_pAngle = null;
                 }

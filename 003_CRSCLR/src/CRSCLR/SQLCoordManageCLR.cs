@@ -91,23 +91,23 @@ namespace CRSCLR
             SqlCoordManage* pTemp = pSqlCoordManage;
             if (pTemp != null)
             {
-                Module1.aab(pTemp);
+                Module1.SqlCoordManageClose(pTemp);
             }
         }
 
         public int GetGroupRootDirCount()
         {
-            return Module1.abf(pSqlCoordManage);
+            return Module1.SqlCoordManageLoadGroups(pSqlCoordManage);
         }
 
         public int GetCurrentGroupDirCount(int gid)
         {
-            return Module1.abg(pSqlCoordManage, gid);
+            return Module1.SqlCoordManageLoadSubGroups(pSqlCoordManage, gid);
         }
 
         public int GetCurrentGroupCRDCount(int gid)
         {
-            return Module1.abh(pSqlCoordManage, gid);
+            return Module1.SqlCoordManageLoadCrdFiles(pSqlCoordManage, gid);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -226,11 +226,11 @@ namespace CRSCLR
             }
             else
             {
-                // abc receives flag before aba's result is read and returned. With no native
+                // abc receives flag before SqlCoordManageEllipsoidCount's result is read and returned. With no native
                 // object the count is 0 and neither is called.
                 Module1.abc(pTemp, flag);
 
-                return Module1.aba(pSqlCoordManage);
+                return Module1.SqlCoordManageEllipsoidCount(pSqlCoordManage);
             }
         }
 
