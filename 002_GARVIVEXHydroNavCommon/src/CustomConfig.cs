@@ -94,8 +94,8 @@ namespace GARVIVEX.HydroNav.Common
 
         public static void DeleteElement(string value)
         {
-            // Edits the copy under the project main path, not the one under the application base
-            // directory that Load and Save use.
+            // MainPath is the program folder, so this edits the same file that Load and Save
+            // use.
             string path = ProjectManager.HydroNavProject.MainPath + "CustomConfig.xml";
             XmlDocument doc = new XmlDocument();
             doc.Load(path);

@@ -47,7 +47,11 @@ namespace GARVIVEX.HydroNav.Common
         QUERY_DRAWLINE,  // 查询绘制线元素
         QUREY_AREA,     // 查询面元素
         SURVEY_DISTANCE,//测量线元素
-        QUERY_SNAPDRAWLINE//查询吸附线元素
+        QUERY_SNAPDRAWLINE,//查询吸附线元素
+        // Names used by 001 and 007; these have values of their own.
+        Mode_TraceDrawLine,
+        EmArea, EmAvoidObstacle, EmDistance, EmMark, EmMove, EmPoint, EmSelect,
+        area, distance, line, none, normal, point, reserve
     }
 
     public enum EmDrawMode
@@ -58,7 +62,11 @@ namespace GARVIVEX.HydroNav.Common
         DRAW_COMMENT,   // 绘制注释
         DRAW_DELETE,    // 删除
         DRAW_NULL,      // 无
-        DRAW_SNAPLINE//吸附线
+        DRAW_SNAPLINE,//吸附线
+        // Names used by 007; these have values of their own.
+        EmEdit, EmMap, EmMeasure, EmNote, EmPointCoor, EmSelect,
+        area, comment, level, line, target, waterDepth,
+        DRAW_LISTLINE = DRAW_LINE // 画侧线: same tool as DRAW_LINE (LineDrawLayer)
     }
 
     // 控件功能状态 用于鼠标消息响应
@@ -67,14 +75,24 @@ namespace GARVIVEX.HydroNav.Common
         WORK_NONE,      //无
         WORK_MESSURE,   //施测模式
         WORK_DRAW,      //绘制模式
-        WORK_SHOW       //选择浏览模式
+        WORK_SHOW,      //选择浏览模式
+        SIMULATOR,
+        // Names 001 uses for the same modes.
+        Mode_Messure = WORK_MESSURE,
+        Mode_Draw = WORK_DRAW,
+        Mode_Show = WORK_SHOW
     }
 
     public enum EmNavMode
     {
         NONE,
         NAV_POINT,
-        NAV_LINE
+        NAV_LINE,
+        NAV_SURVEY,
+        // Names 001 uses for the same modes.
+        Point = NAV_POINT,
+        PointNavMode = NAV_POINT,
+        Line = NAV_LINE
     }
 
     /// <summary>
@@ -86,7 +104,14 @@ namespace GARVIVEX.HydroNav.Common
         PolyLine,
         ClosedLine,
         PlanLine,
-        Null
+        Null,
+        LineTrace,
+        NavLine,
+        // Names 001 uses for the same types.
+        Straight = Line,
+        Polyline = PolyLine,
+        Polygon = ClosedLine,
+        Plan = PlanLine
     }
 
     /// <summary>

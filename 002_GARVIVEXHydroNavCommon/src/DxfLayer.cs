@@ -161,7 +161,7 @@ namespace GARVIVEX.HydroNav.Common
         {
             // The background colour chosen here must match the BackColor set in SetCADModel, or
             // entity colours are corrected against the wrong background.
-            if (BaseLayer.BackColorReserve)
+            if (BackColorReserve)
             {
                 _gdiGraphics3D = new GDIGraphics3D(GraphicsConfig.WhiteBackgroundCorrectForBackColor);//初始化
             }
@@ -510,7 +510,7 @@ namespace GARVIVEX.HydroNav.Common
             if (Canvas != null)
             {
                 CalculateTo2DTransform();
-                if (BaseLayer.BackColorReserve)
+                if (BackColorReserve)
                 {
                     (Canvas as UserControl).BackColor = Color.White;
                 }

@@ -4,7 +4,7 @@ using GARVIVEX.HydroNav.Common.Project;
 using GARVIVEX.HydroNav.Common.Sonar;
 using GARVIVEX.HydroNav.Common.Sounding;
 using GARVIVEX.Geometry;
-using GARVIVEX.HydroNav.Common.Line;
+using static GARVIVEX.HydroNav.Common.Line;
 using GARVIVEX.HydroNav.Common.Vessel;
 using GARVIVEX.HydroNav.Common;
 using GARVIVEX.HydroNav.Common.Astro;

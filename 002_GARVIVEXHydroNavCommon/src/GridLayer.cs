@@ -36,7 +36,7 @@ namespace GARVIVEX.HydroNav.Common
             //笔刷
             Brush brush = new SolidBrush(Color.White);
             // Gray on a white background, white on black, matching the background set by DxfLayer.
-            if (BaseLayer.BackColorReserve)
+            if (BackColorReserve)
             {
                 brush = new SolidBrush(Color.Gray);
             }

@@ -20,7 +20,9 @@ namespace GARVIVEX.HydroNav.Common
         GNHDT = 0x20,
         HEHDT = 0x40,
         CHCAP = 0x50,
-        CHCGD = 0x60
+        CHCGD = 0x60,
+        GPGGAHDT = GPGGA | GPHDT,
+        HemisphereSPCH = GPGGA | HEHDT
     }
 
     /// <summary>
@@ -36,7 +38,16 @@ namespace GARVIVEX.HydroNav.Common
         RTD = 4,
         Float = 5,
         Fixed = 6,
-        Ins = 10
+        Ins = 10,
+        // Names the status display uses for the states above.
+        NoFixPos = None,
+        UnKnow = Other,
+        Searching = Init,
+        SinglePos = Single,
+        VBSPos = RTD,
+        TrackingFloat = Float,
+        TrackingFixed = Fixed,
+        Position_INS = Ins
     }
 
     /// <summary>

@@ -37,9 +37,9 @@ namespace GARVIVEX.HydroNav.Common
 
         private Double _lastRecordDistance;
 
-        private GARVIVEX.Common.PointD _lastRecordPosition;
+        private PointD _lastRecordPosition;
 
-        public GARVIVEX.Common.PointD LastRecordPosition {
+        public PointD LastRecordPosition {
             get { return _lastRecordPosition; }
             set { _lastRecordPosition = value; }
         }

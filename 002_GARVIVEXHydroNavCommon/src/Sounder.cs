@@ -26,7 +26,8 @@ namespace GARVIVEX.HydroNav.Common
     public enum DepthState
     {
         None,
-        Received
+        Received,
+        Invalid = None
     }
 
     /// <summary>

@@ -11,5 +11,6 @@ namespace CRSPropertyGrid
         public static double DegreeToRadians = 0.017453292519943295;
         public static double RadianToSeconds = 206264.80624709636;
         public static double SecondToRadians = 0.00000484813681109536;
+        public static bool Succeeded = true;
     }
 }

@@ -78,7 +78,7 @@ namespace CRSPropertyGrid
             DatumTransModelStringConverter.Values.Add(Properties.Resources.str_DatumTransGrid);
 
             //初始化  阶番网格格式文件名转换列表;             
-            ggfFiles.Clear();
+            ggfFiles?.Clear();
             DatumTransModelFileStringConverter.Values.Clear();
 
             // This overrides the false set in Initialize, so every constructed instance reports

@@ -21,7 +21,7 @@ namespace CRSPropertyGrid
             PropertyDescriptorCollection coll = TypeDescriptor.GetProperties(obj);
             AttributeCollection attrs = coll[propertyName].Attributes;
 
-            FieldInfo fld = typeDescriptor.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo fld = typeDescriptor.GetField("browsable", BindingFlags.Instance | BindingFlags.NonPublic) ?? typeDescriptor.GetField("<Browsable>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic);
             fld.SetValue(attrs[typeDescriptor], visible);
         }
 
@@ -38,7 +38,7 @@ namespace CRSPropertyGrid
             AttributeCollection attrs = coll[propertyName].Attributes;
             // Same technique using the private "isReadOnly" field; the property must carry a
             // ReadOnly attribute, or attrs yields a default instance.
-            FieldInfo fld = typeDescriptor.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance);
+            FieldInfo fld = typeDescriptor.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.CreateInstance) ?? typeDescriptor.GetField("<IsReadOnly>k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
             fld.SetValue(attrs[typeDescriptor], readOnly);
         }
     }

@@ -1118,7 +1118,7 @@ namespace GARVIVEX.HydroNav.Control
             dc.DrawImage(this.backgroundLayer, new Point());
             dc.DrawImage(this.dataLayer, new Point());
 
-            Point point = this.PointToClient(Control.MousePosition);
+            Point point = this.PointToClient(System.Windows.Forms.Control.MousePosition);
 
             // The coordinate readout follows the band the mouse is over: tide above the
             // segmentation line, depth below it.

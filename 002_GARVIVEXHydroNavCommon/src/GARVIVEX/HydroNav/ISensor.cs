@@ -20,7 +20,13 @@ namespace GARVIVEX.HydroNav
             Baseline,
             Virtual,
             UnmannedBoat,
-            Leaf
+            Leaf,
+            Sensor,
+            USBL,
+            // Names the settings forms use for the kinds above.
+            Default = Root,
+            Boat = Ship,
+            UnManned = UnmannedBoat
         }
 
 

@@ -15,7 +15,8 @@ namespace GARVIVEX.HydroNav
             None = 0,
             Position = 1,
             Oriention = 2,
-            Speed = 4
+            Speed = 4,
+            GNRMC = Position | Oriention | Speed
         }
 
         /// <summary>
@@ -31,13 +32,15 @@ namespace GARVIVEX.HydroNav
         public enum RecordContent
         {
             None,
-            Depth
+            Depth,
+            All
         }
 
         public enum RecordState
         {
             Suspended,
-            Recording
+            Recording,
+            Working = Recording
         }
 
         /// <summary>

@@ -20,7 +20,12 @@ namespace GARVIVEX.HydroNav
             DoubleGNSS,
             Compass,
             Gyro,
-            Manual
+            Manual,
+            // Names the heading-control form uses for the modes above.
+            Intelligence = Auto,
+            BaseStation = Trace,
+            DoubleGPS = DoubleGNSS,
+            GyroCompass = Gyro
         }
 
         /// <summary>

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace GARVIVEX.HydroNav.Common
+{
+    /// <summary>
+    /// A named survey point. A local point is entered as plane X, Y, Z and gets its geodetic
+    /// B, L, H by conversion; a geodetic point is entered as B, L (radians) and H and gets X, Y, Z.
+    /// </summary>
+    [Serializable]
+    public class GeoPoint
+    {
+        public string ID { get; set; } = "";
+        public double X { get; set; }
+        public double Y { get; set; }
+        public double Z { get; set; }
+        public double B { get; set; }
+        public double L { get; set; }
+        public double H { get; set; }
+        public bool IsLocal { get; set; } = true;
+        public Color Color { get; set; } = Color.Red;
+        public float Radius { get; set; } = 1;
+        public bool IsShown { get; set; }
+        public bool IsChosen { get; set; }
+        public bool IsCurr { get; set; }
+
+        public GeoPoint()
+        { }
+
+        public GeoPoint(double x, double y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public GeoPoint(GeoPoint p)
+        {
+            ID = p.ID; X = p.X; Y = p.Y; Z = p.Z; B = p.B; L = p.L; H = p.H;
+            IsLocal = p.IsLocal; Color = p.Color; Radius = p.Radius;
+            IsShown = p.IsShown; IsChosen = p.IsChosen; IsCurr = p.IsCurr;
+        }
+
+        public GeoPoint(string id, double x, double y, double z, bool isLocal, Color color, float radius, bool isShown)
+        {
+            ID = id;
+            IsLocal = isLocal;
+            Color = color;
+            Radius = radius;
+            IsShown = isShown;
+            double a = 0, b = 0, c = 0;
+            if (isLocal)
+            {
+                X = x; Y = y; Z = z;
+                CoordinatesConverter.ConvertToGeodetic(x, y, z, ref a, ref b, ref c);
+                B = a; L = b; H = c;
+            }
+            else
+            {
+                B = x; L = y; H = z;
+                CoordinatesConverter.ConvertToProjectCoordinate(x, y, z, ref a, ref b, ref c);
+                X = a; Y = b; Z = c;
+            }
+        }
+
+        public string Xstr { get { return X.ToString("0.00000"); } }
+        public string Ystr { get { return Y.ToString("0.00000"); } }
+        public string Zstr { get { return Z.ToString("0.000"); } }
+        public string Hstr { get { return H.ToString("0.000"); } }
+        public string Bdms { get { return ToDms(B) + (B < 0 ? "S" : "N"); } }
+        public string Ldms { get { return ToDms(L) + (L < 0 ? "W" : "E"); } }
+        public string IsShownText { get { return IsShown ? "√" : "×"; } }
+
+        /// <summary>
+        /// Unsigned degrees, minutes and seconds of an angle in radians, as d°mm′ss.sssss (the
+        /// seconds mark is left for the editor to add).
+        /// </summary>
+        private static string ToDms(double rad)
+        {
+            double sec = Math.Round(Math.Abs(rad) * 180 / Math.PI * 3600, 5);
+            int d = (int)(sec / 3600);
+            sec -= d * 3600.0;
+            int m = (int)(sec / 60);
+            sec -= m * 60.0;
+            return string.Format("{0}°{1:00}′{2:00.00000}", d, m, sec);
+        }
+
+        /// <summary>
+        /// True when the list already holds a point at the same place (same X and Y to 0.1 mm).
+        /// </summary>
+        public bool IsExisted(IList<GeoPoint> list)
+        {
+            foreach (GeoPoint p in list)
+            {
+                if (Math.Abs(p.X - X) < 1e-4 && Math.Abs(p.Y - Y) < 1e-4)
+                    return true;
+            }
+            return false;
+        }
+    }
+}

@@ -1,0 +1,4 @@
+// DatumTransformationProperty.cs imports this namespace; nothing in it is used.
+namespace Transformation
+{
+}

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using GARVIVEX.HydroNav.Common;
+using WW.Math;
+using Xunit;
+
+namespace HydroNav.Tests
+{
+    public class LayersTests
+    {
+        /// <summary>
+        /// A chart canvas like 007's DXFControl2D: a user control holding a DXF layer and the
+        /// shared draw and tool layers in a LayerManager, with a 200 x 200 model window fitted.
+        /// </summary>
+        private class Canvas : UserControl, IDXFControl2D, IFormMain
+        {
+            public LayerManager LayerManager { get; private set; }
+            public DxfLayer DxfLayer { get; } = new DxfLayer();
+            public BoatLayer DrawLine { get { return null; } }
+            public bool BackColorReserve { get; set; }
+            public new double Scale { get; set; } = 1;
+            public int Unit { get; set; } = 1;
+            public IFormMain FormMain { get; set; }
+            public Graphics Graphics { get { return null; } }
+            public void UpdateCursors() { }
+
+            public Canvas()
+            {
+                Size = new Size(200, 200);
+                FormMain = this;
+                LayerManager = new LayerManager(this);
+                LayerManager.Add(DxfLayer);
+                LayerManager.Add(BaseDrawLayer.Instance);
+                DxfLayer.FillToScreen(new PointF(0, 0), new PointF(100, 100));
+                DxfLayer.FillToScreen(new PointF(0, 0), new PointF(100, 100));
+                ProjectManager.HydroNavProject = new HydroNavProject("layers");
+                ShapeDataManager.Instance.PointLib.Clear();
+                ShapeDataManager.Instance.LineLib.Clear();
+                ShapeDataManager.Instance.CommentLib.Clear();
+                DrawHistory.Clear();
+            }
+
+            public Point ToPixel(double x, double y)
+            {
+                Point2D p = DxfLayer.GetPiexlSpaceCoordinatesDouble(new Point2D(x, y));
+                return new Point((int)Math.Round(p.X), (int)Math.Round(p.Y));
+            }
+
+            public DialogResult ShowForm(string formName) { return DialogResult.OK; }
+            public DialogResult ShowMessage(string message) { return DialogResult.OK; }
+            public void CreatePlaneLine() { }
+            public void CreateComment(Point location) { }
+            public void UpdateStatus() { }
+            public void UpdateMenuStatus() { }
+        }
+
+        [Fact]
+        public void LineLayerDrawsTheLineWhereTheTransformPutsIt()
+        {
+            var canvas = new Canvas();
+            var line = new Line { IsShown = true, Color = Color.Red, Width = 3 };
+            line.PointList.Add(new GeoPoint(20, 30));
+            line.PointList.Add(new GeoPoint(80, 30));
+            ShapeDataManager.Instance.LineLib.Add(line);
+            var layer = new LineLayer();
+            canvas.LayerManager.Add(layer);
+
+            using (var bmp = new Bitmap(200, 200))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                g.Clear(Color.Black);
+                layer.Draw(g);
+                Point mid = canvas.ToPixel(50, 30);
+                Point off = canvas.ToPixel(50, 70);
+                Assert.InRange(mid.X, 0, 199);
+                Assert.InRange(mid.Y, 0, 199);
+                Assert.NotEqual(mid, off);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(mid.X, mid.Y).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(off.X, off.Y).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void LineDrawLayerAddsTheClickedLineAndUndoRedoRestoreTheLibraries()
+        {
+            var canvas = new Canvas();
+            BaseDrawLayer.Instance.DrawMode = EmDrawMode.DRAW_LISTLINE;
+            foreach (Point p in new[] { new Point(40, 150), new Point(160, 60) })
+            {
+                canvas.LayerManager.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+                canvas.LayerManager.OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
+            }
+            Assert.Empty(ShapeDataManager.Instance.LineLib);
+            canvas.LayerManager.OnMouseUp(new MouseEventArgs(MouseButtons.Right, 1, 160, 60, 0));
+            BaseDrawLayer.Instance.DrawMode = EmDrawMode.DRAW_NULL;
+
+            Line line = Assert.Single(ShapeDataManager.Instance.LineLib);
+            Assert.Equal(LineType.Line, line.Type);
+            Assert.StartsWith("L", line.ID);
+            Assert.Equal(2, line.PointList.Count);
+            Assert.Equal(new Point(160, 60), canvas.ToPixel(line.PointList[1].X, line.PointList[1].Y));
+
+            // A deletion recorded after the addition: undo puts the point back, then removes the
+            // line; redo repeats both in order.
+            var point = new GeoPoint(10, 10);
+            DrawHistory.Insert(new DrawHistoryData("Delete", "Point", point));
+            DrawHistory.LastStep();
+            Assert.Same(point, Assert.Single(ShapeDataManager.Instance.PointLib));
+            DrawHistory.LastStep();
+            Assert.Empty(ShapeDataManager.Instance.LineLib);
+            Assert.False(DrawHistory.HasLast);
+            DrawHistory.NextStep();
+            Assert.Same(line, Assert.Single(ShapeDataManager.Instance.LineLib));
+            DrawHistory.NextStep();
+            Assert.Empty(ShapeDataManager.Instance.PointLib);
+            Assert.False(DrawHistory.HasNext);
+        }
+
+        [Fact]
+        public void PColorGridInterpolatesDepthLinearlyInsideTheTriangulatedPoints()
+        {
+            var canvas = new Canvas();
+            var layer = new PColorLayer();
+            canvas.LayerManager.Add(layer);
+            // Depth = x + 2y is a plane, so interpolation over any triangulation gives it exactly.
+            PColorDataManager.Instance.DcList = new List<DColorPoint>
+            {
+                new DColorPoint(1, 0, 0, 0), new DColorPoint(2, 4, 0, 4), new DColorPoint(3, 4, 4, 12),
+                new DColorPoint(4, 0, 4, 8), new DColorPoint(5, 1, 3, 7)
+            };
+            PColorDataManager.Instance.GridPadding = 1;
+            PColorDataManager.Instance.CreateGridCommond = true;
+            PColorDataManager.Instance.CalDistanceFlag = true;
+
+            using (var bmp = new Bitmap(200, 200))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                layer.Draw(g);
+            }
+
+            List<DColorPoint> grid = PColorDataManager.Instance.PcolorGridPointList;
+            Assert.Equal(25, grid.Count);
+            Assert.Equal(25, new HashSet<PointF>(grid.ConvertAll(p => new PointF((float)p.X, (float)p.Y))).Count);
+            foreach (DColorPoint p in grid)
+            {
+                Assert.Equal(p.X + 2 * p.Y, p.Depth, 9);
+            }
+            Assert.True(PColorDataManager.CreateDataOverFlag);
+            Assert.True(PColorDataManager.CreateDrawOverFlag);
+            PColorDataManager.Instance.DcList = new List<DColorPoint>();
+            PColorDataManager.Instance.CreateGridCommond = false;
+        }
+    }
+}
