@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HydroNav.Tests
 {
-    [Collection("CoordinatesConverter")]
+    [Collection("ProjectState")]
     public class CoordinateConversionTests
     {
         private static double D(double d, double m = 0, double s = 0) { return Math.Sign(d == 0 ? 1 : d) * (Math.Abs(d) + m / 60 + s / 3600) * Math.PI / 180; }

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace HydroNav.Tests
 {
+    [Collection("ProjectState")]
     public class LayersTests
     {
         /// <summary>

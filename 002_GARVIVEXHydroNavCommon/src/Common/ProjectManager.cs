@@ -50,6 +50,7 @@ namespace GARVIVEX.HydroNav.Common
             MeasureUnit = p.DeviceTree;
             GARVIVEX.Common.Constant.BoatTotalCnt = p.DeviceTree.Root.Length;
             p.GiveLibraries();
+            CoordinatesConverter.UpdateCRSProperty(p.CrsProperty);
         }
 
         /// <summary>

@@ -69,14 +69,17 @@ namespace GARVIVEX.HydroNav.Common
             }
         }
 
-        /// <summary>The definition in use: the last one given, else the current project's.</summary>
+        /// <summary>
+        /// The definition in use: the last one given (ProjectManager gives each project's as it
+        /// becomes current), else the current project's, else the editor's default.
+        /// </summary>
         private static CRSTreeBRANOVIO Current
         {
             get
             {
-                CRSProperty p = ProjectManager.HydroNavProject == null ? null : ProjectManager.HydroNavProject.CrsProperty;
-                if (_crs == null || (p != null && !ReferenceEquals(p, _source)))
+                if (_crs == null)
                 {
+                    CRSProperty p = ProjectManager.HydroNavProject == null ? null : ProjectManager.HydroNavProject.CrsProperty;
                     UpdateCRSProperty(p ?? new CRSProperty());
                 }
                 return _crs;
