@@ -3,9 +3,10 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The Module1 members that Module1.cs and the wrappers call but that no file defines.
-/// The angle constants are the project's own logic and are set here; the rest (the C++/CLI
-/// start-up code, STL, ATL, CppSQLite3 and the CRS library of SqlCoordManage) lived in the
-/// original native image of CRSCLR and are only declared, so that the code calling them compiles.
+/// The angle constants are the project's own logic and are set here, and the CRS library of
+/// SqlCoordManage is in Module1.3.cs; the rest (the C++/CLI start-up code and the STL, ATL,
+/// CppSQLite3 and record functions no job reaches) lived in the original native image of CRSCLR
+/// and are only declared, so that the code calling them compiles.
 /// </summary>
 internal partial class Module1
 {
@@ -69,17 +70,14 @@ internal partial class Module1
     // Angle text parser (AngleParse / AngleParseToPacked); AngleCLR.strToAngValue parses in C#.
     [DllImport("CRSCLR.dll", EntryPoint = "xa")] internal unsafe static extern void xa(Angle* angle, std.ah* text, char degreeMark, char minuteMark, char secondMark);
 
-    // ATL CString.
+    // ATL CString (xx, the copy-on-write split, is needed only for shared buffers, which xq and xt never make).
     [DllImport("CRSCLR.dll", EntryPoint = "ty")] internal static extern void ty(int hr);
-    [DllImport("CRSCLR.dll", EntryPoint = "xq")] internal unsafe static extern ATL.ct* xq(ATL.ct* str, ATL.ct* other);
-    [DllImport("CRSCLR.dll", EntryPoint = "xt")] internal unsafe static extern void xt(ATL.ct* str, char* text, int length);
     [DllImport("CRSCLR.dll", EntryPoint = "xx")] internal unsafe static extern void xx(ATL.ct* str, int length);
     [DllImport("CRSCLR.dll", EntryPoint = "xy")] internal unsafe static extern void xy(ATL.ct* str, int length);
 
     // STL strings, vectors, file buffer and uninitialized copies.
     [DllImport("CRSCLR.dll", EntryPoint = "vm")] internal unsafe static extern std.ah* vm(std.ah* str, char* text, uint length);
     [DllImport("CRSCLR.dll", EntryPoint = "xf")] internal unsafe static extern std.ah* xf(std.ah* str, char* text, uint length);
-    [DllImport("CRSCLR.dll", EntryPoint = "ada")] internal unsafe static extern std.af* ada(std.af* str, sbyte* text, uint length);
     [DllImport("CRSCLR.dll", EntryPoint = "ada")] internal unsafe static extern std.af* ada(std.af* str, std.af* other, uint offset, uint count);
     [DllImport("CRSCLR.dll", EntryPoint = "abs")] internal unsafe static extern std.af* abs(std.af* str, sbyte* text, uint length);
     [DllImport("CRSCLR.dll", EntryPoint = "adf")] internal unsafe static extern void adf(std.ec* vector, uint count);
@@ -104,44 +102,14 @@ internal partial class Module1
 
     // CppSQLite3 query and statement.
     [DllImport("CRSCLR.dll", EntryPoint = "yi")] internal unsafe static extern byte* yi(CppSQLite3Query* query, int field, int* length);
-    [DllImport("CRSCLR.dll", EntryPoint = "yj")] internal unsafe static extern int yj(CppSQLite3Query* query, sbyte* field);
-    [DllImport("CRSCLR.dll", EntryPoint = "yk")] internal unsafe static extern int yk(CppSQLite3Query* query, int field);
-    [DllImport("CRSCLR.dll", EntryPoint = "yt")] internal unsafe static extern void yt(CppSQLite3Statement* statement, int index, sbyte* value);
-    [DllImport("CRSCLR.dll", EntryPoint = "yt")] internal unsafe static extern void yt(CppSQLite3Statement* statement, int index, int value);
-    [DllImport("CRSCLR.dll", EntryPoint = "yt")] internal unsafe static extern void yt(CppSQLite3Statement* statement, int index, double value);
     [DllImport("CRSCLR.dll", EntryPoint = "yt")] internal unsafe static extern void yt(CppSQLite3Statement* statement, int index, byte* value, int length);
-    [DllImport("CRSCLR.dll", EntryPoint = "yu")] internal unsafe static extern int yu(CppSQLite3Statement* statement, sbyte* name);
-    [DllImport("CRSCLR.dll", EntryPoint = "zb")] internal static extern void zb(int db);
 
     // CRS library records: CRDFile, GroupDir and Ellipsoid copy / assign / destroy.
     [DllImport("CRSCLR.dll", EntryPoint = "xn")] internal unsafe static extern CRDFile* xn(CRDFile* crdFile, CRDFile* other);
-    [DllImport("CRSCLR.dll", EntryPoint = "zo")] internal unsafe static extern void zo(CRDFile* crdFile);
     [DllImport("CRSCLR.dll", EntryPoint = "zp")] internal unsafe static extern CRDFile* zp(CRDFile* crdFile, CRDFile* other);
-    [DllImport("CRSCLR.dll", EntryPoint = "zq")] internal unsafe static extern GroupDir* zq(GroupDir* groupDir);
     [DllImport("CRSCLR.dll", EntryPoint = "zq")] internal unsafe static extern GroupDir* zq(GroupDir* groupDir, GroupDir* other);
-    [DllImport("CRSCLR.dll", EntryPoint = "zr")] internal unsafe static extern void zr(GroupDir* groupDir);
     [DllImport("CRSCLR.dll", EntryPoint = "zs")] internal unsafe static extern Ellipsoid* zs(Ellipsoid* ellipsoid, Ellipsoid* other);
-    [DllImport("CRSCLR.dll", EntryPoint = "zt")] internal unsafe static extern void zt(Ellipsoid* ellipsoid);
 
-    // SqlCoordManage operations that have no body in Module1.cs.
-    [DllImport("CRSCLR.dll", EntryPoint = "zu")] internal unsafe static extern CRSCLR.SqlCoordManage* zu(CRSCLR.SqlCoordManage* manager);
-    [DllImport("CRSCLR.dll", EntryPoint = "zw")] internal unsafe static extern void zw(CRSCLR.SqlCoordManage* manager);
-    [DllImport("CRSCLR.dll", EntryPoint = "zx")] internal unsafe static extern void zx(CRSCLR.SqlCoordManage* manager);
-    [DllImport("CRSCLR.dll", EntryPoint = "zy")] internal unsafe static extern void zy(CRSCLR.SqlCoordManage* manager);
-    [DllImport("CRSCLR.dll", EntryPoint = "zz")] internal unsafe static extern bool zz(CRSCLR.SqlCoordManage* manager, sbyte* dataBaseName);
-    [DllImport("CRSCLR.dll", EntryPoint = "aaa")] internal unsafe static extern bool aaa(CRSCLR.SqlCoordManage* manager, sbyte* dataBaseName);
-    [DllImport("CRSCLR.dll", EntryPoint = "aaj")] internal unsafe static extern bool aaj(CRSCLR.SqlCoordManage* manager, int id, int gid, int cid);
-    [DllImport("CRSCLR.dll", EntryPoint = "abm")] internal unsafe static extern bool abm(CRSCLR.SqlCoordManage* manager, int id, int gid, int cid);
-    [DllImport("CRSCLR.dll", EntryPoint = "aap")] internal unsafe static extern bool aap(CRSCLR.SqlCoordManage* manager, int gid);
-    [DllImport("CRSCLR.dll", EntryPoint = "aar")] internal unsafe static extern bool aar(CRSCLR.SqlCoordManage* manager, int cid);
-    [DllImport("CRSCLR.dll", EntryPoint = "aas")] internal unsafe static extern bool aas(CRSCLR.SqlCoordManage* manager, int gid, sbyte* path, sbyte* name);
-    [DllImport("CRSCLR.dll", EntryPoint = "aau")] internal unsafe static extern bool aau(CRSCLR.SqlCoordManage* manager, sbyte* file, sbyte* fileName, int cid);
-    [DllImport("CRSCLR.dll", EntryPoint = "abl")] internal unsafe static extern bool abl(CRSCLR.SqlCoordManage* manager, int id, sbyte* path, sbyte* name, int parentId, int level);
-    [DllImport("CRSCLR.dll", EntryPoint = "abn")] internal unsafe static extern bool abn(CRSCLR.SqlCoordManage* manager, int id, sbyte* file, sbyte* name, sbyte* filePath);
-    [DllImport("CRSCLR.dll", EntryPoint = "abc")] internal unsafe static extern void abc(CRSCLR.SqlCoordManage* manager, int flag);
+    // SqlCoordManage: CRD insert with a blob (its only caller, SqlCoordManageInsertCrd, has none).
     [DllImport("CRSCLR.dll", EntryPoint = "aan")] internal unsafe static extern bool aan(CRSCLR.SqlCoordManage* manager, uint db, int gid, sbyte* file, sbyte* name, byte* crd, int length, int* cid);
-    [DllImport("CRSCLR.dll", EntryPoint = "aaz")] internal unsafe static extern int aaz(CRSCLR.SqlCoordManage* manager, std.dz* groups);
-    [DllImport("CRSCLR.dll", EntryPoint = "abd")] internal unsafe static extern int abd(CRSCLR.SqlCoordManage* manager, int gid, std.dz* groups);
-    [DllImport("CRSCLR.dll", EntryPoint = "abe")] internal unsafe static extern int abe(CRSCLR.SqlCoordManage* manager, int gid, std.eb* crdFiles);
-    [DllImport("CRSCLR.dll", EntryPoint = "agq")] internal unsafe static extern sbyte* agq(string text);
 }

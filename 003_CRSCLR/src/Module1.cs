@@ -1738,7 +1738,7 @@ internal partial class Module1
         }
         else
         {
-            result = sqlite3_column_int((sqlite3_stmt*)*(int*)((nint)query + 8), field);
+            result = sqlite3_column_int(*(sqlite3_stmt**)((nint)query + 8), field);
         }
         return result;
     }
@@ -1753,7 +1753,7 @@ internal partial class Module1
         }
         else
         {
-            result = sqlite3_column_double((sqlite3_stmt*)*(int*)((nint)query + 8), field);
+            result = sqlite3_column_double(*(sqlite3_stmt**)((nint)query + 8), field);
         }
         return result;
     }
@@ -1772,7 +1772,7 @@ internal partial class Module1
         }
         else
         {
-            result = (sbyte*)sqlite3_column_text((sqlite3_stmt*)*(int*)((nint)query + 8), field);
+            result = (sbyte*)sqlite3_column_text(*(sqlite3_stmt**)((nint)query + 8), field);
         }
         return result;
     }
@@ -1905,7 +1905,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int SqlCoordManageEllipsoidCount(CRSCLR.SqlCoordManage* manager)
     {
-        return (*(int*)((nint)manager + 40 + 4) - *(int*)((nint)manager + 40)) / 112;
+        return (int)((*(nint*)((nint)manager + 40 + 8) - *(nint*)((nint)manager + 40)) / 112);
     }
 
     internal unsafe static std.ea* SqlCoordManageEllipsoids(CRSCLR.SqlCoordManage* manager)
@@ -2019,7 +2019,7 @@ internal partial class Module1
     {
         if (16u <= *(uint*)((nint)str + 20))
         {
-            delete((void*)*(int*)str);
+            delete(*(void**)str);
         }
         *(int*)((nint)str + 20) = 15;
         *(int*)((nint)str + 16) = 0;

@@ -13,8 +13,10 @@ internal struct Angle
     internal enum ANGSTYLE { DMS, COLON }
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 20)] public struct GroupDir { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] public struct CRDFile { }
+// GroupDir and CRDFile: int @0, CString slots @8 and @16, ints @24 and @28 (on 64-bit the two
+// pointer-sized slots no longer fit the 32-bit record of 20 bytes).
+[StructLayout(LayoutKind.Sequential, Size = 32)] public struct GroupDir { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] public struct CRDFile { }
 [StructLayout(LayoutKind.Sequential, Size = 112)] internal struct Ellipsoid { }
 internal struct EllipsoidZALNOLOR { }
 internal struct CRSDefZALNOLOR { }

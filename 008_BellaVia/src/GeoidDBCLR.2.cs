@@ -17,15 +17,21 @@ namespace BellaVia
 		/// columns. Geographic grids are given in radians; a Surfer or ASCII grid whose extent is
 		/// not in degrees (a projected grid) is given in its own units. Formats read here: 3 Surfer
 		/// GRD (DSAA text, DSBB Surfer 6 and DSRB Surfer 7 binary), 4 NGS binary, 7 ESRI ASCII grid,
-		/// 14 NRCan BYN, 20 NOAA GTX. Any other format returns false with error
-		/// HeadInfoFormatNotSupported; a missing file or an invalid header returns false with
+		/// 14 NRCan BYN, 20 NOAA GTX. Any other format sets error
+		/// HeadInfoFormatNotSupported and, when the file exists, throws NotSupportedException; a missing file or an invalid header returns false with
 		/// HeadInfoUnreadable. On false the outputs are left as they were.
 		/// </summary>
 		public bool ReadGeoidFileHeadInfo(string path, int format, ref int error, ref double minLat, ref double maxLat, ref double minLon, ref double maxLon, ref double latRes, ref double lonRes, ref int rows, ref int cols)
 		{
 			if (format != 3 && format != 4 && format != 7 && format != 14 && format != 20)
 			{
+				// The geoid page shows the message of what the reader throws, so a chosen file of
+				// such a format is answered plainly; a name with no file behind it just fails.
 				error = HeadInfoFormatNotSupported;
+				if (File.Exists(path))
+				{
+					throw new NotSupportedException("This geoid file format is not supported here; supported are GRD, NGS, ASC, BYN and GTX.");
+				}
 				return false;
 			}
 			byte[] b = new byte[1024];

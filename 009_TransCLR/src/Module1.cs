@@ -3,7 +3,8 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// The native side of the TransCLR wrappers, written in C#: memory from the C library, the records'
-/// construction, the transformer's options and the string slot.
+/// construction, the transformer's options and the string slot (the transformation, er, is in
+/// Module1.2.cs).
 /// </summary>
 internal partial class Module1
 {
@@ -62,15 +63,6 @@ internal partial class Module1
 	internal static unsafe void et(trans2000* t, transinp* ipt)
 	{
 		memmove((byte*)t + 80, (byte*)ipt + 80, 32);
-	}
-
-	/// <summary>
-	/// Transforms a station between the frames and epochs set by et. The transformation is not
-	/// written yet (a later issue): the station is left unchanged and false is returned.
-	/// </summary>
-	internal static unsafe bool er(trans2000* t, stainfo* sta)
-	{
-		return false;
 	}
 
 	/// <summary>

@@ -111,7 +111,7 @@ namespace HydroNav.Tests
                 Assert.True(db.ReadGeoidFileHeadInfo(path, 3, ref error, ref minLat, ref maxLat, ref minLon, ref maxLon, ref latRes, ref lonRes, ref rows, ref cols));
                 Assert.Equal(new[] { 3400000, 3400100, 500000, 500200, 100, 100.0 }, new[] { minLat, maxLat, minLon, maxLon, latRes, lonRes });
                 // A format without a published layout (Trimble GGF) is refused as not supported.
-                Assert.False(db.ReadGeoidFileHeadInfo(path, 2, ref error, ref minLat, ref maxLat, ref minLon, ref maxLon, ref latRes, ref lonRes, ref rows, ref cols));
+                Assert.Throws<NotSupportedException>(() => db.ReadGeoidFileHeadInfo(path, 2, ref error, ref minLat, ref maxLat, ref minLon, ref maxLon, ref latRes, ref lonRes, ref rows, ref cols));
                 Assert.Equal(GeoidDBCLR.HeadInfoFormatNotSupported, error);
                 // The same file read as NGS binary lacks its header; a missing file can't be read.
                 Assert.False(db.ReadGeoidFileHeadInfo(path, 4, ref error, ref minLat, ref maxLat, ref minLon, ref maxLon, ref latRes, ref lonRes, ref rows, ref cols));

@@ -21,7 +21,7 @@ namespace GARVIVEX.HydroNav.Common
         /// <summary>Loads a grid; returns null when the file is missing or its format is not read here.</summary>
         public static GridModel Load(string path, int format)
         {
-            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            if (string.IsNullOrEmpty(path) || !File.Exists(path) || (format != 3 && format != 4 && format != 7 && format != 14 && format != 20))
             {
                 return null;
             }

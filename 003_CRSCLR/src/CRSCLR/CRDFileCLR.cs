@@ -23,10 +23,10 @@ namespace CRSCLR
         {
             if (branovio != null)
             {
-                // Fixed layout: cid at offset 0, the file string at 4, the name string at 8. These
-                // offsets assume 4-byte pointers.
+                // Fixed layout: cid at offset 0, the file string at 8, the name string at 16 (the
+                // string slots are pointer-sized).
                 cid = *((int*)crdfile);
-                ct* cFile = (ct*)(((byte*)crdfile) + 4);
+                ct* cFile = (ct*)(((byte*)crdfile) + 8);
                 CStringData* fileData = (CStringData*)(*(byte**)cFile - 16);
                 // The ATL string header sits 16 bytes before the characters. When its reference
                 // count at offset 12 is above 1 the buffer is shared, and xx then gets the length
@@ -40,7 +40,7 @@ namespace CRSCLR
                 // depend on the native buffer.
                 file = new string(strFile);
 
-                ct* cName = (ct*)(((byte*)crdfile) + 8);
+                ct* cName = (ct*)(((byte*)crdfile) + 16);
                 CStringData* nameData = (CStringData*)(*(byte**)cName - 16);
                 if (*(int*)((byte*)nameData + 12) > 1)
                 {

@@ -7,8 +7,8 @@ namespace CRSCLR
     public unsafe class GroupDirCLR : System.IDisposable
     {
         /// <summary>
-        /// Native GroupDir of 20 bytes: gid at 0, path string at 4, name string at 8, parentId at
-        /// 12, level at 16 (five 4-byte fields, 5 × 4 = 20).
+        /// Native GroupDir of 32 bytes: gid at 0, path string at 8, name string at 16, parentId at
+        /// 24, level at 28 (the two string slots are pointer-sized).
         /// </summary>
         private GroupDir* pGroupDir;
 
@@ -16,7 +16,7 @@ namespace CRSCLR
         {
             // If zq throws, the raw block is freed and the exception rethrown. The accessors below
             // need pGroupDir non-null.
-            pGroupDir = (GroupDir*)Module1.@new(20u);
+            pGroupDir = (GroupDir*)Module1.@new(32u);
             try
             {
                 if (pGroupDir != null)
@@ -48,10 +48,10 @@ namespace CRSCLR
             // copied directly and the two strings go through xq.
             GroupDir* pTemp = this.pGroupDir;
             *((int*)pTemp) = *((int*)groupdir);
-            Module1.xq((ct*)((byte*)pTemp + 4), (ct*)((byte*)groupdir + 4));
             Module1.xq((ct*)((byte*)pTemp + 8), (ct*)((byte*)groupdir + 8));
-            *((int*)((byte*)pTemp + 12)) = *((int*)((byte*)groupdir + 12));
-            *((int*)((byte*)pTemp + 16)) = *((int*)((byte*)groupdir + 16));
+            Module1.xq((ct*)((byte*)pTemp + 16), (ct*)((byte*)groupdir + 16));
+            *((int*)((byte*)pTemp + 24)) = *((int*)((byte*)groupdir + 24));
+            *((int*)((byte*)pTemp + 28)) = *((int*)((byte*)groupdir + 28));
 
 
             return this;
@@ -69,15 +69,15 @@ namespace CRSCLR
         //ParentId
         public int parentId
         {
-            get { return *((int*)((byte*)pGroupDir + 12)); }
-            set { *((int*)((byte*)pGroupDir + 12)) = value; }
+            get { return *((int*)((byte*)pGroupDir + 24)); }
+            set { *((int*)((byte*)pGroupDir + 24)) = value; }
         }
 
         //level
         public int level
         {
-            get { return *((int*)((byte*)pGroupDir + 16)); }
-            set { *((int*)((byte*)pGroupDir + 16)) = value; }
+            get { return *((int*)((byte*)pGroupDir + 28)); }
+            set { *((int*)((byte*)pGroupDir + 28)) = value; }
         }
 
         //path
@@ -85,7 +85,7 @@ namespace CRSCLR
         {
             get
             {
-                ct* ppStringData = (ct*)((byte*)pGroupDir + 4);
+                ct* ppStringData = (ct*)((byte*)pGroupDir + 8);
                 // The ATL header sits 16 bytes before the characters. If its reference count at
                 // offset 12 is above 1 the buffer is shared, and xx is called with the length at
                 // offset 4 before the pointer is read.
@@ -108,7 +108,7 @@ namespace CRSCLR
                     // after xt returns, so it lives only for that call.
                     IntPtr p = Marshal.StringToHGlobalUni(value);
                     char* st = (char*)p.ToPointer();
-                    cs* cpp = (cs*)((byte*)pGroupDir + 4);
+                    cs* cpp = (cs*)((byte*)pGroupDir + 8);
                     char* st1;
                     int num1;
                     if (st == null)
@@ -141,8 +141,8 @@ namespace CRSCLR
         {
             get
             {
-                ct* ppStringData = (ct*)((byte*)pGroupDir + 8);
-                // Same header rule as path, read at offset 8.
+                ct* ppStringData = (ct*)((byte*)pGroupDir + 16);
+                // Same header rule as path, read at offset 16.
                 CStringData* pStringData = (CStringData*)(*(byte**)ppStringData - 16);
                 if (*(int*)((byte*)pStringData + 12) > 1)
                 {
@@ -160,7 +160,7 @@ namespace CRSCLR
                 {
                     IntPtr p = Marshal.StringToHGlobalUni(value);
                     char* st = (char*)p.ToPointer();
-                    cs* cpp = (cs*)((byte*)pGroupDir + 8);
+                    cs* cpp = (cs*)((byte*)pGroupDir + 16);
                     char* st1;
                     int num1;
                     if (st == null)
