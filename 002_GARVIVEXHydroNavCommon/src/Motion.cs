@@ -11,7 +11,10 @@ namespace GARVIVEX.HydroNav.Common
     {
         DB180,
         DB3900,
-        SG012
+        SG012,
+        Gyro,
+        GyroCarAn,
+        GyroCarYPR
     }
 
     public interface IMotion : ISensor

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using GARVIVEX.HydroNav.Common;
-using GARVIVEX.HydroNav.Common.Unit;
+using static GARVIVEX.HydroNav.Common.Unit;
 
 namespace FormMain
 {

@@ -294,6 +294,8 @@ namespace FormMain
                     d2 = vertAdjBRANOVIO.coeffD;
                     e2 = vertAdjBRANOVIO.coeffE;
                     f2 = vertAdjBRANOVIO.coeffF;
+                    x2 = vertAdjBRANOVIO.x0;
+                    y2 = vertAdjBRANOVIO.y0;
                 }
                 else if (vertModel == VerticalModel.TGO)
                 {

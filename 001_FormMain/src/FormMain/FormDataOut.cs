@@ -8,8 +8,8 @@ using System.Diagnostics;
 using System.Linq;
 
 using GARVIVEX.HydroNav.Common;
-using GARVIVEX.HydroNav.Common.ProjectManager;
-using GARVIVEX.HydroNav.Common.Unit;
+using static GARVIVEX.HydroNav.Common.ProjectManager;
+using static GARVIVEX.HydroNav.Common.Unit;
 
 using WW.Cad.Model;
 using WW.Cad.Model.Entities;
@@ -224,7 +224,7 @@ namespace FormMain
         //数据列表
         private List<List<Htt>> httList = new List<List<Htt>>();
         //保存路径
-        private string directory = HydroNavProject.ProjectPath + "Result\\";
+        private string directory = ProjectManager.HydroNavProject.ProjectPath + "Result\\";
 
         private char separator = ',';
 
@@ -761,7 +761,7 @@ namespace FormMain
             OpenFileDialog OpenFileDlg = new OpenFileDialog();
             OpenFileDlg.Filter = Resources.HttFilter;
             OpenFileDlg.Multiselect = true;
-            OpenFileDlg.InitialDirectory = HydroNavProject.ProjectPath + "Depths\\HTT";
+            OpenFileDlg.InitialDirectory = ProjectManager.HydroNavProject.ProjectPath + "Depths\\HTT";
             if (OpenFileDlg.ShowDialog() == DialogResult.OK)
             {
                 try

@@ -1,7 +1,7 @@
 using GARVIVEX.HydroNav.Common;
-using GARVIVEX.HydroNav.Common.BoatLayer;
-using GARVIVEX.HydroNav.Common.ProjectManager;
-using GARVIVEX.HydroNav.Common.ProjectManager.DXF;
+using static GARVIVEX.HydroNav.Common.BoatLayer;
+using static GARVIVEX.HydroNav.Common.ProjectManager;
+using static GARVIVEX.HydroNav.Common.ProjectManager;
 using GARVIVEX.HydroNav.Communication;
 using System;
 using System.Collections.Generic;
@@ -500,7 +500,7 @@ namespace FormMain
                 }
                 // The project is saved only after every check and the sensor start or stop have
                 // succeeded.
-                HydroNavProject.SavePro();
+                ProjectManager.HydroNavProject.SavePro();
                 MessageBoxEx.Show(GARVIVEX.HydroNav.Common.Properties.Resources.MsgSaveSuccess);
                 this.Close();
             }
@@ -651,8 +651,8 @@ namespace FormMain
         {
             double autoscaleCoefficient = 0.07;
             int selectedIndex = node.Ship.Index;
-            DrawLine.BuildBoats(selectedIndex);
-            double[] rect = DrawLine.BoatBounds[selectedIndex];
+            ProjectManager.DXF.DrawLine.BuildBoats(selectedIndex);
+            double[] rect = ProjectManager.DXF.DrawLine.BoatBounds[selectedIndex];
             //求出船的宽高
             if (rect[0] > -rect[2]) rect[2] = -rect[0]; else rect[0] = -rect[2];
             if (rect[1] > -rect[3]) rect[3] = -rect[1]; else rect[1] = -rect[3];
@@ -698,8 +698,8 @@ namespace FormMain
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
-            List<WW.Math.Point2D[]> boatsShape = DrawLine.BoatShape[node.Ship.Index];
-            List<Circle> circles = DrawLine.Circles[node.Ship.Index];
+            List<WW.Math.Point2D[]> boatsShape = ProjectManager.DXF.DrawLine.BoatShape[node.Ship.Index];
+            List<Circle> circles = ProjectManager.DXF.DrawLine.Circles[node.Ship.Index];
 
             //创建画笔
             Pen pen = new Pen(Color.White, 2);

@@ -128,12 +128,12 @@ namespace FormMain
                         string selectProjectFileName = Path.GetDirectoryName(selectProjectPath);
                         // This takes the last folder name. For ...\projects\A\A.nav, both
                         // projectName and selectBaseProName are "A".
-                        string projectName = selectProjectFileName.Substring(selectProjectFileName.LastIndexOf("\\") + 1); 
+                        string projectName = selectProjectFileName.Substring(selectProjectFileName.LastIndexOf(Path.DirectorySeparatorChar) + 1); 
 
                         ///目标工程存储的路径
-                        string projectPath = ProjectManager.ProjectPath + projectName + "\\";
+                        string projectPath = ProjectManager.ProjectPath + projectName + Path.DirectorySeparatorChar;
                         //复制到的路径 
-                        string backupPath = ProjectManager.ProjectPath + selectBaseProName + "\\";
+                        string backupPath = ProjectManager.ProjectPath + selectBaseProName + Path.DirectorySeparatorChar;
                         string backPath = ProjectManager.ProjectBackup + projectName;
 
                        //选择的工程文件夹和选择的工程文件名称须一致
@@ -201,7 +201,7 @@ namespace FormMain
                                     // deleted. The chosen project is then copied into the freed
                                     // path. If the order is reversed, the only copy of the old
                                     // project is lost.
-                                    fileCopy(backPath + "\\", projectPath + selectBaseProName + ".nav");
+                                    fileCopy(backPath + Path.DirectorySeparatorChar, projectPath + selectBaseProName + ".nav");
                                     Directory.Delete(projectPath, true);
                                     fileCopy(projectPath, selectProjectPath);
                                 }

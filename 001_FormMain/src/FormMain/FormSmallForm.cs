@@ -1,4 +1,4 @@
-using GARVIVEX.HydroNav.Common.ProjectManager;
+using static GARVIVEX.HydroNav.Common.ProjectManager;
 using GARVIVEX.HydroNav.Common;
 using GARVIVEX.HydroNav.UI.Properties;
 using Telerik.WinControls.UI;
@@ -89,7 +89,7 @@ namespace FormMain
             chkBoxRawDeep.Checked = SystemConfig.Config.WindowsConfig.TableLayoutPanelRawDeepWindowVisible;
             // This one is read from the project's shape config, not the window config. If it is
             // true, its handler runs during load and triggers a redraw.
-            chb_PHSee.Checked = HydroNavProject.ShapeConfig.YawSee;
+            chb_PHSee.Checked = ProjectManager.HydroNavProject.ShapeConfig.YawSee;
             chkHydrology.Checked = SystemConfig.Config.WindowsConfig.TableLayoutPanelHydrologyWindowVisible;
         }
 
@@ -144,8 +144,8 @@ namespace FormMain
         private void chb_PHSee_CheckedChanged(object sender, System.EventArgs e)
         {
             // Stored before the invalidate, so the repaint reads the new value.
-            HydroNavProject.ShapeConfig.YawSee = chb_PHSee.Checked;
-            DXF.Invalidate();
+            ProjectManager.HydroNavProject.ShapeConfig.YawSee = chb_PHSee.Checked;
+            ProjectManager.DXF.Invalidate();
         }
 
         #endregion

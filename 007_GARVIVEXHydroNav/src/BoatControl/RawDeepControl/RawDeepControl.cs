@@ -38,6 +38,7 @@ namespace GARVIVEX.HydroNav.BoatControl.RawDeepControl
                 if (buffer != null) buffer.Dispose();
                 buffer = new Bitmap(w, h);
                 dcBufferData = Graphics.FromImage(buffer);
+                dcBufferData.CompositingMode = System.Drawing.Drawing2D.CompositingMode.SourceCopy;
                 dcBufferData.Clear(Color.Transparent);
                 drawnRows = 0;
                 column = 0;
@@ -58,8 +59,17 @@ namespace GARVIVEX.HydroNav.BoatControl.RawDeepControl
             }
             foreach (List<int> row in rows)
             {
-                for (int y = 0; y < h; y++)
-                    buffer.SetPixel(column, y, row.Count == 0 ? Color.Transparent : Shade(row[y * row.Count / h]));
+                // One rectangle per run of equal shade down the column.
+                for (int y = 0; y < h; )
+                {
+                    Color c = row.Count == 0 ? Color.Transparent : Shade(row[y * row.Count / h]);
+                    int end = y + 1;
+                    while (end < h && row.Count > 0 && Shade(row[end * row.Count / h]) == c)
+                        end++;
+                    using (SolidBrush b = new SolidBrush(c))
+                        dcBufferData.FillRectangle(b, column, y, 1, end - y);
+                    y = end;
+                }
                 column = (column + 1) % w;
             }
             // The oldest column sits at the ring position: draw from there to the right edge

@@ -2,7 +2,7 @@ using System;
 using GARVIVEX.HydroNav.Common;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using GARVIVEX.HydroNav.Common.Unit;
+using static GARVIVEX.HydroNav.Common.Unit;
 using GARVIVEX.HydroNav.Common.Properties;
 
 namespace GARVIVEX.HydroNav.UI

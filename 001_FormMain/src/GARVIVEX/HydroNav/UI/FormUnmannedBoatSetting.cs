@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using GARVIVEX.HydroNav.Common;
-using GARVIVEX.HydroNav.Common.ProjectManager.DXF;
+using static GARVIVEX.HydroNav.Common.ProjectManager;
 using GARVIVEX.HydroNav.Common.Properties;
 using GARVIVEX.HydroNav.Communication;
 using WW.Math;
@@ -648,8 +648,8 @@ namespace GARVIVEX.HydroNav.UI
         {
             double rate = 0.07;
             int index = node.Ship.Index;
-            DrawLine.BuildBoats(index);
-            double[] Bound = DrawLine.BoatBounds[index];
+            ProjectManager.DXF.DrawLine.BuildBoats(index);
+            double[] Bound = ProjectManager.DXF.DrawLine.BoatBounds[index];
             // Each extent is widened to mirror the larger side, so the boat origin lands in the
             // middle of the sketch, on the axis lines drawn in the paint handler. Indices 0 and 2
             // are the X maximum and minimum, 1 and 3 the Y maximum and minimum. Example: {6, 3,
@@ -717,8 +717,8 @@ namespace GARVIVEX.HydroNav.UI
         private void pictureBox_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            List<Point2D[]> BoatShape = DrawLine.BoatShape[node.Ship.Index];
-            List<BoatLayer.Circle> Circles = DrawLine.Circles[node.Ship.Index];
+            List<Point2D[]> BoatShape = ProjectManager.DXF.DrawLine.BoatShape[node.Ship.Index];
+            List<BoatLayer.Circle> Circles = ProjectManager.DXF.DrawLine.Circles[node.Ship.Index];
             Pen cadPen = new Pen(Color.White, 2);
             Pen graypen = new Pen(Color.Gray, 2);
             SolidBrush redBrush = new SolidBrush(Color.Red);

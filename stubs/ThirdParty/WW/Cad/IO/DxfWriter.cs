@@ -1,5 +1,5 @@
 // Stand-in for the WW CAD library (WW.Cad.IO): DxfWriter, writes a DxfModel as an ASCII DXF file
-// (AutoCAD R12 / AC1009: HEADER and ENTITIES sections, POINT and TEXT entities on layer 0).
+// (AutoCAD R12 / AC1009: HEADER and ENTITIES sections, POINT, LINE and TEXT entities on layer 0).
 // Characters outside ASCII are written as \U+XXXX escapes, so the file is plain ASCII whatever
 // the reader's code page.
 using System;
@@ -38,6 +38,15 @@ namespace WW.Cad.IO
                         Pair(w, 0, "POINT");
                         Pair(w, 8, "0");
                         Position(w, point.Position);
+                    }
+                    else if (entity is DxfLine line)
+                    {
+                        Pair(w, 0, "LINE");
+                        Pair(w, 8, "0");
+                        Position(w, line.Start);
+                        Pair(w, 11, Number(line.End.X));
+                        Pair(w, 21, Number(line.End.Y));
+                        Pair(w, 31, Number(line.End.Z));
                     }
                     else if (entity is DxfText text)
                     {

@@ -46,6 +46,11 @@ namespace WW.Cad.Drawing.GDI
                 {
                     bounds.Update(transform.Transform(text.Position));
                 }
+                else if (entity is DxfLine line)
+                {
+                    bounds.Update(transform.Transform(line.Start));
+                    bounds.Update(transform.Transform(line.End));
+                }
             }
         }
 
@@ -61,6 +66,7 @@ namespace WW.Cad.Drawing.GDI
             Point2D o = m.TransformTo2D(new Point3D(0, 0, 0)), u = m.TransformTo2D(new Point3D(1, 0, 0));
             double unit = System.Math.Sqrt((u.X - o.X) * (u.X - o.X) + (u.Y - o.Y) * (u.Y - o.Y));
             using (SolidBrush brush = new SolidBrush(GraphicsConfig.ForeColor))
+            using (Pen pen = new Pen(GraphicsConfig.ForeColor))
             {
                 foreach (DxfEntity entity in model.Entities)
                 {
@@ -71,6 +77,11 @@ namespace WW.Cad.Drawing.GDI
                         {
                             graphics.FillRectangle(brush, (float)p.X - 1, (float)p.Y - 1, 3, 3);
                         }
+                    }
+                    else if (entity is DxfLine line)
+                    {
+                        Point2D a = m.TransformTo2D(line.Start), b = m.TransformTo2D(line.End);
+                        graphics.DrawLine(pen, (float)a.X, (float)a.Y, (float)b.X, (float)b.Y);
                     }
                     else if (entity is DxfText text && !string.IsNullOrEmpty(text.Text))
                     {

@@ -1,0 +1,2 @@
+namespace SystemCommand { }
+namespace GARVIVEX.HydroNav.CorlDirectionCtrl { }

@@ -1,0 +1,247 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GARVIVEX.Common;
+using GARVIVEX.HydroNav.Common;
+using Xunit;
+
+namespace HydroNav.Tests
+{
+    /// <summary>
+    /// The main window's commands, each through the handler its menu or button is wired to.
+    /// Dialogs a command opens are closed by a timer, so nothing waits for a user.
+    /// </summary>
+    public class FormMainTests
+    {
+        private sealed class MainWindow : IDisposable
+        {
+            public readonly FormMain.FormMain Form;
+            private readonly Timer closer = new Timer { Interval = 300 };
+
+            public MainWindow()
+            {
+                WorkModeManager.NavMode = EmNavMode.NONE;
+                var project = HydroNavProject.CreatePro("FormMainTest");
+                // A boat with its GPS and sounder groups, as the system settings make it.
+                Node boat = Node.CreateNode<Node>(NodeType.Boat, "Boat 1", project.DeviceTree.Root);
+                Node.CreateNode<Node>(NodeType.GPS, "GPS", boat);
+                Node.CreateNode<Node>(NodeType.Sounder, "Sounder", boat);
+                ProjectManager.SetCurrentProject(project);
+                Form = new FormMain.FormMain();
+                Form.Show();
+                Application.DoEvents();
+                // Any window a command opens modally is closed again.
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Modal).ToList())
+                        f.Close();
+                };
+                closer.Start();
+            }
+
+            public void Do(string handler, EventArgs args = null, object sender = null)
+            {
+                MethodInfo m = typeof(FormMain.FormMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic);
+                m.Invoke(Form, new object[] { sender, args ?? EventArgs.Empty });
+                Application.DoEvents();
+            }
+
+            public T Get<T>(string field)
+            {
+                return (T)typeof(FormMain.FormMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+            }
+
+            public void Click(int x, int y, MouseButtons button = MouseButtons.Left)
+            {
+                Control chart = Get<Control>("dxfControl2D");
+                MethodInfo down = typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                MethodInfo up = typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic);
+                var e = new MouseEventArgs(button, 1, x, y, 0);
+                down.Invoke(chart, new object[] { e });
+                up.Invoke(chart, new object[] { e });
+            }
+
+            public void Dispose()
+            {
+                closer.Dispose();
+                if (ProjectManager.MeasureUnit.Recording)
+                    ProjectManager.MeasureUnit.StopRecord();
+                Form.Close();
+                Form.Dispose();
+                Constant.Closing = false;
+            }
+        }
+
+        [Fact]
+        public void SaveWritesTheProjectFile()
+        {
+            using (var w = new MainWindow())
+            {
+                string nav = ProjectManager.HydroNavProject.NavFile;
+                File.Delete(nav);
+                w.Do("saveProject_toolStripButton_Click");
+                Assert.True(File.Exists(nav));
+                Assert.Equal("FormMainTest", HydroNavProject.LoadPro(nav).ProjectName);
+            }
+        }
+
+        [Fact]
+        public void WorkModesSwitchTheChartAndTheTools()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("tsb_Draw_Mode_Click");
+                Assert.Equal(EmWorkMode.Mode_Draw, WorkModeManager.WorkMode);
+                Assert.True(w.Get<ToolStripButton>("tsb_Draw_Line").Enabled);
+                Assert.False(w.Get<ToolStripButton>("tsb_Draw_Mode").Enabled);
+
+                w.Do("tsb_Messure_Mode_Click");
+                Assert.Equal(EmWorkMode.Mode_Messure, WorkModeManager.WorkMode);
+                Assert.True(ProjectManager.MeasureUnit.Running);
+                Assert.False(w.Get<ToolStripButton>("tsb_Draw_Line").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ViewCommandsZoomPanAndHideTheGrid()
+        {
+            using (var w = new MainWindow())
+            {
+                var chart = (IDXFControl2D)w.Get<Control>("dxfControl2D");
+                w.Do("tsb_View_All_Click");
+                var before = chart.DxfLayer.GetModelSpaceCoordinatesDouble(new WW.Math.Point2D(0, 0));
+                w.Do("tsb_Enlarge_Click");
+                Assert.NotEqual(before.X, chart.DxfLayer.GetModelSpaceCoordinatesDouble(new WW.Math.Point2D(0, 0)).X);
+                w.Do("tsb_Move_Click");
+                Assert.Equal(EmToolMode.MOVE, WorkModeManager.ToolMode);
+                w.Get<ToolStripMenuItem>("toolStripMenuItem_Grid").Checked = false;
+                Assert.False(BaseLayer.Visible);
+                w.Get<ToolStripMenuItem>("toolStripMenuItem_Grid").Checked = true;
+            }
+        }
+
+        [Fact]
+        public void DrawnLineCanBeUndoneAndRedone()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("tsb_Draw_Mode_Click");
+                w.Do("tsb_Draw_Line_Click");
+                int count = ShapeDataManager.Instance.LineLib.Count;
+                w.Click(100, 100);
+                w.Click(200, 150);
+                w.Click(200, 150, MouseButtons.Right);
+                Assert.Equal(count + 1, ShapeDataManager.Instance.LineLib.Count);
+
+                w.Do("tsb_Last_Step_Click");
+                Assert.Equal(count, ShapeDataManager.Instance.LineLib.Count);
+                w.Do("tsb_Next_Step_Click");
+                Assert.Equal(count + 1, ShapeDataManager.Instance.LineLib.Count);
+            }
+        }
+
+        [Fact]
+        public void SnappedLineMenuEndsAndClosesTheLine()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("tsb_Draw_Mode_Click");
+                w.Do("tsb_SnapDrawLine_Click");
+                int count = ShapeDataManager.Instance.LineLib.Count;
+                w.Click(100, 100);
+                w.Click(200, 100);
+                w.Click(200, 200);
+                w.Do("Close_ToolStripMenuItem_Click");
+                Assert.Equal(LineType.ClosedLine, ShapeDataManager.Instance.LineLib.Last().Type);
+
+                w.Click(300, 300);
+                w.Click(350, 300);
+                w.Do("End_ToolStripMenuItem_Click");
+                Assert.Equal(count + 2, ShapeDataManager.Instance.LineLib.Count);
+                Assert.Equal(EmDrawMode.DRAW_NULL, WorkModeManager.DrawMode);
+            }
+        }
+
+        [Fact]
+        public void QueriesShowTheirResultInTheStatusBar()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("SelArea＿toolStripMenuItem_Click");
+                Assert.Equal(EmToolMode.QUREY_AREA, WorkModeManager.ToolMode);
+                QureyAreaLayer.Area = 12.5;
+                w.Form.UpdateStatus();
+                Assert.StartsWith("12.500", w.Get<ToolStripStatusLabel>("toolStripStatusLabelQurey").Text);
+
+                w.Do("SelPointToPoint＿toolStripMenuItem_Click");
+                Assert.Equal(EmToolMode.SURVEY_DISTANCE, WorkModeManager.ToolMode);
+            }
+        }
+
+        [Fact]
+        public void NavigationModesAndNextLine()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("toolStripMenuItemPointNav_Click");
+                Assert.Equal(EmNavMode.Point, WorkModeManager.NavMode);
+                Assert.True(SystemConfig.Config.WindowsConfig.TableLayoutPanelPointNavWindowVisible);
+                w.Do("toolStripMenuItemPointNav_Click");
+                Assert.Equal(EmNavMode.NONE, WorkModeManager.NavMode);
+
+                var lines = ShapeDataManager.Instance.LineLib;
+                lines.Clear();
+                lines.Add(new Line { Type = LineType.LineTrace, IsChosen = true });
+                lines.Add(new Line { Type = LineType.LineTrace });
+                w.Do("tsb_down_Click");
+                Assert.True(lines[1].IsChosen && !lines[0].IsChosen);
+            }
+        }
+
+        [Fact]
+        public void RecordingIsRefusedWithoutLicenceAndRunsBehindTheCheck()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("tsb_Draw_Mode_Click");
+                typeof(FormMain.FormMain).GetField("getSateFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(w.Form, true);
+                FormMain.SoftwareRegister.IsRegistryValid = false;
+                Constant.isRegisterFlag = true;
+                w.Do("tsb_Start_Click");
+                Assert.False(ProjectManager.MeasureUnit.Recording);
+
+                // An exempt link (FormDepthSounder clears the flag for it) records.
+                Constant.isRegisterFlag = false;
+                w.Do("tsb_Start_Click");
+                Assert.True(ProjectManager.MeasureUnit.Recording);
+                w.Do("tsb_Pause_Click");
+                Assert.True(w.Get<ToolStripButton>("tsb_Start").Enabled);
+                w.Do("tsb_Stop_Click");
+                Assert.False(ProjectManager.MeasureUnit.Recording);
+            }
+        }
+
+        [Fact]
+        public void PanelsUnitAndToolDescriptions()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("label_leftOH_MouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.False(w.Get<Panel>("panelLeft").Visible);
+
+                bool feet = SystemConfig.Config.UnitFeet;
+                w.Do("MetreUnitClick");
+                Assert.NotEqual(feet, SystemConfig.Config.UnitFeet);
+                w.Do("MetreUnitClick");
+
+                var start = w.Get<ToolStripButton>("tsb_Start");
+                w.Do("tsb_Start_MouseEnter", null, start);
+                Assert.Equal(start.ToolTipText, w.Get<Label>("labelFunctionDesc").Text);
+                Assert.False(string.IsNullOrEmpty(start.ToolTipText));
+            }
+        }
+    }
+}
