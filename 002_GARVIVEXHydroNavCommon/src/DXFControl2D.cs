@@ -48,10 +48,12 @@ namespace GARVIVEX.HydroNav.Common
         QUREY_AREA,     // 查询面元素
         SURVEY_DISTANCE,//测量线元素
         QUERY_SNAPDRAWLINE,//查询吸附线元素
-        // Names used by 001 and 007; these have values of their own.
-        Mode_TraceDrawLine,
-        EmArea, EmAvoidObstacle, EmDistance, EmMark, EmMove, EmPoint, EmSelect,
-        area, distance, line, none, normal, point, reserve
+        // Names used by 001 and 007 for the same tools (the map pans in the trace mode 001 sets).
+        EmAvoidObstacle, EmMark,
+        Mode_TraceDrawLine = MOVE, reserve = MOVE, EmMove = MOVE,
+        none = NONE, normal = SELECT, EmSelect = SELECT,
+        point = QUREY_POINT, EmPoint = QUREY_POINT, line = QUREY_LINE,
+        area = QUREY_AREA, EmArea = QUREY_AREA, distance = SURVEY_DISTANCE, EmDistance = SURVEY_DISTANCE
     }
 
     public enum EmDrawMode
@@ -63,9 +65,10 @@ namespace GARVIVEX.HydroNav.Common
         DRAW_DELETE,    // 删除
         DRAW_NULL,      // 无
         DRAW_SNAPLINE,//吸附线
-        // Names used by 007; these have values of their own.
-        EmEdit, EmMap, EmMeasure, EmNote, EmPointCoor, EmSelect,
-        area, comment, level, line, target, waterDepth,
+        // Names used by 007 for the same tools, so its cursors follow the tool.
+        line = DRAW_LINE, EmMeasure = DRAW_LINE, target = DRAW_POINT, EmPointCoor = DRAW_POINT,
+        area = DRAW_PLANLINE, EmMap = DRAW_PLANLINE, comment = DRAW_COMMENT, EmNote = DRAW_COMMENT,
+        level = DRAW_SNAPLINE, EmSelect = DRAW_SNAPLINE, waterDepth = DRAW_DELETE, EmEdit = DRAW_DELETE,
         DRAW_LISTLINE = DRAW_LINE // 画侧线: same tool as DRAW_LINE (LineDrawLayer)
     }
 

@@ -78,9 +78,11 @@ namespace GARVIVEX.HydroNav.Common
         public bool IsTransmit { get; set; }
 
         /// <summary>
-        /// Forwarded chunks per second; 0 forwards every chunk.
+        /// Forward rate as the index of the sounder form's list: 1, 2, 5 or 10 chunks a second.
         /// </summary>
         public int TransmitFrequency { get; set; }
+
+        private static readonly int[] TransmitRates = { 1, 2, 5, 10 };
 
         public bool IsCommunicate { get; set; }
 
@@ -237,7 +239,8 @@ namespace GARVIVEX.HydroNav.Common
             if (!IsTransmit || transmit == null)
                 return;
             DateTime now = DateTime.UtcNow;
-            if (TransmitFrequency > 0 && (now - _lastTransmit).TotalSeconds < 1.0 / TransmitFrequency)
+            int rate = TransmitRates[Math.Max(0, Math.Min(TransmitRates.Length - 1, TransmitFrequency))];
+            if ((now - _lastTransmit).TotalSeconds < 1.0 / rate)
                 return;
             _lastTransmit = now;
             try

@@ -8,7 +8,10 @@ namespace GARVIVEX.HydroNav.Communication
     [Serializable]
     public class CommOption
     {
-        public CommType CommunicationType { get; set; } = CommType.None;
+        /// <summary>
+        /// The settings forms show this as a list index, so a new option starts on the first item.
+        /// </summary>
+        public CommType CommunicationType { get; set; } = CommType.Serial;
 
         public string SerialPort { get; set; } = "COM1";
 
