@@ -262,17 +262,14 @@ namespace FormMain
 
         private void timerMonitorTemp_tick(object state)
         {
-            if (!Constant.IsReciveTempInfo || this.IsDisposed || !this.IsHandleCreated)
+            if (!Constant.IsReciveTempInfo)
             {
                 return;
             }
             if (timerMonitorTemp != null) timerMonitorTemp.Dispose();
             timerMonitorTemp = null;
-            this.BeginInvoke(new Action(() =>
-            {
-                Constant.ApGpsCommunicateFlag = 2;
-                SendAndUpdataSyncInfo();
-            }));
+            Constant.ApGpsCommunicateFlag = 2;
+            SendAndUpdataSyncInfo();
         }
 
         #region link and forwarding

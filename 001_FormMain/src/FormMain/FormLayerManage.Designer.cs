@@ -25,6 +25,7 @@ namespace FormMain
             this.checkedListBoxLayers = new System.Windows.Forms.CheckedListBox();
             this.checkBoxPointLock = new System.Windows.Forms.CheckBox();
             this.checkBoxLineLock = new System.Windows.Forms.CheckBox();
+            this.buttonPColor = new System.Windows.Forms.Button();
             this.labelDxf = new System.Windows.Forms.Label();
             this.textBoxDxf = new System.Windows.Forms.TextBox();
             this.buttonBrowse = new System.Windows.Forms.Button();
@@ -68,6 +69,13 @@ namespace FormMain
             this.checkBoxLineLock.Name = "checkBoxLineLock";
             this.checkBoxLineLock.CheckedChanged += new System.EventHandler(this.checkBoxLock_CheckedChanged);
             // 
+            // buttonPColor
+            // 
+            resources.ApplyResources(this.buttonPColor, "buttonPColor");
+            this.buttonPColor.UseVisualStyleBackColor = true;
+            this.buttonPColor.Name = "buttonPColor";
+            this.buttonPColor.Click += new System.EventHandler(this.buttonPColor_Click);
+            // 
             // labelDxf
             // 
             resources.ApplyResources(this.labelDxf, "labelDxf");
@@ -110,6 +118,7 @@ namespace FormMain
             this.Controls.Add(this.buttonBrowse);
             this.Controls.Add(this.textBoxDxf);
             this.Controls.Add(this.labelDxf);
+            this.Controls.Add(this.buttonPColor);
             this.Controls.Add(this.checkBoxLineLock);
             this.Controls.Add(this.checkBoxPointLock);
             this.Controls.Add(this.checkedListBoxLayers);
@@ -135,6 +144,7 @@ namespace FormMain
         private System.Windows.Forms.CheckedListBox checkedListBoxLayers;
         private System.Windows.Forms.CheckBox checkBoxPointLock;
         private System.Windows.Forms.CheckBox checkBoxLineLock;
+        private System.Windows.Forms.Button buttonPColor;
         private System.Windows.Forms.Label labelDxf;
         private System.Windows.Forms.TextBox textBoxDxf;
         private System.Windows.Forms.Button buttonBrowse;

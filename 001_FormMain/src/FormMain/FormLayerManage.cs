@@ -12,8 +12,8 @@ using WW.Cad.Model;
 namespace FormMain
 {
     /// <summary>
-    /// The layers of the main chart: which are shown, which are locked against editing, and the
-    /// DXF map drawn as the background.
+    /// The layers of the main chart: which are shown, which are locked against editing, the
+    /// DXF map drawn as the background, and the colour-depth layer's window.
     /// </summary>
     public partial class FormLayerManage : RadForm
     {
@@ -104,6 +104,15 @@ namespace FormMain
             dxf.DxfLayer.SetCADModel(false, model);
             checkedListBoxLayers.SetItemChecked(0, true);
             dxf.DxfLayer.FillToScreen();
+        }
+
+        /// <summary>
+        /// The colour-depth layer has its own window (import, grid and export).
+        /// </summary>
+        private void buttonPColor_Click(object sender, EventArgs e)
+        {
+            new FormPColorLayer().ShowDialog(this);
+            dxf.Invalidate();
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

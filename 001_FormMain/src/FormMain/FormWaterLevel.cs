@@ -29,7 +29,8 @@ namespace FormMain
         }
 
         /// <summary>
-        /// The tide files of a line are kept in the TID folder beside its soundings.
+        /// Picks the tide file (the TID folder beside the soundings holds one per line); a new
+        /// name starts an empty table.
         /// </summary>
         private void buttonBrowse_Click(object sender, EventArgs e)
         {
@@ -44,7 +45,14 @@ namespace FormMain
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 textBoxFile.Text = dialog.FileName;
-                buttonLoad_Click(sender, e);
+                if (File.Exists(dialog.FileName))
+                {
+                    buttonLoad_Click(sender, e);
+                }
+                else
+                {
+                    dataGridViewLevel.Rows.Clear();
+                }
             }
         }
 
