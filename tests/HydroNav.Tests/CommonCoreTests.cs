@@ -41,6 +41,9 @@ namespace HydroNav.Tests
             string name = "CoreTest" + Guid.NewGuid().ToString("N").Substring(0, 8);
             HydroNavProject project = HydroNavProject.CreatePro(name);
             ProjectManager.SetCurrentProject(project);
+            // Colour-depth data stays loaded across projects; these tests start without any.
+            PColorDataManager.Instance.DcList = new List<DColorPoint>();
+            PColorDataManager.Instance.PcolorGridPointList = new List<DColorPoint>();
             project.ShapeConfig.MaxDepth = 40;
             DepthFormat custom = new DepthFormat { name = "MYFMT", head = "DP", tail = '\r', len = 5, multi = 0.01 };
             project.DepthFormatList.Add(custom);

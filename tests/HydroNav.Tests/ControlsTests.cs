@@ -141,6 +141,9 @@ namespace HydroNav.Tests
         public void MapViewFitsZoomsAboutTheMouseAndPans()
         {
             ProjectManager.SetCurrentProject(new HydroNavProject("controls"));
+            // Colour-depth data stays loaded across projects; these tests start without any.
+            PColorDataManager.Instance.DcList = new List<DColorPoint>();
+            PColorDataManager.Instance.PcolorGridPointList = new List<DColorPoint>();
             MapView view = new MapView { Size = new Size(400, 300) };
             // With no data the view fits the default 1000 x 1000 square, its centre in the middle.
             view.DxfLayer.FillToScreen();

@@ -51,6 +51,28 @@ namespace GARVIVEX.HydroNav.Common
             set { _length = value; }
         }
 
+        /// <summary>The type as the line list shows it.</summary>
+        public string TypeText
+        {
+            get
+            {
+                switch (Type)
+                {
+                    case LineType.Line: return "Straight";
+                    case LineType.PolyLine: return "Polyline";
+                    case LineType.ClosedLine: return "Polygon";
+                    case LineType.PlanLine: return "Plan line";
+                    default: return Type.ToString();
+                }
+            }
+        }
+
+        /// <summary>Whether the line is drawn, as the line list shows it.</summary>
+        public string ShownText
+        {
+            get { return IsShown ? "Shown" : "Hidden"; }
+        }
+
         public GeoPoint Origin
         {
             get { return PointList != null && PointList.Count > 0 ? PointList[0] : _origin; }

@@ -36,13 +36,26 @@ namespace MapTools
             public IntPtr padfY;
         }
 
-        /// <summary>Opens a shapefile; access is "rb" or "rb+". Returns IntPtr.Zero on failure.</summary>
-        [DllImport(Library, CharSet = CharSet.Ansi)]
-        public static extern IntPtr SHPOpen(string szShapeFile, string szAccess);
+        /// <summary>
+        /// Opens a shapefile; access is "rb" or "rb+". Returns IntPtr.Zero on failure. Backslashes
+        /// in the path become the system's separator, since the native library sees no MONO_IOMAP.
+        /// </summary>
+        public static IntPtr SHPOpen(string szShapeFile, string szAccess)
+        {
+            return Open(szShapeFile.Replace('\\', System.IO.Path.DirectorySeparatorChar), szAccess);
+        }
 
         /// <summary>Creates a new, empty shapefile of the given type. Returns IntPtr.Zero on failure.</summary>
-        [DllImport(Library, CharSet = CharSet.Ansi)]
-        public static extern IntPtr SHPCreate(string szShapeFile, ShapeType shpType);
+        public static IntPtr SHPCreate(string szShapeFile, ShapeType shpType)
+        {
+            return Create(szShapeFile.Replace('\\', System.IO.Path.DirectorySeparatorChar), shpType);
+        }
+
+        [DllImport(Library, EntryPoint = "SHPOpen", CharSet = CharSet.Ansi)]
+        private static extern IntPtr Open(string szShapeFile, string szAccess);
+
+        [DllImport(Library, EntryPoint = "SHPCreate", CharSet = CharSet.Ansi)]
+        private static extern IntPtr Create(string szShapeFile, ShapeType shpType);
 
         /// <summary>Number of records, shape type and bounds (x, y, z, m) of an open shapefile.</summary>
         [DllImport(Library)]

@@ -1,0 +1,539 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GARVIVEX.Common;
+using GARVIVEX.HydroNav.Common;
+using Xunit;
+
+namespace HydroNav.Tests
+{
+    /// <summary>
+    /// The settings, library and export windows of the program, each through its own handlers.
+    /// A message box the code shows is read and closed by a timer, so no test waits for a user.
+    /// </summary>
+    [Collection("ProjectState")]
+    public class FormsTests
+    {
+        public static Node Boat;
+        public static SounderNode Sounder;
+
+        /// <summary>A fresh project with one boat and a sounder, as the device tree makes them.</summary>
+        public static HydroNavProject Setup()
+        {
+            if (SystemConfig.Config == null)
+                SystemConfig.LoadConfig();
+            var project = HydroNavProject.CreatePro("FormsTest" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Boat = Node.CreateNode<Node>(NodeType.Boat, "Boat 1", project.DeviceTree.Root);
+            Node.CreateNode<Node>(NodeType.GPS, "GPS", Boat);
+            Node sounders = Node.CreateNode<Node>(NodeType.Sounder, "Sounder", Boat);
+            Sounder = Node.CreateNode<SounderNode>(NodeType.Sensor, "Sounder1", sounders);
+            ProjectManager.SetCurrentProject(project);
+            if (ProjectManager.DXF == null)
+                ProjectManager.DXF = new GARVIVEX.HydroNav.Control.DXFControl2D();
+            return project;
+        }
+
+        /// <summary>The file a file dialog shown during Messages answers with (null: cancel).</summary>
+        public static string FileAnswer;
+
+        /// <summary>
+        /// Runs the action and returns the messages shown meanwhile; each box is answered with
+        /// answer, a file dialog with FileAnswer, any other modal window is closed.
+        /// </summary>
+        public static List<string> Messages(Action action, DialogResult answer = DialogResult.OK)
+        {
+            var seen = new List<string>();
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (f is MessageBoxEx)
+                    {
+                        seen.Add(Field<Label>(f, "label_Meaage").Text);
+                        f.DialogResult = answer;
+                    }
+                    else if (FileAnswer != null && f.AcceptButton is Button open)
+                    {
+                        // Mono's file dialog: the editable combo box takes the file name.
+                        ComboBox name = All(f).OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                        name.Text = FileAnswer;
+                        FileAnswer = null;
+                        open.PerformClick();
+                    }
+                    else
+                        f.Close();
+                }
+            };
+            closer.Start();
+            try { action(); }
+            finally { closer.Dispose(); }
+            return seen;
+        }
+
+        private static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control grand in All(child))
+                    yield return grand;
+            }
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        public static void Do(object form, string handler, object sender = null, EventArgs args = null)
+        {
+            MethodInfo m = form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            m.Invoke(form, new object[] { sender, args ?? EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        private static T Open<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void MessageBoxShowsTheTextAndReturnsTheAnswer()
+        {
+            DialogResult answer = DialogResult.None;
+            var seen = Messages(() => answer = MessageBoxEx.Show("Apply to the project?", "Warning", MessageBoxButtons.YesNo), DialogResult.Yes);
+            Assert.Equal(new[] { "Apply to the project?" }, seen);
+            Assert.Equal(DialogResult.Yes, answer);
+        }
+
+        [Fact]
+        public void MesrStrtNamesTheLineToRecord()
+        {
+            Setup();
+            var form = Open(new FormMain.FormMesrStrt());
+            Field<TextBox>(form, "tracePre_textBox").Text = "L";
+            Field<TextBox>(form, "traceNum_textBox").Text = "7";
+            Field<ComboBox>(form, "comboBoxAutoChange").SelectedIndex = 2;
+            Do(form, "button_OK_Click");
+            Assert.Equal("L7", ProjectManager.MeasureUnit.TraceID);
+            Assert.Equal(2000, ProjectManager.MeasureUnit.AutoSwitchNum);
+        }
+
+        [Fact]
+        public void DirCorlStoresAFixedHeadingAndRefusesBadAngles()
+        {
+            Setup();
+            var form = Open(new FormMain.FormDirCorl());
+            Field<RadioButton>(form, "radioButton_manual").Checked = true;
+            Field<TextBox>(form, "textBox_manual").Text = "12°30'00";
+            Do(form, "FormDirCorl_OK_button_Click");
+            SensorTree tree = ProjectManager.HydroNavProject.DeviceTree;
+            Assert.Equal(HeadCtrlMode.Manual, tree.HeadCtrlMode);
+            Assert.Equal(12.5, tree.ConstAngel * 180 / Math.PI, 6);
+
+            form = Open(new FormMain.FormDirCorl());
+            Field<RadioButton>(form, "radioButton_manual").Checked = true;
+            Field<TextBox>(form, "textBox_manual").Text = "abc";
+            Assert.NotEmpty(Messages(() => Do(form, "FormDirCorl_OK_button_Click")));
+            form.Close();
+        }
+
+        [Fact]
+        public void ArcInputBuildsDegreesMinutesSecondsAndKeepsLatitudeInRange()
+        {
+            var box = new TextBox();
+            var arc = new FormMain.ArcInputConverter();
+            foreach (char c in "30 12 5.5")
+            {
+                var e = new KeyPressEventArgs(c);
+                arc.LatitudeKeyPress(box, e);
+                if (!e.Handled) { box.Text += c; box.SelectionStart = box.Text.Length; }
+            }
+            Assert.Equal("30°12'5.5", box.Text);
+            box.Text = "9"; box.SelectionStart = 1;
+            var refused = new KeyPressEventArgs('5');
+            arc.LatitudeKeyPress(box, refused);
+            Assert.True(refused.Handled);
+            Assert.Equal("9", box.Text);
+        }
+
+        [Fact]
+        public void SmallFormShowsAndHidesTheSmallWindows()
+        {
+            Setup();
+            var form = Open(new FormMain.FormSmallForm());
+            CheckBox compass = Field<CheckBox>(form, "checkBoxCompassWindow");
+            compass.Checked = !compass.Checked;
+            Application.DoEvents();
+            Assert.Equal(compass.Checked, SystemConfig.Config.WindowsConfig.TableLayoutPanelCompassVisible);
+            form.Close();
+        }
+
+        [Fact]
+        public void ColorConfigStoresTheDepthRangeAndRefusesAnInvertedOne()
+        {
+            Setup();
+            var form = Open(new FormMain.FormColorConfig());
+            Field<ComboBox>(form, "cbMinDepth").Text = "20";
+            Field<ComboBox>(form, "cbMaxDepth").Text = "10";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MinMaxDepthTip }, Messages(() => Do(form, "Setting_button_Click")));
+            Field<ComboBox>(form, "cbMinDepth").Text = "2";
+            Field<ComboBox>(form, "cbMaxDepth").Text = "50";
+            Messages(() => Do(form, "Setting_button_Click"));
+            Assert.Equal(2, ProjectManager.HydroNavProject.ShapeConfig.MinDepth, 3);
+            Assert.Equal(50, ProjectManager.HydroNavProject.ShapeConfig.MaxDepth, 3);
+        }
+        [Fact]
+        public void CoordinateAddsAndImportsPointsAndRefusesANameTwice()
+        {
+            Setup();
+            ShapeDataManager.Instance.PointLib.Clear();
+            var form = Open(new FormMain.FormCoordinate());
+            Field<RadioButton>(form, "radioButton_XYH").Checked = true;
+            Field<TextBox>(form, "textBox_PointName").Text = "K1";
+            Field<TextBox>(form, "textBox_B").Text = "3400000";
+            Field<TextBox>(form, "textBox_L").Text = "500000";
+            Field<TextBox>(form, "textBox_H").Text = "5";
+            Field<TextBox>(form, "textBox_radius").Text = "1";
+            Assert.Empty(Messages(() => Do(form, "add_button_Click")));
+            GeoPoint p = ShapeDataManager.Instance.PointLib.Single(g => g.ID == "K1");
+            Assert.Equal(3400000, p.X, 3);
+            Field<TextBox>(form, "textBox_PointName").Text = "K1";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgHasSamePointName }, Messages(() => Do(form, "add_button_Click")));
+            Field<TextBox>(form, "textBox_PointName").Text = "";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgNoPointName }, Messages(() => Do(form, "add_button_Click")));
+            string file = Path.Combine(Path.GetTempPath(), "h11points" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(file, new[] { "K2,3400100,500100,6,1,G", "K3,30°00'00,N,120°00'00,E,4,2,B" });
+            FileAnswer = file;
+            Messages(() => Do(form, "load_button_Click"));
+            Assert.Equal(Color.Green, ShapeDataManager.Instance.PointLib.Single(g => g.ID == "K2").Color);
+            Assert.Equal(Math.PI / 6, ShapeDataManager.Instance.PointLib.Single(g => g.ID == "K3").B, 9);
+            File.Delete(file);
+            form.Close();
+        }
+
+        [Fact]
+        public void LineJoinsTwoLibraryPointsAndRefusesAShortPolyline()
+        {
+            Setup();
+            ShapeDataManager.Instance.PointLib.Clear();
+            ShapeDataManager.Instance.LineLib.Clear();
+            ShapeDataManager.Instance.PointLib.Add(new GeoPoint("A", 3400000, 500000, 0, true, Color.Red, 1, true));
+            ShapeDataManager.Instance.PointLib.Add(new GeoPoint("B", 3400100, 500100, 0, true, Color.Red, 1, true));
+            var form = Open(new GARVIVEX.HydroNav.UI.FormLine());
+            Do(form, "buttonLibDraw_Click");
+            Do(form, "dataGridViewCoor_CellClick", null, new DataGridViewCellEventArgs(0, 0));
+            Do(form, "dataGridViewCoor_CellClick", null, new DataGridViewCellEventArgs(0, 1));
+            Field<ComboBox>(form, "comboBoxType").SelectedIndex = 1;
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgPolylineLeast3 }, Messages(() => Do(form, "buttonConfirm_Click")));
+            Field<ComboBox>(form, "comboBoxType").SelectedIndex = 0;
+            Do(form, "buttonConfirm_Click");
+            Line line = ShapeDataManager.Instance.LineLib.Single();
+            Assert.Equal(LineType.Straight, line.Type);
+            Assert.Equal(new[] { "A", "B" }, line.PointList.Select(g => g.ID));
+            form.Close();
+        }
+
+        [Fact]
+        public void ConvertParamFitsFourParametersFromPointPairsAndAppliesThem()
+        {
+            HydroNavProject project = Setup();
+            ShapeDataManager.Instance.PointLib.Clear();
+            double[][] blh = { new[] { 30.0, 120.0 }, new[] { 30.01, 120.0 }, new[] { 30.0, 120.01 }, new[] { 30.01, 120.01 } };
+            for (int i = 0; i < blh.Length; i++)
+            {
+                double b = blh[i][0] * Math.PI / 180, l = blh[i][1] * Math.PI / 180, n = 0, e = 0, h = 0;
+                CoordinatesConverter.ConvertToNEH(b, l, 10, ref n, ref e, ref h);
+                ShapeDataManager.Instance.PointLib.Add(new GeoPoint("G" + i, b, l, 10, false, Color.Red, 1, true));
+                ShapeDataManager.Instance.PointLib.Add(new GeoPoint("K" + i, n + 100, e - 50, h + 2, true, Color.Red, 1, true));
+            }
+            var form = Open(new FormMain.FormConvertParam());
+            DataGridView grid = Field<DataGridView>(form, "dataGridView");
+            for (int i = 0; i < blh.Length; i++)
+            {
+                Do(form, "addButton_Click");
+                Do(form, "buttonGNSSSearch_Click");
+                grid.ClearSelection(); grid.Rows[0].Selected = true;
+                Do(form, "buttonYes_Click");
+                Do(form, "buttonKnowSearch_Click");
+                grid.ClearSelection(); grid.Rows[0].Selected = true;
+                Do(form, "buttonYes_Click");
+                Do(form, "buttonConfirm_Click");
+            }
+            Field<ComboBox>(form, "horizontalAdjParamComboBox").SelectedIndex = 1;
+            Field<ComboBox>(form, "verticalAdjParamComboBox").SelectedIndex = 1;
+            Assert.Empty(Messages(() => Do(form, "calButton_Click")));
+            DataGridView pairs = Field<DataGridView>(form, "dataGridViewShow");
+            Assert.Equal(4, pairs.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+            Assert.Equal(0, double.Parse((string)pairs.Rows[0].Cells[2].Value), 2);
+            Messages(() => Do(form, "applyButton_Click"), DialogResult.Yes);
+            var adj = project.CrsProperty.HorizAdjInfo;
+            Assert.Equal(CRSCLR.HorizontalAdjModelCLR.HorizAdjFourParas, adj.HorizAdjModel);
+            Assert.Equal(1.0, adj.Ha_scale, 6);
+            Assert.Equal(CRSCLR.VerticalAdjModelCLR.VertAdjFixed, project.CrsProperty.VertAdjInfo.FittingAlgorithm);
+            Assert.Equal(2.0, project.CrsProperty.VertAdjInfo.CoeffA, 3);
+            form.Close();
+        }
+
+        [Fact]
+        public void DataOutExportsRecordedDepthsToTxtCsvDatAndDxf()
+        {
+            HydroNavProject project = Setup();
+            var records = new List<Htt>();
+            for (int i = 0; i < 3; i++)
+                records.Add(new Htt { Id = "P" + i, DateTime = new DateTime(2026, 1, 1, 8, 0, i), x = 3400000 + i, y = 500000 + i, h = 1.5, H = -10 - i, Deep = 11.5 + i, Deep1 = 11.6 + i });
+            string htt = Path.Combine(Path.GetTempPath(), "Line" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".htt");
+            using (var w = new StreamWriter(htt))
+                Htt.WriteHTT(w, records, false);
+            string name = Path.GetFileNameWithoutExtension(htt);
+            var form = Open(new FormMain.FormDataOut());
+            foreach (string type in new[] { ".txt", ".csv", ".dat", ".dxf" })
+            {
+                FileAnswer = htt;
+                Messages(() => Do(form, "open_button_Click"));
+                Field<ComboBox>(form, "comboBoxFileType").SelectedItem = type;
+                // Name, north, east and seabed elevation: the four columns a DXF takes.
+                Field<ComboBox>(form, "comboBox_Format").SelectedIndex = 1;
+                Field<CheckBox>(form, "chkTogether").Checked = false;
+                var seen = Messages(() => { try { Do(form, "save_button_Click"); } catch (TargetInvocationException) { } });
+                Assert.Contains(GARVIVEX.HydroNav.Common.Properties.Resources.MsgExportSuccess, seen);
+            }
+            string result = Path.Combine(project.ProjectPath, "Result");
+            Assert.StartsWith("P0,3400000", File.ReadAllLines(Path.Combine(result, name + ".txt"))[0]);
+            Assert.Equal(3, File.ReadAllLines(Path.Combine(result, name + ".csv")).Length);
+            Assert.Contains("P2", File.ReadAllText(Path.Combine(result, name + ".dxf")));
+            File.Delete(htt);
+            form.Close();
+        }
+
+        [Fact]
+        public void DepthSounderConnectsToTheSounderAndRefusesABadPort()
+        {
+            Setup();
+            FormMainHelper.ClearFormMain = new NoRawDepth();
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            var form = Open(new FormMain.FormDepthSounder(new Point(0, 0), Sounder));
+            Field<ComboBox>(form, "comboBox_CommType").SelectedIndex = 2;
+            Field<TextBox>(form, "textBox_ClientIP").Text = "127.0.0.1";
+            Field<TextBox>(form, "textBox_ClientPort").Text = "80";
+            Do(form, "textBoxClientPort_LostFocus");
+            CheckBox start = Field<CheckBox>(form, "checkbox_Start");
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.Tip_portValid }, Messages(() => start.Checked = true));
+            Assert.False(Sounder.IsCommunicate);
+            start.Checked = false;
+            Field<TextBox>(form, "textBox_ClientPort").Text = port.ToString();
+            Do(form, "textBoxClientPort_LostFocus");
+            Messages(() => start.Checked = true);
+            Assert.True(listener.Pending() || SpinWait(listener));
+            Assert.True(Sounder.IsCommunicate);
+            Assert.Equal(port, Sounder.CommunicateOption.RemotePort);
+            Assert.Equal(GARVIVEX.HydroNav.Communication.CommType.Net, Sounder.CommunicateOption.CommunicationType);
+            start.Checked = false;
+            Assert.False(Sounder.IsCommunicate);
+            listener.Stop();
+            form.Close();
+        }
+
+        private static bool SpinWait(System.Net.Sockets.TcpListener listener)
+        {
+            for (int i = 0; i < 40 && !listener.Pending(); i++) System.Threading.Thread.Sleep(50);
+            return listener.Pending();
+        }
+
+        private sealed class NoRawDepth : IClearable
+        {
+            public void ClearRawDepthControl() { }
+            public bool RawDepthControlVisiable { get { return false; } }
+        }
+
+        [Fact]
+        public void PColorLayerImportsColourDepthsAndRefusesAGridWithoutThem()
+        {
+            HydroNavProject project = Setup();
+            PColorDataManager.Instance.DcList.Clear();
+            var form = Open(new FormMain.FormPColorLayer());
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.Tip_ImportPcolorData }, Messages(() => Do(form, "btCreateGrid_Click")));
+            string file = Path.Combine(Path.GetTempPath(), "h11colour" + Guid.NewGuid().ToString("N") + ".dat");
+            File.WriteAllLines(file, new[] { "1,3400000,500000,-5.5", "2,3400010,500000,-6.0", "3,3400000,500010,-6.5" });
+            FileAnswer = file;
+            Messages(() => Do(form, "btOpenFile_Click"));
+            PColorDataManager.CreateTriangOverFlag = true;
+            Assert.Equal(3, PColorDataManager.Instance.DcList.Count);
+            Assert.Equal(file, Field<TextBox>(form, "txtFilePath").Text);
+            File.Delete(file);
+            Field<ComboBox>(form, "cmbGridSize").SelectedIndex = 4;
+            Assert.Equal(5f, PColorDataManager.Instance.GridPadding);
+            form.Close();
+        }
+        [Fact]
+        public void SystemSettingReopensTheSounderLinkOfTheProject()
+        {
+            HydroNavProject project = Setup();
+            FormMainHelper.ClearFormMain = new NoRawDepth();
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            Sounder.CommunicateOption.CommunicationType = GARVIVEX.HydroNav.Communication.CommType.Net;
+            Sounder.CommunicateOption.NetIP = "127.0.0.1";
+            Sounder.CommunicateOption.RemotePort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            Sounder.DepthFormat = project.DepthFormatList[0];
+            Sounder.IsCommunicate = true;
+            var settings = new FormMain.FormSystemSetting(false);
+            Assert.True(SpinWait(listener));
+            Sounder.StopSensor();
+            Sounder.IsCommunicate = false;
+            listener.Stop();
+            settings.Dispose();
+        }
+
+        [Fact]
+        public void GyroSettingStoresTheLinkAndArmAndConnects()
+        {
+            HydroNavProject project = Setup();
+            Node gyros = Node.CreateNode<Node>(NodeType.Gyro, "Gyro", Boat);
+            var motion = Node.CreateNode<MotionNode>(NodeType.Sensor, "Gyro1", gyros);
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var form = Open(new FormMain.FormGyroSetting(new Point(0, 0), motion, new List<string> { "GPS1" }));
+            Field<ComboBox>(form, "comboBox_CommType").SelectedIndex = 2;
+            Field<TextBox>(form, "textBox_ClientIP").Text = "127.0.0.1";
+            Field<TextBox>(form, "textBox_ClientPort").Text = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            Field<ComboBox>(form, "comboBox_CommType1").SelectedIndex = 0;
+            Field<TextBox>(form, "textBox_ArmLength").Text = "x";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.strAntennaSet }, Messages(() => Do(form, "buttonOK_Click")));
+            Field<TextBox>(form, "textBox_ArmLength").Text = "1.5";
+            Field<CheckBox>(form, "checkbox_start").Checked = true;
+            Messages(() => Do(form, "buttonOK_Click"));
+            Assert.True(SpinWait(listener));
+            Assert.Equal(1.5, motion.ArmL);
+            Assert.Equal(GARVIVEX.HydroNav.Communication.CommType.Net, motion.CommunicateOption.CommunicationType);
+            motion.StopSensor();
+            listener.Stop();
+        }
+
+        [Fact]
+        public void PointSettingsStoresTheMarkerAndRefusesBadRadius()
+        {
+            HydroNavProject project = Setup();
+            var form = Open(new GARVIVEX.HydroNav.UI.FormPointSettings());
+            Field<TextBox>(form, "textBox1").Text = "big";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgCheckFormat }, Messages(() => Do(form, "button_OK_Click")));
+            Field<TextBox>(form, "textBox1").Text = "2.5";
+            Do(form, "button_OK_Click");
+            Assert.Equal(2.5f, project.ShapeConfig.CurrentPointRadius);
+        }
+
+        [Fact]
+        public void DrawPlanLineFillsTheSelectedAreaWithPlanLines()
+        {
+            Setup();
+            ShapeDataManager.Instance.LineLib.Clear();
+            var area = new Line { Type = LineType.Polygon };
+            foreach (var xy in new[] { new[] { 0.0, 0.0 }, new[] { 200.0, 0.0 }, new[] { 200.0, 200.0 }, new[] { 0.0, 200.0 } })
+                area.PointList.Add(new GeoPoint(xy[0], xy[1]));
+            BaseDrawLayer.Instance.PlanLineDrawLayer.SelectCloseLine = area;
+            var form = Open(new GARVIVEX.HydroNav.UI.FormDrawPlanLine());
+            Field<TextBox>(form, "textBox_LineCoor").Text = "45";
+            Field<TextBox>(form, "textBox_LineDis").Text = "20";
+            Messages(() => Do(form, "buttonOK_Click"));
+            Assert.Equal(45, SystemConfig.Config.PlanlineAngle);
+            Assert.Equal(20, SystemConfig.Config.PlanlineDistance);
+            Assert.True(ShapeDataManager.Instance.LineLib.Count(l => l.Type == LineType.Plan) >= 10);
+        }
+        [Fact]
+        public void SampleProgressLoadsTheDepthFileOfALine()
+        {
+            HydroNavProject project = Setup();
+            var dep = new DepFile { Eatwater = 0.5 };
+            for (int i = 0; i < 5; i++)
+                dep.Deps.Add(new DepFile.Dep { Id = "P" + i, DateTime = new DateTime(2026, 1, 1, 8, 0, i), State = 4, Latitude = 30, LatHem = "N", Longitude = 120, LonHem = "E", Depth = 10 + i, Depth1 = 10 + i });
+            string path = Path.Combine(Path.GetTempPath(), "h11line" + Guid.NewGuid().ToString("N") + ".dep");
+            using (var w = new StreamWriter(path))
+            {
+                dep.WriteHeader(w);
+                foreach (DepFile.Dep d in dep.Deps)
+                    w.WriteLine(d.ToLine());
+            }
+            var form = new FormMain.FormSampleProgress(new List<string> { path }, path, path, "", 0, 0, 0, 0);
+            for (int i = 0; i < 100 && !form.ResultFlag; i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.True(form.ReadFlag);
+            Assert.Equal(5, form.DepData.Deps.Count);
+            Assert.Equal(14, form.RawDepData.Deps[4].Depth);
+            form.Dispose();
+            File.Delete(path);
+        }
+        [Fact]
+        public void BoatSettingSavesANewBoatShapeAndRefusesFarPoints()
+        {
+            Setup();
+            var form = Open(new FormMain.FormBoatSetting(new Point(0, 0), Boat));
+            Do(form, "buttonNew_Click");
+            Field<TextBox>(form, "textBoxpX").Text = "20000";
+            Field<TextBox>(form, "textBoxpY").Text = "0";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgInvalidValue }, Messages(() => Do(form, "btn_Add_Click")));
+            foreach (var xy in new[] { "5,0", "-3,2", "-3,-2" })
+            {
+                Field<TextBox>(form, "textBoxpX").Text = xy.Split(',')[0];
+                Field<TextBox>(form, "textBoxpY").Text = xy.Split(',')[1];
+                Do(form, "btn_Add_Click");
+            }
+            string name = "Skiff" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Field<TextBox>(form, "textBox_BoatName").Text = name;
+            Assert.Empty(Messages(() => Do(form, "buttonSave_Click")));
+            Assert.Contains(name, Field<ListBox>(form, "listBox").Items.Cast<string>());
+            string shp = Path.Combine(Field<string>(form, "dir"), name + ".shp");
+            Assert.True(File.Exists(shp) || File.Exists(Field<string>(form, "dir") + name + ".shp"));
+            form.Close();
+        }
+        [Fact]
+        public void UnmannedBoatSettingStoresTheAntennaAndRefusesBadOffsets()
+        {
+            HydroNavProject project = Setup();
+            Node usv = Node.CreateNode<Node>(NodeType.UnManned, "USV", project.DeviceTree.Root);
+            var boat = Node.CreateNode<UnmannedNode>(NodeType.Sensor, "USV1", usv);
+            var form = Open(new GARVIVEX.HydroNav.UI.FormUnmannedBoatSetting(new Point(0, 0), boat));
+            Field<ComboBox>(form, "comboBoxCommType1").SelectedIndex = 0;
+            Field<TextBox>(form, "textBoxXCoordinate").Text = "0.8";
+            Field<TextBox>(form, "textBoxYCoordinate").Text = "north";
+            Field<TextBox>(form, "textBoxAntennaHeight").Text = "1.2";
+            Field<TextBox>(form, "textBox_Eatwater").Text = "0.3";
+            Assert.Contains(GARVIVEX.HydroNav.Common.Properties.Resources.strAntennaSet, Messages(() => Do(form, "buttonOK_Click")));
+            Field<TextBox>(form, "textBoxYCoordinate").Text = "-0.4";
+            Messages(() => Do(form, "buttonOK_Click"));
+            Assert.Equal(-0.4, boat.Antenna_y);
+            Assert.Equal(0.3, boat.Eatwater);
+            Assert.Equal(GARVIVEX.HydroNav.Communication.CommType.UnmannedBoat, boat.CommunicateOption.CommunicationType);
+        }
+        [Fact]
+        public void AttitudeProgressCompensatesTheDepthsOfALine()
+        {
+            Setup();
+            DepFile Line(double pitch)
+            {
+                var f = new DepFile { Eatwater = 0.5 };
+                for (int i = 0; i < 6; i++)
+                    f.Deps.Add(new DepFile.Dep { Id = "P" + i, DateTime = new DateTime(2026, 1, 1, 8, 0, i), State = 4, Latitude = 0.5236 + i * 1e-6, LatHem = "N", Longitude = 2.0944, LonHem = "E", Depth = 20, Pitch = pitch });
+                return f;
+            }
+            var form = new FormMain.FormAttutideProgress(Line(0), Line(0.1), "/tmp/EUline.dep", 0, 0);
+            form.Show();
+            for (int i = 0; i < 100 && !form.IsDisposed; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(30);
+            }
+            Assert.True(form.WriteFlag);
+            Assert.Equal(5, form.DepData.Deps.Count);
+            Assert.True(form.DepData.Deps[0].Depth < 20, form.DepData.Deps[0].Depth.ToString());
+        }
+    }
+}
