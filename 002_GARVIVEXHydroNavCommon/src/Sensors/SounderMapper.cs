@@ -111,9 +111,10 @@ namespace GARVIVEX.HydroNav.Common
             int range = sounder != null ? sounder.Range : 0;
             int increment = sounder != null ? sounder.Increment : 0;
             int speed = sounder != null ? sounder.Speed : 0;
+            // Correct holds the draft-corrected depth: the main window shows it as the depth.
             tree.BoatDatums[boat].Depths[slot] = doubleFrequency
-                ? new SounderDepth(depth, corrected - depth, depth1, corrected1 - depth1, voltage, soundSpeed, range, increment, speed, DepthState.Received)
-                : new SounderDepth(depth, corrected - depth, voltage, soundSpeed, range, increment, speed, DepthState.Received);
+                ? new SounderDepth(depth, corrected, depth1, corrected1, voltage, soundSpeed, range, increment, speed, DepthState.Received)
+                : new SounderDepth(depth, corrected, voltage, soundSpeed, range, increment, speed, DepthState.Received);
 
             if (tree.RecordState != RecordState.Recording)
                 return;
