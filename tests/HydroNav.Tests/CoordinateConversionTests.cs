@@ -231,6 +231,26 @@ namespace HydroNav.Tests
             Assert.Equal(h + Surface(a, n - 3400000, e - 500000), hh, 3);
             Assert.Equal(-1, CoordinatesConverter.CalPlaneVerticalAdjParams(new PointStruct_CLR[0], new PointStruct_CLR[0], 0, ref hadj, ref hres, 3, ref vadj, ref vres));
             File.Delete(path);
+
+            // Plane grid: Surfer grids of north and east shifts over the projected area, shift = 0.1 + 1e-5 * north.
+            CRSTreeBRANOVIO grid = Tree(32, Wgs84A, Wgs84F, p => { p.lon0 = D(112); });
+            string north = Path.Combine(Path.GetTempPath(), "test_dn.grd"), east = Path.Combine(Path.GetTempPath(), "test_de.grd");
+            foreach (string f in new[] { north, east })
+            {
+                File.WriteAllText(f, "DSAA\n2 2\n-100000 100000\n3300000 3500000\n0 1\n" + (f == north ? "33.1 33.1\n35.1 35.1\n" : "-1 -1\n-1 -1\n"));
+            }
+            grid.planeGridZALNOLOR.model = 2;
+            grid.planeGridZALNOLOR.fileFullName1 = north;
+            grid.planeGridZALNOLOR.fileFullName2 = east;
+            double gn, ge, gh, qn, qe, qh;
+            Forward(grid, D(30.5), D(112.25), 0, out gn, out ge, out gh);
+            Forward(Tree(32, Wgs84A, Wgs84F, p => { p.lon0 = D(112); }), D(30.5), D(112.25), 0, out qn, out qe, out qh);
+            Assert.Equal(qn + 33.1 + 2 * (qn - 3300000) / 200000, gn, 6);
+            Assert.Equal(qe - 1, ge, 6);
+            CoordinatesConverter.Use(grid);
+            AssertRoundTrip(D(30.5), D(112.25), 0, gn, ge, gh);
+            File.Delete(north);
+            File.Delete(east);
         }
 
         [Fact]

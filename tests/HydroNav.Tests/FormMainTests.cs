@@ -221,6 +221,7 @@ namespace HydroNav.Tests
                 Assert.True(w.Get<ToolStripButton>("tsb_Start").Enabled);
                 w.Do("tsb_Stop_Click");
                 Assert.False(ProjectManager.MeasureUnit.Recording);
+                Constant.isRegisterFlag = true;
             }
         }
 

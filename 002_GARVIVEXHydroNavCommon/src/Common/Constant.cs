@@ -43,7 +43,9 @@ namespace GARVIVEX.Common
         public static int SounderReceiveCnt;
         public static int ApGpsCommunicateFlag;
         public static bool onlyGpsFlag;
-        public static bool isRegisterFlag;
+        // Recording needs a valid licence (FormMain.tsb_Start_Click) unless a sounder link the code
+        // exempts clears this (FormDepthSounder).
+        public static bool isRegisterFlag = true;
         public static TimeSpan timeSpan = TimeSpan.Zero;
 
         // piling (fix marks)

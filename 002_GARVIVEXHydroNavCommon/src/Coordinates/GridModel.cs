@@ -92,7 +92,7 @@ namespace GARVIVEX.HydroNav.Common
             if (format == 3 || format == 7)
             {
                 string[] t = Encoding.ASCII.GetString(b).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                int first = format == 3 ? 7 : 0;
+                int first = format == 3 ? 9 : 0;
                 if (format == 7)
                 {
                     while (first < t.Length && char.IsLetter(t[first][0]))
