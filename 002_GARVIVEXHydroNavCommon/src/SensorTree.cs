@@ -516,7 +516,7 @@ namespace GARVIVEX.HydroNav.Common
                     sensor.StopSensor();
                     sensor.IsCommunicate = false;
                 }
-                sensor.IsPilingTransmit = false;
+                sensor.StopPilingSensor();
             }
         }
 

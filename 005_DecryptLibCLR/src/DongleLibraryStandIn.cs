@@ -100,7 +100,7 @@ internal static unsafe class Module1
     }
 
     [DllImport("libc", EntryPoint = "malloc", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern void* po(uint size);
+    internal static extern void* po(nuint size);
 
     [DllImport("libc", EntryPoint = "free", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void delete(void* p);

@@ -220,7 +220,7 @@ namespace BellaVia
 		private static void FillHorizontalError(double[] known, double[] target, double cx, double cy, double dn, double de, double r, double k, double[] error)
 		{
 			double cos = k * Math.Cos(r), sin = k * Math.Sin(r);
-			for (int i = 0; 2 * i + 1 < known.Length && error != null && 2 * i + 1 < error.Length; i++)
+			for (int i = 0; 2 * i + 1 < known.Length && 2 * i + 1 < target.Length && error != null && 2 * i + 1 < error.Length; i++)
 			{
 				double x = known[2 * i] - cx, y = known[2 * i + 1] - cy;
 				error[2 * i] = target[2 * i] - (cx + dn + cos * x - sin * y);

@@ -104,11 +104,8 @@ namespace FormMain
             checkBox_DataForward.Checked = node.IsTransmit;
             openingFormFlag = opening;
             UpdateTransmitStatus();
+            // Starting the link (checkbox_Start) also opens the forward link when IsTransmit is set.
             checkbox_Start.Checked = node.IsCommunicate;
-            if (!openingFormFlag && node.IsTransmit && node.IsCommunicate)
-            {
-                node.StartTransmitSensor();
-            }
             chkPiling.Checked = node.IsPilingTransmit;
         }
 
@@ -164,6 +161,7 @@ namespace FormMain
                 if (timerStatus != null) timerStatus.Dispose();
                 if (timerMonitorTemp != null) timerMonitorTemp.Dispose();
                 if (components != null) components.Dispose();
+                transform.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -746,7 +746,11 @@ namespace FormMain
                 {
                     formSystemSetting.closeCommunication();
                 }
+                // EndRun clears IsCommunicate; the devices stay set to connect, so the next
+                // Connect(true) and the project saved on closing still open them.
+                List<ISensor> linked = ProjectManager.MeasureUnit.Sensors.FindAll(s => s.IsCommunicate);
                 ProjectManager.MeasureUnit.EndRun();
+                linked.ForEach(s => s.IsCommunicate = true);
                 connected = false;
             }
             UpdateMenuStatus();

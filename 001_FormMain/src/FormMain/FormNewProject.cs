@@ -35,10 +35,11 @@ namespace FormMain
             }
             HydroNavProject project = new HydroNavProject(name);
             project.CrsProperty = crsPropertyGrid.CRSPropertyObj;
+            // The links of the project left (saved before this dialog) are closed first.
+            ProjectManager.MeasureUnit.EndRun();
             // Made current first, so the data libraries it saves are its own (empty) ones.
             ProjectManager.SetCurrentProject(project);
             project.SavePro();
-            CoordinatesConverter.UpdateCRSProperty(project.CrsProperty);
             SystemConfig.Config.CurrentProject = name;
             SystemConfig.SaveConfig();
             this.DialogResult = DialogResult.OK;

@@ -187,9 +187,10 @@ namespace FormMain
         {
             string path = textBoxFile.Text.Trim();
             previewLines = File.Exists(path) ? File.ReadAllLines(path) : new string[0];
-            previewLine = 0;
             PrintDocument document = new PrintDocument();
             document.DocumentName = Path.GetFileName(path);
+            // Each run (the preview, then Print from it) starts at the first line.
+            document.BeginPrint += (s, a) => previewLine = 0;
             document.PrintPage += document_PrintPage;
             PrintPreviewDialog preview = new PrintPreviewDialog();
             preview.Document = document;

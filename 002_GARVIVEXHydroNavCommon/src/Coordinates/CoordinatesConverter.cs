@@ -19,7 +19,6 @@ namespace GARVIVEX.HydroNav.Common
     /// </summary>
     public static class CoordinatesConverter
     {
-        private static CRSProperty _source;
         private static CRSTreeBRANOVIO _crs;
         private static ProjectionMath _proj;
         private static GridModel _geoid, _gridNorth, _gridEast;
@@ -28,7 +27,6 @@ namespace GARVIVEX.HydroNav.Common
         /// <summary>Takes a changed definition into use.</summary>
         public static void UpdateCRSProperty(CRSProperty p)
         {
-            _source = p;
             Use(p == null ? null : ConvertCRS.CRSPropertyToCRSTreeBRANOVIO(p));
         }
 

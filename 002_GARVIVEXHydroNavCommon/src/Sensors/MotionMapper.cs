@@ -17,7 +17,8 @@ namespace GARVIVEX.HydroNav.Common
             if (w == null || m.Tree.RecordState != RecordState.Recording)
                 return;
             lock (w)
-                w.WriteLine(DateTime.Now.Add(Constant.timeSpan).ToString("yyyy-MM-dd HH:mm:ss.ff", CultureInfo.InvariantCulture) + "," + line);
+                if (m.DataRecorder.MotionDataStreamWriter == w) // not closed by DisposeMotionRecord meanwhile
+                    w.WriteLine(DateTime.Now.Add(Constant.timeSpan).ToString("yyyy-MM-dd HH:mm:ss.ff", CultureInfo.InvariantCulture) + "," + line);
         }
 
         public static void DisposeMotionRecord(IMotion m)

@@ -25,6 +25,8 @@ namespace GARVIVEX.HydroNav.Common
         private ICommServer _pilingServer;
         [NonSerialized]
         private DateTime _lastTransmit;
+        [NonSerialized]
+        private bool _sharedLink;
 
         protected double _antenna_x;
         protected double _antenna_y;
@@ -159,7 +161,8 @@ namespace GARVIVEX.HydroNav.Common
                 _dataRecorder = new Recorder();
             if (_dataRecorderSpaceKey == null)
                 _dataRecorderSpaceKey = new Recorder();
-            if (_communicateOption.CommunicationType == CommType.Combine)
+            _sharedLink = _communicateOption.CommunicationType == CommType.Combine;
+            if (_sharedLink)
             {
                 GNSSNode datum = Datum;
                 _communicateServer = datum == null || datum == this ? null : datum.CommunicateServer;
@@ -187,7 +190,8 @@ namespace GARVIVEX.HydroNav.Common
                 return;
             _communicateServer.DataReceived -= callbackReceive;
             _communicateServer.DataReceived -= forwardReceive;
-            if (_communicateOption.CommunicationType != CommType.Combine)
+            // The option may have changed since the start; only a link of its own is closed.
+            if (!_sharedLink)
                 Close(_communicateServer);
             _communicateServer = null;
         }

@@ -174,13 +174,15 @@ namespace GARVIVEX.HydroNav.Common
         public static void DisposeRecord(ISounder s)
         {
             string dep = Close(s.DataRecorder);
-            Close(s.DataRecorderSpaceKey);
+            string space = Close(s.DataRecorderSpaceKey);
             if (dep == null)
                 return;
+            // Recorded by distance, the soundings went to the space file; the line keeps its name.
+            string source = s.Tree != null && s.Tree.RecordWay == RecordBy.Space && space != null ? space : dep;
             try
             {
                 DepFile file = new DepFile();
-                using (StreamReader sr = new StreamReader(dep))
+                using (StreamReader sr = new StreamReader(source))
                     if (!file.ReadDEP(sr, 0, (int)STDState.None, 0, 0))
                         return;
                 List<Htt> list = new List<Htt>();

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GARVIVEX.HydroNav.Control
@@ -19,38 +20,27 @@ namespace GARVIVEX.HydroNav.Control
         /// </summary>
         public static int BinarySearch(IndexPointF[] pts, int start, int count, float x)
         {
-            int low = start, high = start + count - 1;
-            while (low <= high)
-            {
-                int mid = (low + high) / 2;
-                if (pts[mid].X < x) low = mid + 1;
-                else if (pts[mid].X > x) high = mid - 1;
-                else return mid;
-            }
-            return high < start ? start : high;
+            return Search(i => pts[i].X, start, count, x);
         }
 
         public static int BinarySearch(List<Point2D> list, int start, int count, double x)
         {
-            int low = start, high = start + count - 1;
-            while (low <= high)
-            {
-                int mid = (low + high) / 2;
-                if (list[mid].X < x) low = mid + 1;
-                else if (list[mid].X > x) high = mid - 1;
-                else return mid;
-            }
-            return high < start ? start : high;
+            return Search(i => list[i].X, start, count, x);
         }
 
         public static int BinarySearch(List<PointSD> list, int start, int count, double x)
+        {
+            return Search(i => list[i].X, start, count, x);
+        }
+
+        private static int Search(Func<int, double> xAt, int start, int count, double x)
         {
             int low = start, high = start + count - 1;
             while (low <= high)
             {
                 int mid = (low + high) / 2;
-                if (list[mid].X < x) low = mid + 1;
-                else if (list[mid].X > x) high = mid - 1;
+                if (xAt(mid) < x) low = mid + 1;
+                else if (xAt(mid) > x) high = mid - 1;
                 else return mid;
             }
             return high < start ? start : high;

@@ -79,6 +79,16 @@ namespace GARVIVEX.HydroNav.BoatControl.RawDeepControl
                 e.Graphics.DrawImage(buffer, new Rectangle(w - column, 0, column, h), new Rectangle(0, 0, column, h), GraphicsUnit.Pixel);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                dcBufferData?.Dispose();
+                buffer?.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private static Color Shade(int v)
         {
             if (v == -1) return Color.Yellow;

@@ -1,6 +1,5 @@
 using System;
 using System.IO.Ports;
-using System.Threading;
 
 namespace GARVIVEX.HydroNav.Communication
 {
@@ -10,7 +9,6 @@ namespace GARVIVEX.HydroNav.Communication
     public class SerialCommServer : CommServer
     {
         private readonly SerialPort _port;
-        private Thread _thread;
 
         public SerialCommServer(CommOption option)
         {
@@ -23,7 +21,7 @@ namespace GARVIVEX.HydroNav.Communication
         {
             _port.Open();
             _running = true;
-            _thread = StartThread(ReadLoop, "Serial " + _port.PortName);
+            StartThread(ReadLoop, "Serial " + _port.PortName);
         }
 
         private void ReadLoop()

@@ -1,5 +1,4 @@
 using System.Net.Sockets;
-using System.Threading;
 
 namespace GARVIVEX.HydroNav.Communication
 {
@@ -12,7 +11,6 @@ namespace GARVIVEX.HydroNav.Communication
         private readonly int _port;
         private TcpClient _client;
         private NetworkStream _stream;
-        private Thread _thread;
 
         public TcpClientCommServer(string host, int port)
         {
@@ -27,7 +25,7 @@ namespace GARVIVEX.HydroNav.Communication
             _stream = _client.GetStream();
             _running = true;
             Connected();
-            _thread = StartThread(ReadLoop, "TCP client " + _host + ":" + _port);
+            StartThread(ReadLoop, "TCP client " + _host + ":" + _port);
         }
 
         /// <summary>

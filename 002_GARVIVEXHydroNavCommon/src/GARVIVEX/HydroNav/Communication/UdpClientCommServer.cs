@@ -37,9 +37,10 @@ namespace GARVIVEX.HydroNav.Communication
                 {
                     data = _udp.Receive(ref from);
                 }
-                catch (SocketException e) when (e.SocketErrorCode == SocketError.ConnectionReset)
+                catch (SocketException e) when (e.SocketErrorCode == SocketError.ConnectionReset || e.SocketErrorCode == SocketError.ConnectionRefused)
                 {
-                    // The device's port was not open yet when a datagram went out; keep listening.
+                    // The device's port was not open yet when a datagram went out (Reset on Windows,
+                    // Refused on Linux); keep listening.
                     continue;
                 }
                 catch
