@@ -110,11 +110,11 @@ namespace GARVIVEX.HydroNav.Common
         Null,
         LineTrace,
         NavLine,
-        // Names 001 uses for the same types.
+        // Names 001 uses for the same types (Plan: the boundary that plan lines are laid in).
         Straight = Line,
         Polyline = PolyLine,
         Polygon = ClosedLine,
-        Plan = PlanLine
+        Plan = ClosedLine
     }
 
     /// <summary>

@@ -432,21 +432,31 @@ namespace HydroNav.Tests
         }
 
         [Fact]
-        public void DrawPlanLineFillsTheSelectedAreaWithPlanLines()
+        public void DrawPlanLineKeepsOnlyTheLinesOfTheLastSettingAndOtherBoundariesLines()
         {
             Setup();
-            ShapeDataManager.Instance.LineLib.Clear();
-            var area = new Line { Type = LineType.Polygon };
+            var lines = ShapeDataManager.Instance.LineLib;
+            lines.Clear();
+            var other = new Line { Type = LineType.PlanLine, ID = "other" };
+            var area = new Line { Type = LineType.Polygon, ID = "area" };
             foreach (var xy in new[] { new[] { 0.0, 0.0 }, new[] { 200.0, 0.0 }, new[] { 200.0, 200.0 }, new[] { 0.0, 200.0 } })
                 area.PointList.Add(new GeoPoint(xy[0], xy[1]));
+            lines.Add(other);
+            lines.Add(area);
             BaseDrawLayer.Instance.PlanLineDrawLayer.SelectCloseLine = area;
             var form = Open(new GARVIVEX.HydroNav.UI.FormDrawPlanLine());
             Field<TextBox>(form, "textBox_LineCoor").Text = "45";
+            Field<TextBox>(form, "textBox_LineDis").Text = "5";
             Field<TextBox>(form, "textBox_LineDis").Text = "20";
             Messages(() => Do(form, "buttonOK_Click"));
             Assert.Equal(45, SystemConfig.Config.PlanlineAngle);
             Assert.Equal(20, SystemConfig.Config.PlanlineDistance);
-            Assert.True(ShapeDataManager.Instance.LineLib.Count(l => l.Type == LineType.Plan) >= 10);
+            Assert.Contains(other, lines);
+            int planned = lines.Count(l => l.Type == LineType.PlanLine) - 1;
+            lines.RemoveAll(l => l.Type == LineType.PlanLine);
+            BaseDrawLayer.Instance.PlanLineDrawLayer.PlanLine(45, 20, 1, "PL", "", 1, 0, true);
+            Assert.True(planned >= 10);
+            Assert.Equal(lines.Count(l => l.Type == LineType.PlanLine), planned);
         }
         [Fact]
         public void SampleProgressLoadsTheDepthFileOfALine()

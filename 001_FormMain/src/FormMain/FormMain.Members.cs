@@ -241,7 +241,7 @@ namespace FormMain
             tableLayoutPanelSwitch.Visible = w.TableLayoutPanelSwitchVisible;
             tableLayoutPanelSystem.Visible = w.TableLayoutPanelSystemVisible;
             tableLayoutPanelWaterDepth.Visible = w.TableLayoutPanelWaterDepthVisible;
-            toolStripMenuItem_SounderView.Checked = !w.TableLayoutPanelPointNavWindowVisible;
+            toolStripMenuItem_SounderView.Checked = w.TableLayoutPanelLineNavWindowVisible;
 
             panelRight.Visible = w.TableLayoutPanelRawDeepWindowVisible && !rightCollapsed;
             panelLeft.Visible = !leftCollapsed;

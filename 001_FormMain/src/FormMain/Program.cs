@@ -22,6 +22,12 @@ namespace FormMain
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // As .NET Framework does by default: an exception that leaves an event handler is shown, and the program goes on.
+            Application.ThreadException += (sender, e) =>
+            {
+                Log.WriteLog(LogType.Error, e.Exception.ToString());
+                MessageBoxEx.Show(e.Exception.Message);
+            };
             // The data files (ellipsoid lists, licence settings) are read from the working folder.
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
 

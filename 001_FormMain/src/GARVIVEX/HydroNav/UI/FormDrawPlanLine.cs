@@ -237,8 +237,8 @@ namespace GARVIVEX.HydroNav.UI
             //抓取当前鼠标最近的上一个计划线
             Line line = BaseDrawLayer.Instance.PlanLineDrawLayer.SelectCloseLine;
 
-            // Only a plan line nearest the mouse triggers a clear. Otherwise the earlier preview
-            // stays on the canvas.
+            // The chosen line is the boundary being planned: its earlier preview is cleared before
+            // it is planned again.
             if (line != null && line.Type == LineType.Plan)
             {
                 BaseDrawLayer.Instance.PlanLineDrawLayer.ClearPlanLines(line);
