@@ -358,9 +358,9 @@ namespace GARVIVEX.HydroNav.Common
 
                 try
                 {
-                    // The file is Boat\Boat{index}.ship under the application base directory. If
+                    // The file is boat\Boat{index}.ship under the application base directory. If
                     // it is missing, the built-in Normal shape bytes are used.
-                    string path = string.Format(@"{0}Boat\Boat{1}.ship", System.AppDomain.CurrentDomain.BaseDirectory, index);
+                    string path = string.Format(@"{0}boat\Boat{1}.ship", System.AppDomain.CurrentDomain.BaseDirectory, index);
 
                     //读取船型文件，不存在时使用默认船型
                     if (File.Exists(path))

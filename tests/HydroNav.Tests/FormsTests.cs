@@ -368,7 +368,16 @@ namespace HydroNav.Tests
             Messages(() => Do(form, "btOpenFile_Click"));
             PColorDataManager.CreateTriangOverFlag = true;
             Assert.Equal(3, PColorDataManager.Instance.DcList.Count);
+            Assert.Equal(3400000, PColorDataManager.Instance.DcList[0].X);
+            Assert.Equal(500000, PColorDataManager.Instance.DcList[0].Y);
             Assert.Equal(file, Field<TextBox>(form, "txtFilePath").Text);
+            File.WriteAllLines(file, new[] { "1,31°00'00\",121°00'00\",-5.5" });
+            FileAnswer = file;
+            Messages(() => Do(form, "btOpenFile_Click"));
+            double x = 0, y = 0, h = 0;
+            CoordinatesConverter.ConvertToProjectCoordinate(31 * Math.PI / 180, 121 * Math.PI / 180, -5.5, ref x, ref y, ref h);
+            Assert.Equal(x, PColorDataManager.Instance.DcList[0].X, 6);
+            Assert.Equal(y, PColorDataManager.Instance.DcList[0].Y, 6);
             File.Delete(file);
             Field<ComboBox>(form, "cmbGridSize").SelectedIndex = 4;
             Assert.Equal(5f, PColorDataManager.Instance.GridPadding);

@@ -164,13 +164,15 @@ namespace GARVIVEX.HydroNav.Common
         }
 
         /// <summary>
-        /// Parses degrees, minutes and seconds (separated by °, ', ″, ", : or spaces; a plain
-        /// number is decimal degrees) with an optional sign or N/E/S/W letter into radians.
+        /// Parses degrees, minutes and seconds (separated by °, ', ″, ", : or spaces) with an
+        /// optional sign or N/E/S/W letter into radians. A bare number without any mark or letter
+        /// is no angle: callers take it as a plane coordinate.
         /// </summary>
         public static bool TranDMSToRadian(string dms, out double rad)
         {
             rad = 0;
-            if (dms == null)
+            double bare;
+            if (dms == null || double.TryParse(dms, NumberStyles.Float, CultureInfo.InvariantCulture, out bare))
             {
                 return false;
             }
