@@ -1,16 +1,11 @@
-using System.Drawing;
-
 namespace GARVIVEX.HydroNav.Common
 {
     /// <summary>
-    /// 背景层: fills the whole canvas with the background colour, white when BackColorReserve is
-    /// set and black otherwise, under every other layer.
+    /// 背景层: draws nothing. The canvas paints its own background colour (white when
+    /// BackColorReserve is set, black otherwise) before its Paint subscribers and the layers draw,
+    /// so nothing the Paint subscribers drew is cleared.
     /// </summary>
     public class BackGroundLayer : BaseLayer
     {
-        public override void Draw(Graphics g)
-        {
-            g.Clear(BackColorReserve ? Color.White : Color.Black);
-        }
     }
 }

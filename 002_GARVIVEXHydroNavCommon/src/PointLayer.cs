@@ -6,7 +6,7 @@ namespace GARVIVEX.HydroNav.Common
     /// <summary>
     /// 测量点层: draws every shown point of the point library as a circle with a cross, sized by
     /// the point's radius in model units, and its ID beside it. Chosen points use the chosen colour,
-    /// the current one the current-point colour.
+    /// the current one the current-point colour and radius.
     /// </summary>
     public class PointLayer : BaseLayer
     {
@@ -32,7 +32,7 @@ namespace GARVIVEX.HydroNav.Common
                 Point2D p = Canvas.DxfLayer.GetPiexlSpaceCoordinatesDouble(new Point2D(gp.X, gp.Y));
                 float x = (float)p.X;
                 float y = (float)p.Y;
-                float r = (float)ModelPixelConverter.Scale * gp.Radius;
+                float r = (float)ModelPixelConverter.Scale * (gp.IsCurr ? shapeConfig.CurrentPointRadius : gp.Radius);
                 Color color = gp.IsChosen ? shapeConfig.ChosenColor : (gp.IsCurr ? shapeConfig.CurrentPointColor : gp.Color);
                 Pen pen = new Pen(color, 2f);
                 g.DrawEllipse(pen, x - r, y - r, 2 * r, 2 * r);

@@ -150,8 +150,8 @@ namespace HydroNav.Tests
             Assert.Equal(5, OperateHelper.CalDistance(1, 1, 4, 5), 9);
             Assert.Equal(3, OperateHelper.PointToLine(2, 3, 0, 0, 10, 0), 9);
             Assert.Equal(5, OperateHelper.PointToLine(3, 4, 0, 0, 0, 0), 9);
-            Assert.Equal(1, OperateHelper.JudgeSide(2, 3, 0, 0, 10, 0));
-            Assert.Equal(-1, OperateHelper.JudgeSide(2, -3, 0, 0, 10, 0));
+            Assert.Equal(-1, OperateHelper.JudgeSide(2, 3, 0, 0, 10, 0));
+            Assert.Equal(1, OperateHelper.JudgeSide(2, -3, 0, 0, 10, 0));
             Assert.Equal(0, OperateHelper.JudgeSide(5, 0, 0, 0, 10, 0));
             List<GeoPoint> square = new List<GeoPoint> { new GeoPoint(0, 0), new GeoPoint(0, 2), new GeoPoint(3, 2), new GeoPoint(3, 0) };
             Assert.Equal(6, OperateHelper.PolygonArea(square), 9);

@@ -244,5 +244,31 @@ namespace HydroNav.Tests
                 Assert.False(string.IsNullOrEmpty(start.ToolTipText));
             }
         }
+
+        [Fact]
+        public void LineNavigationNamesTheSideSeenAlongTheLine()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("tsb_Messure_Mode_Click");
+                var line = new Line { IsCurr = true, IsChosen = true };
+                line.PointList.Add(new GeoPoint(0, 0));
+                line.PointList.Add(new GeoPoint(100, 0));
+                ShapeDataManager.Instance.LineLib.Clear();
+                ShapeDataManager.Instance.LineLib.Add(line);
+                WorkModeManager.NavMode = EmNavMode.Line;
+                // The boat is 20 m west of the northbound line: on its left.
+                BoatDatum[] boats = ProjectManager.MeasureUnit.BoatDatums;
+                boats[0].OriginX = 50;
+                boats[0].OriginY = -20;
+                var chart = w.Get<GARVIVEX.HydroNav.Control.DXFControl2D>("dxfControl2D");
+                using (var bmp = new Bitmap(chart.Width, chart.Height))
+                using (var g = Graphics.FromImage(bmp))
+                    chart.m_drawLine.Draw(g);
+                typeof(FormMain.FormMain).GetMethod("RefreshNav", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(w.Form, new object[] { boats[0] });
+                Assert.Equal(GARVIVEX.HydroNav.Common.Properties.Resources.strLeft, w.Get<Label>("label1").Text);
+                WorkModeManager.NavMode = EmNavMode.NONE;
+            }
+        }
     }
 }

@@ -220,6 +220,20 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void CoordinateStatusShowsAHiddenPointAsCross()
+        {
+            Setup();
+            ShapeDataManager.Instance.PointLib.Clear();
+            ShapeDataManager.Instance.PointLib.Add(new GeoPoint("A", 3400000, 500000, 0, true, Color.Red, 1, true));
+            var form = Open(new FormMain.FormCoordinate());
+            DataGridView grid = Field<DataGridView>(form, "dataGridView");
+            grid.Rows[0].Selected = true;
+            Do(form, "buttonHide_Click");
+            Assert.Equal("×", grid.Rows[0].Cells["status"].Value);
+            form.Close();
+        }
+
+        [Fact]
         public void LineJoinsTwoLibraryPointsAndRefusesAShortPolyline()
         {
             Setup();

@@ -84,6 +84,29 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void PointToolAddsAShownPointWithItsGeodeticPosition()
+        {
+            var canvas = new Canvas();
+            var layer = new PointLayer();
+            canvas.LayerManager.Add(layer);
+            BaseDrawLayer.Instance.DrawMode = EmDrawMode.DRAW_POINT;
+            canvas.LayerManager.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0));
+            BaseDrawLayer.Instance.DrawMode = EmDrawMode.DRAW_NULL;
+
+            GeoPoint p = Assert.Single(ShapeDataManager.Instance.PointLib);
+            double b = 0, l = 0, h = 0;
+            CoordinatesConverter.ConvertToGeodetic(p.X, p.Y, 0, ref b, ref l, ref h);
+            Assert.Equal(b, p.B, 12);
+            Assert.Equal(l, p.L, 12);
+            using (var bmp = new Bitmap(200, 200))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                layer.Draw(g);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(100, 100).ToArgb());
+            }
+        }
+
+        [Fact]
         public void LineDrawLayerAddsTheClickedLineAndUndoRedoRestoreTheLibraries()
         {
             var canvas = new Canvas();

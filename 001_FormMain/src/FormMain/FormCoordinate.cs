@@ -1012,7 +1012,7 @@ namespace FormMain
                     lL = geoPoint.L;
                 }
                 radiusU = float.Parse(UnitConvert.UnitLengthConvert(geoPoint.Radius, Unit.UnitFormat.CurrentFormat, 2, false));
-                GeoPoint geoPointU = new GeoPoint(geoPoint.ID, bL, lL, geoPoint.Z, geoPoint.IsLocal, geoPoint.Color, radiusU, true);
+                GeoPoint geoPointU = new GeoPoint(geoPoint.ID, bL, lL, geoPoint.Z, geoPoint.IsLocal, geoPoint.Color, radiusU, geoPoint.IsShown);
                 pointFtUnitList.Add(geoPointU);
             }
 

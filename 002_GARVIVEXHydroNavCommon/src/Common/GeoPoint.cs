@@ -29,10 +29,8 @@ namespace GARVIVEX.HydroNav.Common
         { }
 
         public GeoPoint(double x, double y)
-        {
-            X = x;
-            Y = y;
-        }
+            : this("", x, y, 0, true, Color.Red, 1, true)
+        { }
 
         public GeoPoint(GeoPoint p)
         {

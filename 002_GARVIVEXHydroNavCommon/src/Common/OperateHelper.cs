@@ -38,12 +38,12 @@ namespace GARVIVEX.HydroNav.Common
         }
 
         /// <summary>
-        /// Side of the line from (x1, y1) to (x2, y2) that (px, py) lies on: the sign of the cross
-        /// product (1, -1, or 0 on the line).
+        /// Side of the line from (x1, y1) to (x2, y2) that (px, py) lies on, seen from the first
+        /// point toward the second with X north and Y east: 1 left, -1 right, 0 on the line.
         /// </summary>
         public static int JudgeSide(double px, double py, double x1, double y1, double x2, double y2)
         {
-            double cross = (x2 - x1) * (py - y1) - (y2 - y1) * (px - x1);
+            double cross = (y2 - y1) * (px - x1) - (x2 - x1) * (py - y1);
             return cross > 0 ? 1 : (cross < 0 ? -1 : 0);
         }
 
