@@ -76,6 +76,28 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void LanguageMenuSwitchesTheProgramsTextsAfterARestart()
+        {
+            try
+            {
+                foreach (var lang in new[] { new[] { "ChineseVersionClick", "项目(&P)", "软件未注册，无法开始记录。" },
+                    new[] { "RuVersionClick", "&Проект", "Программа не зарегистрирована, запись невозможна." } })
+                {
+                    using (var w = new MainWindow()) w.Do(lang[0]);
+                    using (var w = new MainWindow())
+                    {
+                        Assert.Equal(lang[1], w.Get<ToolStripMenuItem>("toolStripMenuItem_Pro").Text);
+                        Assert.Equal(lang[2], GARVIVEX.HydroNav.Common.Properties.Resources.KeyErrorTip);
+                    }
+                }
+            }
+            finally
+            {
+                using (var w = new MainWindow()) w.Do("EnglishVersionClick");
+            }
+        }
+
+        [Fact]
         public void SaveWritesTheProjectFile()
         {
             using (var w = new MainWindow())
