@@ -385,8 +385,8 @@ namespace HydroNav.Tests
             Assert.Equal(3400000, PColorDataManager.Instance.DcList[0].X);
             Assert.Equal(500000, PColorDataManager.Instance.DcList[0].Y);
             Assert.Equal(file, Field<TextBox>(form, "txtFilePath").Text);
-            File.WriteAllLines(file, new[] { "1,31°00'00\",121°00'00\",-5.5" });
-            FileAnswer = file;
+            FileAnswer = file + ".dms";
+            File.WriteAllLines(FileAnswer, new[] { "1,31°00'00\",121°00'00\",-5.5" });
             Messages(() => Do(form, "btOpenFile_Click"));
             double x = 0, y = 0, h = 0;
             CoordinatesConverter.ConvertToProjectCoordinate(31 * Math.PI / 180, 121 * Math.PI / 180, -5.5, ref x, ref y, ref h);
