@@ -202,7 +202,7 @@ namespace HydroNav.Tests
             using (StreamReader sr = new StreamReader(depPath))
                 Assert.True(dep.ReadDEP(sr, 0, (int)STDState.None, 0, 0));
             Assert.Equal(new[] { 10.5, 11.25 }, dep.Deps.Select(d => d.Depth));
-            Assert.Equal(new[] { "1", "2" }, dep.Deps.Select(d => d.Id));
+            Assert.Equal(new[] { "gj000001", "gj000002" }, dep.Deps.Select(d => d.Id));
             Assert.Equal(31.5 * Math.PI / 180, dep.Deps[0].Latitude, 9);
             Assert.Equal(4, dep.Deps[0].State);
             Assert.Equal(0.5, dep.Eatwater);
@@ -213,7 +213,7 @@ namespace HydroNav.Tests
                 Assert.True(Htt.ReadHTT(sr, htt, ref high));
             Assert.False(high);
             Assert.Equal(2, htt.Count);
-            Assert.Equal(31.5, htt[0].B, 6);
+            Assert.Equal(31.5 * Math.PI / 180, htt[0].B, 9);
             Directory.Delete(depths, true);
         }
     }

@@ -314,6 +314,32 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void DataOutWritesALinesLatitudeAndLongitudeAsDegreesMinutesSeconds()
+        {
+            HydroNavProject project = Setup();
+            var line = new DepFile();
+            line.Deps.Add(new DepFile.Dep { Id = "gj000001", Latitude = 31.00433 * Math.PI / 180, LatHem = "N", Longitude = 121.5 * Math.PI / 180, LonHem = "W" });
+            var points = new List<Htt>();
+            line.ConvertHtt(points);
+            string htt = Path.Combine(Path.GetTempPath(), "LineBL" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".htt");
+            using (var w = new StreamWriter(htt))
+                Htt.WriteHTT(w, points, false);
+            var form = Open(new FormMain.FormDataOut());
+            FileAnswer = htt;
+            Messages(() => Do(form, "open_button_Click"));
+            Field<ComboBox>(form, "comboBoxFileType").SelectedItem = ".csv";
+            // Name, latitude, longitude and depth.
+            Field<ComboBox>(form, "comboBox_Format").SelectedIndex = 7;
+            Field<CheckBox>(form, "chkTogether").Checked = false;
+            // The folder is opened after the export: there is no file browser here.
+            Messages(() => { try { Do(form, "save_button_Click"); } catch (TargetInvocationException) { } });
+            string csv = Path.Combine(project.ProjectPath, "Result", Path.GetFileNameWithoutExtension(htt) + ".csv");
+            Assert.StartsWith("gj000001,31°00′15.588000″N,121°30′00.000000″W,", File.ReadAllLines(csv)[0]);
+            File.Delete(htt);
+            form.Close();
+        }
+
+        [Fact]
         public void DepthSounderConnectsToTheSounderAndRefusesABadPort()
         {
             Setup();

@@ -166,38 +166,71 @@ namespace HydroNav.Tests
             File.Delete(path);
         }
 
+        /// <summary>Where the sampling view shows sounding i (empty when outside the view).</summary>
+        private static Point At(DeepSampleControl view, int i)
+        {
+            IndexPointF hit;
+            for (int y = 0; y < view.Height; y++)
+                for (int x = 0; x < view.Width; x++)
+                    if (view.DepUtil.SearchPoint(new Point(x, y), 1, out hit) && hit.Index == i)
+                        return new Point(x, y);
+            return Point.Empty;
+        }
+
+        private static void Click(DeepSampleControl view, Point p)
+        {
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+        }
+
         [Fact]
         public void ARecordedLineIsSampledIntoItsHttFile()
         {
             NewProject();
             Directory.CreateDirectory(SounderMapper.DepthsPath);
-            var dep = new DepFile { Datetime = new DateTime(2026, 1, 2, 10, 0, 0) };
+            var dep = new DepFile { Datetime = new DateTime(2026, 1, 2, 10, 0, 0), Eatwater = 0.5 };
             for (int i = 0; i < 40; i++)
             {
                 dep.Deps.Add(new DepFile.Dep
                 {
                     Id = "gj" + i.ToString("000000"), DateTime = dep.Datetime.AddSeconds(i), State = 4,
                     Latitude = (31 + i * 0.00002) * Math.PI / 180, LatHem = "N", Longitude = 121 * Math.PI / 180, LonHem = "E",
-                    Depth = 10 + Math.Sin(i / 3.0)
+                    Depth = Math.Round(10 + Math.Sin(i / 3.0), 2), Depth1 = 9
                 });
             }
-            using (var w = new StreamWriter(Path.Combine(SounderMapper.DepthsPath, "D0001_S_1.dep")))
+            string path = Path.Combine(SounderMapper.DepthsPath, "D0001_S_1.dep");
+            using (var w = new StreamWriter(path))
             {
                 dep.WriteHeader(w);
                 foreach (DepFile.Dep d in dep.Deps)
                     w.WriteLine(d.ToLine());
             }
+            string[] recorded = File.ReadAllLines(path);
             var form = new FormMain.FormSample(new DXFControl2D());
             form.Show();
             Application.DoEvents();
             Get<ListBox>(form, "listBoxLines").SelectedIndex = 0;
+            var view = Get<DeepSampleControl>(form, "deepSampleControl");
+            // The soundings lie in the view, from its left to its right.
+            Assert.InRange(At(view, 39).X - At(view, 0).X, view.Width / 2, view.Width);
+            Get<CheckBox>(form, "checkBoxDelete").Checked = true;
+            Click(view, At(view, 5));
+            Get<CheckBox>(form, "checkBoxDelete").Checked = false;
             Get<TextBox>(form, "textBoxDistance").Text = "20";
+            Do(form, "buttonSample_Click");
+            // A sounding the interval left out, picked by hand, is kept too.
+            Get<CheckBox>(form, "checkBoxIntervalSample").Checked = true;
+            Get<CheckBox>(form, "checkBoxManualSample").Checked = true;
+            int pick = view.DepUtil.HttNoIndex[0];
+            Click(view, At(view, pick));
             Do(form, "buttonSample_Click");
             var kept = new List<Htt>();
             bool high = false;
             using (var sr = new StreamReader(Path.Combine(SounderMapper.DepthsPath, "HTT", "D0001_S_1.htt")))
                 Assert.True(Htt.ReadHTT(sr, kept, ref high));
-            Assert.InRange(kept.Count, 3, 39);
+            Assert.InRange(kept.Count, 4, 38);
+            Assert.Contains(kept, h => h.Id == view.DepUtil.DepDotList[pick].ID);
+            Assert.Equal(recorded.Where(l => !l.StartsWith("gj000005,")), File.ReadAllLines(path));
             form.Close();
         }
 

@@ -33,6 +33,10 @@ namespace FormMain
             this.textBoxInstall = new System.Windows.Forms.TextBox();
             this.buttonAttitude = new System.Windows.Forms.Button();
             this.labelResult = new System.Windows.Forms.Label();
+            this.checkBoxDelete = new System.Windows.Forms.CheckBox();
+            this.checkBoxManualSample = new System.Windows.Forms.CheckBox();
+            this.checkBoxManualInsert = new System.Windows.Forms.CheckBox();
+            this.checkBoxIntervalSample = new System.Windows.Forms.CheckBox();
             this.dxfControl2DX = new GARVIVEX.HydroNav.Control.DXFControl2DX();
             this.deepSampleControl = new GARVIVEX.HydroNav.Control.DeepSampleControl();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
@@ -58,6 +62,10 @@ namespace FormMain
             this.panelTop.Controls.Add(this.textBoxInstall);
             this.panelTop.Controls.Add(this.buttonAttitude);
             this.panelTop.Controls.Add(this.labelResult);
+            this.panelTop.Controls.Add(this.checkBoxDelete);
+            this.panelTop.Controls.Add(this.checkBoxManualSample);
+            this.panelTop.Controls.Add(this.checkBoxManualInsert);
+            this.panelTop.Controls.Add(this.checkBoxIntervalSample);
             this.panelTop.Name = "panelTop";
             // 
             // labelDistance
@@ -122,6 +130,34 @@ namespace FormMain
             this.labelResult.ForeColor = System.Drawing.Color.White;
             this.labelResult.Name = "labelResult";
             // 
+            // checkBoxDelete
+            // 
+            resources.ApplyResources(this.checkBoxDelete, "checkBoxDelete");
+            this.checkBoxDelete.ForeColor = System.Drawing.Color.White;
+            this.checkBoxDelete.Name = "checkBoxDelete";
+            this.checkBoxDelete.CheckedChanged += new System.EventHandler(this.checkBoxDelete_CheckedChanged);
+            // 
+            // checkBoxManualSample
+            // 
+            resources.ApplyResources(this.checkBoxManualSample, "checkBoxManualSample");
+            this.checkBoxManualSample.ForeColor = System.Drawing.Color.White;
+            this.checkBoxManualSample.Name = "checkBoxManualSample";
+            this.checkBoxManualSample.CheckedChanged += new System.EventHandler(this.checkBoxManualSample_CheckedChanged);
+            // 
+            // checkBoxManualInsert
+            // 
+            resources.ApplyResources(this.checkBoxManualInsert, "checkBoxManualInsert");
+            this.checkBoxManualInsert.ForeColor = System.Drawing.Color.White;
+            this.checkBoxManualInsert.Name = "checkBoxManualInsert";
+            this.checkBoxManualInsert.CheckedChanged += new System.EventHandler(this.checkBoxManualInsert_CheckedChanged);
+            // 
+            // checkBoxIntervalSample
+            // 
+            resources.ApplyResources(this.checkBoxIntervalSample, "checkBoxIntervalSample");
+            this.checkBoxIntervalSample.ForeColor = System.Drawing.Color.White;
+            this.checkBoxIntervalSample.Name = "checkBoxIntervalSample";
+            this.checkBoxIntervalSample.CheckedChanged += new System.EventHandler(this.checkBoxIntervalSample_CheckedChanged);
+            // 
             // dxfControl2DX
             // 
             resources.ApplyResources(this.dxfControl2DX, "dxfControl2DX");
@@ -169,6 +205,10 @@ namespace FormMain
         private System.Windows.Forms.TextBox textBoxInstall;
         private System.Windows.Forms.Button buttonAttitude;
         private System.Windows.Forms.Label labelResult;
+        private System.Windows.Forms.CheckBox checkBoxDelete;
+        private System.Windows.Forms.CheckBox checkBoxManualSample;
+        private System.Windows.Forms.CheckBox checkBoxManualInsert;
+        private System.Windows.Forms.CheckBox checkBoxIntervalSample;
         private GARVIVEX.HydroNav.Control.DXFControl2DX dxfControl2DX;
         private GARVIVEX.HydroNav.Control.DeepSampleControl deepSampleControl;
     }

@@ -13,9 +13,10 @@ namespace FormMain
 {
     /// <summary>
     /// Depth sampling of a recorded line: the line's soundings, echo rows and water levels in the
-    /// sampling view, its track on the small chart, attitude compensation, and the soundings kept
-    /// at the sampling distance written to the line's .htt file (Depths\HTT), which the data
-    /// export reads.
+    /// sampling view, its track on the small chart, attitude compensation, the soundings edited in
+    /// the view (dragged, deleted, inserted) written back to its .dep, and the soundings kept at
+    /// the sampling distance or picked by hand written to the line's .htt file (Depths\HTT), which
+    /// the data export reads.
     /// </summary>
     public partial class FormSample : RadForm, IFormSample
     {
@@ -88,13 +89,23 @@ namespace FormMain
                     deepSampleControl.Tid = tid;
                 }
             }
+            // The depth axis over the line's range class (0: up to 3 m ... 5: over 80 m), a grid step
+            // of 1, 2, 5, 10, 20 or 50 m (tick table entries 6 to 11); the time axis over the line's
+            // span across the plot (the control's width less its 20 px margin and 30 px depth scale),
+            // labelled about every tenth of it.
+            double seconds = (deepSampleControl.DepUtil.EndTime - deepSampleControl.DepUtil.StartTime).TotalSeconds;
+            deepSampleControl.DeepInterval = progress.Height2 + 6;
+            deepSampleControl.TimeScale = Math.Max(1, (int)(seconds / 10));
+            deepSampleControl.TimePerPixel = seconds / (deepSampleControl.Width - 50);
+            deepSampleControl.resetScrollBar();
             dxfControl2DX.DxfLayer.FillToScreenForSample(name);
             labelResult.Text = "";
         }
 
         /// <summary>
-        /// Samples the line (with the points edited in the view) at the distance given, adds the
-        /// points picked by hand, and writes the kept soundings to Depths\HTT\Name.htt.
+        /// Writes the points edited in the view back to the line's .dep, samples the line at the
+        /// distance given, adds the points picked by hand, and writes the kept soundings to
+        /// Depths\HTT\Name.htt.
         /// </summary>
         private void buttonSample_Click(object sender, EventArgs e)
         {
@@ -110,7 +121,22 @@ namespace FormMain
                 return;
             }
             bool high = depData.DoubleFrequency;
-            DepFile dp = deepSampleControl.DeepSample(depData, high) ?? depData;
+            // The control's Save takes true when the edited depths are the first frequency's.
+            DepFile dp = deepSampleControl.DeepSample(depData, !high);
+            if (dp != null)
+            {
+                dp.Datetime = depData.Datetime;
+                dp.DoubleFrequency = high;
+                using (StreamWriter w = new StreamWriter(Path.Combine(SounderMapper.DepthsPath, lineName + ".dep")))
+                {
+                    dp.WriteHeader(w);
+                    foreach (DepFile.Dep d in dp.Deps)
+                    {
+                        w.WriteLine(d.ToLine());
+                    }
+                }
+            }
+            dp = dp ?? depData;
             deepSampleControl.Htt = new List<List<Htt>>();
             deepSampleControl.DeepSample(dp, deepSampleControl.Tid, distance, comboBoxType.SelectedIndex, high);
             deepSampleControl.DeepManualSample(dp);
@@ -123,6 +149,26 @@ namespace FormMain
             }
             labelResult.Text = string.Format(new ComponentResourceManager(typeof(FormSample)).GetString("StrSampled"), kept.Count, dp.Deps.Count);
             mainDxf.Invalidate();
+        }
+
+        private void checkBoxDelete_CheckedChanged(object sender, EventArgs e)
+        {
+            deepSampleControl.IsDelete = checkBoxDelete.Checked;
+        }
+
+        private void checkBoxManualSample_CheckedChanged(object sender, EventArgs e)
+        {
+            deepSampleControl.IsManualSample = checkBoxManualSample.Checked;
+        }
+
+        private void checkBoxManualInsert_CheckedChanged(object sender, EventArgs e)
+        {
+            deepSampleControl.IsManualInsert = checkBoxManualInsert.Checked;
+        }
+
+        private void checkBoxIntervalSample_CheckedChanged(object sender, EventArgs e)
+        {
+            deepSampleControl.IsIntervalSample = checkBoxIntervalSample.Checked;
         }
 
         /// <summary>

@@ -150,7 +150,8 @@ namespace GARVIVEX.HydroNav.Common
             {
                 if (!_ids.ContainsKey(w))
                     return;
-                d.Id = (++_ids[w]).ToString();
+                // "gj" and six digits, the ids the sampling view numbers its inserted points from.
+                d.Id = "gj" + (++_ids[w]).ToString("000000");
                 w.WriteLine(d.ToLine());
             }
         }

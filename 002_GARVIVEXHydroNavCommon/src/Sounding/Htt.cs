@@ -9,7 +9,7 @@ namespace GARVIVEX.HydroNav.Common
     /// One sounding point of a result (.htt) file: id, time, plane position x/y, water level h
     /// (the corrected antenna height brought down to the water line, the RTK tide, or the tide
     /// table's level when one is given), H the geodetic height of the water line, B/L in signed
-    /// degrees, the draft-corrected depths and the boat values. A .htt file is the line
+    /// radians, the draft-corrected depths and the boat values. A .htt file is the line
     /// "DoubleFrequency=True|False", then one record per line in the order of Fields.
     /// </summary>
     public class Htt
@@ -48,8 +48,8 @@ namespace GARVIVEX.HydroNav.Common
             double level;
             t.h = tid != null && tid.LevelAt(d.DateTime, out level) ? level : dh;
             t.H = d.Height - dep.AntennaToBottom + dep.Eatwater;
-            t.B = b * 180 / Math.PI;
-            t.L = l * 180 / Math.PI;
+            t.B = b;
+            t.L = l;
             CoordinatesConverter.CorrectDepth(d.Depth, dep.Eatwater, out t.Deep);
             CoordinatesConverter.CorrectDepth(d.Depth1, dep.Eatwater, out t.Deep1);
             t.Speed = d.Speed;

@@ -469,11 +469,11 @@ namespace GARVIVEX.HydroNav.Control
                         if (highFrequency)
                         {
                             CoordinatesConverter.BackCorrectDepth(p.Y, this.Dep.Eatwater, out newSounding);
-                            CoordinatesConverter.BackCorrectDepth(originalDep.Depth1, this.Dep.Eatwater, out oldSounding);
+                            oldSounding = originalDep.Depth1;
                         }
                         else
                         {
-                            CoordinatesConverter.BackCorrectDepth(originalDep.Depth, this.Dep.Eatwater, out newSounding);
+                            newSounding = originalDep.Depth;
                             CoordinatesConverter.BackCorrectDepth(p.Y, this.Dep.Eatwater, out oldSounding);
                         }
                         // Depths are rounded to two decimals by formatting and parsing. For
@@ -538,11 +538,11 @@ namespace GARVIVEX.HydroNav.Control
                         if (highFrequency)
                         {
                             CoordinatesConverter.BackCorrectDepth(p.Y, this.Dep.Eatwater, out newSounding);
-                            CoordinatesConverter.BackCorrectDepth(originalDep.Depth1, this.Dep.Eatwater, out oldSounding);
+                            oldSounding = originalDep.Depth1;
                         }
                         else
                         {
-                            CoordinatesConverter.BackCorrectDepth(originalDep.Depth, this.Dep.Eatwater, out newSounding);
+                            newSounding = originalDep.Depth;
                             CoordinatesConverter.BackCorrectDepth(p.Y, this.Dep.Eatwater, out oldSounding);
                         } 
                         depInsert.Depth = double.Parse(newSounding.ToString("0.00"));
@@ -582,7 +582,8 @@ namespace GARVIVEX.HydroNav.Control
             //插值点末尾距离m
             float dt = (float)(t * speed);
             //取两点之间的一个百分比位置
-            float insertValue = dt / (float)dis;
+            // Neighbours recorded at the same fix (no distance) put the point at that fix.
+            float insertValue = dis == 0 ? 0 : dt / (float)dis;
             xResult = x1 + insertValue * (x2 - x1);
             yResult = y1 + insertValue * (y2 - y1);
             CoordinatesConverter.ConvertToGeodetic(xResult, yResult, hResult, ref latResult, ref lngResult, ref hOut);
