@@ -33,11 +33,11 @@ namespace HydroNav.Tests
                 Form = new FormMain.FormMain();
                 Form.Show();
                 Application.DoEvents();
-                // Any window a command opens modally is closed again.
+                // Any window a command opens modally is closed again; a line to record takes the proposed name.
                 closer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Modal).ToList())
-                        f.Close();
+                        if (f is FormMain.FormMesrStrt) ((Button)f.Controls["button_OK"]).PerformClick(); else f.Close();
                 };
                 closer.Start();
             }
@@ -222,6 +222,59 @@ namespace HydroNav.Tests
                 w.Do("tsb_Stop_Click");
                 Assert.False(ProjectManager.MeasureUnit.Recording);
                 Constant.isRegisterFlag = true;
+            }
+        }
+
+        [Fact]
+        public void SystemMenuShowsTheSettingsWindowKeptByTheConnect()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Do("SysSet＿toolStripMenuItem_Click");
+                Assert.True(w.Get<Form>("formSystemSetting").Visible);
+            }
+        }
+
+        [Fact]
+        public void QuickSetUpReconnectsTheDevicesSetToConnect()
+        {
+            using (var w = new MainWindow())
+            {
+                var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                listener.Start();
+                var gps = Node.CreateNode<GNSSNode>(NodeType.Sensor, "GPS1", (Node)ProjectManager.MeasureUnit.Root[0][0]);
+                gps.CommunicateOption = new GARVIVEX.HydroNav.Communication.CommOption { CommunicationType = GARVIVEX.HydroNav.Communication.CommType.Net, NetIP = "127.0.0.1", RemotePort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port };
+                gps.IsCommunicate = true;
+                w.Do("toolStripMenuItemDepthSounderNav_Click");
+                for (int i = 0; i < 40 && !listener.Pending(); i++) System.Threading.Thread.Sleep(50);
+                Assert.True(listener.Pending() && gps.IsCommunicate);
+                gps.StopSensor();
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void RecordedLinesStepWithPreviousAndNextTraceLine()
+        {
+            using (var w = new MainWindow())
+            {
+                var sounder = Node.CreateNode<SounderNode>(NodeType.Sensor, "Sounder1", (Node)ProjectManager.MeasureUnit.Root[0][1]);
+                typeof(FormMain.FormMain).GetField("getSateFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(w.Form, true);
+                var lines = ShapeDataManager.Instance.LineLib;
+                lines.Clear();
+                Constant.isRegisterFlag = false; // recording behind the licence check: only this call clears the flag
+                for (int i = 0; i < 2; i++)
+                {
+                    w.Do("tsb_Start_Click");
+                    SounderMapper.HandleSounderData(sounder, false); // a depth of the line
+                    w.Do("tsb_Stop_Click");
+                }
+                Constant.isRegisterFlag = true;
+                Assert.True(lines.Select(l => l.Type).SequenceEqual(new[] { LineType.LineTrace, LineType.LineTrace }));
+                w.Do("tsb_up_Click");
+                Assert.True(lines[0].IsChosen && !lines[1].IsChosen);
+                w.Do("tsb_down_Click");
+                Assert.True(lines[1].IsChosen && !lines[0].IsChosen);
             }
         }
 

@@ -395,6 +395,29 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void DeviceTreeMenuAddsVesselsUnmannedBoatAndSensors()
+        {
+            HydroNavProject project = Setup();
+            var form = Open(new FormMain.FormSystemSetting());
+            TreeNode root = Field<TreeView>(form, "treeView").Nodes[0];
+            var menu = Field<ContextMenuStrip>(form, "contextMenuStrip");
+            Func<TreeNode, int, ToolStripItem> item = (node, i) =>
+            {
+                form.GetType().GetMethod("contextMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { node, form, Point.Empty });
+                return menu.Items[i];
+            };
+            item(root, 0).PerformClick();
+            item(root, 1).PerformClick();
+            item(root.Nodes[0].Nodes[1], 0).PerformClick();
+            Assert.True(project.DeviceTree.Root.Children.Select(n => n.Type).SequenceEqual(new[] { NodeType.Boat, NodeType.Boat, NodeType.UnManned }));
+            Assert.Equal(2, ((Node)Boat[1]).Children.Count);
+            item(root.Nodes[0].Nodes[1].Nodes[0], 2).PerformClick();
+            Assert.Single(((Node)Boat[1]).Children);
+            Assert.Single(root.Nodes[0].Nodes[1].Nodes);
+            form.Close();
+        }
+
+        [Fact]
         public void GyroSettingStoresTheLinkAndArmAndConnects()
         {
             HydroNavProject project = Setup();

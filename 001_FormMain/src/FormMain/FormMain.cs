@@ -319,6 +319,7 @@ namespace FormMain
             else
             {
                 formSystemSetting.WindowState = FormWindowState.Normal;
+                formSystemSetting.Show();
                 formSystemSetting.Activate();
             }
         }
@@ -449,13 +450,14 @@ namespace FormMain
             }
 
             Save();
-            ProjectManager.MeasureUnit.EndRun();
+            Connect(false);
             if (formSystemSetting != null)
             {
                 formSystemSetting.closeCommunication();
             }
             FormSystemSetting frmSystemSetting = new FormSystemSetting();
             frmSystemSetting.ShowDialog();
+            Connect(true);
             //测深仪配置完之后打开记录控制
             RecdCtrl＿toolStripMenuItem_Click(null, null);
             tsb_Messure_Mode_Click(null, null); //默认打开测量模式   

@@ -102,7 +102,7 @@ public class FormSystemSetting : RadForm
 			if (this.tree.Root.Length == 0) {
 				this.createShip(treeNode, false);
 			}
-			this.loadTreeAuto(this.tree.Root);
+			else this.loadTreeAuto(this.tree.Root);
 		}
 		
 		this.treeView.ExpandAll();
@@ -406,10 +406,10 @@ public class FormSystemSetting : RadForm
 	private void removeToolStripMenuItem_Click(object sender, EventArgs e)
 	{
 		TreeNode treeNode = (TreeNode)contextMenuStrip.Tag;
-		treeView.Nodes.Remove(treeNode);
+		treeNode.Remove();
 		((Node)treeNode.Tag).Remove();
 		treeView.SelectedNode = null;
-		Constant.BoatTotalCnt--;
+		Constant.BoatTotalCnt = treeView.Nodes[0].Nodes.Count;
 	}
 
 	private void renameToolStripMenuItem_Click(object sender, EventArgs e)
@@ -508,8 +508,8 @@ public class FormSystemSetting : RadForm
 
 	private void contextMenu(TreeNode node, Control control, Point position)
 	{
-		// The item list is rebuilt on every open, and only level 1 adds items. Enabled states are
-		// reset first, then narrowed by level.
+		// The item list is rebuilt on every open with the items of the clicked level. Enabled
+		// states are reset first, then narrowed by level.
 		contextMenuStrip.Items.Clear();
 		contextMenuStrip.Tag = node;
 		if (node.IsExpanded)
@@ -524,6 +524,7 @@ public class FormSystemSetting : RadForm
 		removeToolStripMenuItem.Enabled = true;
 		renameToolStripMenuItem.Enabled = true;
 		addBoatToolStripMenuItem.Enabled = true;
+		addUnmannedBoatToolStripMenuItem.Enabled = true;
 		addToolStripMenuItem.Enabled = true;
 		toggleToolStripMenuItem.Enabled = true;
 		switch (node.Level)
@@ -534,6 +535,7 @@ public class FormSystemSetting : RadForm
 				addBoatToolStripMenuItem.Enabled = false;
 				addUnmannedBoatToolStripMenuItem.Enabled = false;
 			}
+			contextMenuStrip.Items.AddRange(new ToolStripItem[2] { addBoatToolStripMenuItem, addUnmannedBoatToolStripMenuItem });
 			break;
 		case 1:
 			// The last remaining vessel cannot be removed, and nothing can be removed while the
@@ -564,6 +566,7 @@ public class FormSystemSetting : RadForm
 				{
 					addToolStripMenuItem.Enabled = false;
 				}
+				contextMenuStrip.Items.Add(addToolStripMenuItem);
 			}
 			break;
 		}
@@ -573,6 +576,7 @@ public class FormSystemSetting : RadForm
 			{
 				removeToolStripMenuItem.Enabled = false;
 			}
+			contextMenuStrip.Items.AddRange(new ToolStripItem[3] { setToolStripMenuItem, renameToolStripMenuItem, removeToolStripMenuItem });
 			break;
 		}
 		contextMenuStrip.Show(control, position);
@@ -821,11 +825,13 @@ public class FormSystemSetting : RadForm
 		// 
 		resources.ApplyResources(this.addBoatToolStripMenuItem, "addBoatToolStripMenuItem");
 		this.addBoatToolStripMenuItem.Name = "addBoatToolStripMenuItem";
+		this.addBoatToolStripMenuItem.Click += new System.EventHandler(this.addBoatToolStripMenuItem_Click);
 		// 
 		// addUnmannedBoatToolStripMenuItem
 		// 
 		resources.ApplyResources(this.addUnmannedBoatToolStripMenuItem, "addUnmannedBoatToolStripMenuItem");
 		this.addUnmannedBoatToolStripMenuItem.Name = "addUnmannedBoatToolStripMenuItem";
+		this.addUnmannedBoatToolStripMenuItem.Click += new System.EventHandler(this.addUnmannedBoatToolStripMenuItem_Click);
 		// 
 		// toggleToolStripMenuItem
 		// 

@@ -169,7 +169,8 @@ namespace GARVIVEX.HydroNav.Common
         }
 
         /// <summary>
-        /// Closes the line's .dep files and derives its .htt and .tid from the .dep.
+        /// Closes the line's .dep files, derives its .htt and .tid from the .dep and puts its track in
+        /// the line library as the chosen trace line (previous / next trace line step from it).
         /// </summary>
         public static void DisposeRecord(ISounder s)
         {
@@ -191,6 +192,10 @@ namespace GARVIVEX.HydroNav.Common
                 Htt.ConvertTid(list, tid);
                 string name = Path.GetFileNameWithoutExtension(dep);
                 string dir = Path.GetDirectoryName(dep);
+                Line trace = new Line(true) { ID = "T" + PlanLineDrawLayer.IdAutoIncrement(PlanLineDrawLayer.GetLastId()).ToString("000000"), Type = LineType.LineTrace, IsChosen = true };
+                list.ForEach(t => trace.PointList.Add(new GeoPoint(t.x, t.y)));
+                ShapeDataManager.Instance.LineLib.ForEach(l => l.IsChosen &= l.Type != LineType.LineTrace);
+                ShapeDataManager.Instance.LineLib.Add(trace);
                 Directory.CreateDirectory(Path.Combine(dir, "HTT"));
                 Directory.CreateDirectory(Path.Combine(dir, "TID"));
                 using (StreamWriter w = new StreamWriter(Path.Combine(dir, "HTT", name + ".htt")))
