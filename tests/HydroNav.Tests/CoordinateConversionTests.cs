@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using BellaVia;
 using branoVio;
 using CRSPropertyGrid;
@@ -251,6 +252,46 @@ namespace HydroNav.Tests
             AssertRoundTrip(D(30.5), D(112.25), 0, gn, ge, gh);
             File.Delete(north);
             File.Delete(east);
+        }
+
+        [Fact]
+        public void LambertTwoParallelsWithAStoredScaleRoundTrips()
+        {
+            // The editor hides the scale for two parallels but keeps a value typed earlier.
+            double n, e, h;
+            Forward(Tree(15, Wgs84A, Wgs84F, p => { p.lon0 = D(112); p.lat0 = D(30); p.stdLat1 = D(25); p.stdLat2 = D(47); p.scale = 0.9996; }), D(31, 12), D(113, 30), 0, out n, out e, out h);
+            AssertRoundTrip(D(31, 12), D(113, 30), 0, n, e, h);
+        }
+
+        [Fact]
+        public void Ntv2DatumGridShiftsForwardAndBack()
+        {
+            // A 3 x 3 NTv2 grid, 30N to 32N, 114E to 112E (E_LONG, W_LONG positive west), 1 degree apart:
+            // latitude shift 1 + row, longitude shift (west) 2 + column from the east, in seconds.
+            string path = Path.Combine(Path.GetTempPath(), "test_datum.gsb");
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                Action<string, byte[]> rec = (key, v) => { w.Write(Encoding.ASCII.GetBytes(key.PadRight(8))); w.Write(v); w.Write(new byte[8 - v.Length]); };
+                rec("NUM_OREC", BitConverter.GetBytes(11));
+                rec("NUM_SREC", BitConverter.GetBytes(11));
+                rec("NUM_FILE", BitConverter.GetBytes(1));
+                rec("GS_TYPE", Encoding.ASCII.GetBytes("SECONDS "));
+                for (int i = 0; i < 11; i++) { rec("", new byte[0]); }
+                foreach (double v in new[] { 30.0, 32, -114, -112, 1, 1 }) { rec("", BitConverter.GetBytes(v * 3600)); }
+                rec("GS_COUNT", BitConverter.GetBytes(9));
+                for (int r = 0; r < 3; r++) for (int c = 0; c < 3; c++) foreach (float v in new[] { 1f + r, 2f + c, 0, 0 }) { w.Write(v); }
+            }
+            CRSTreeBRANOVIO t = Tree(32, Wgs84A, Wgs84F, p => { p.lon0 = D(112); });
+            t.datumZALNOLOR.datumTransZALNOLOR.method = 7;
+            t.geoidZALNOLOR.fileFullName = path;
+            double n, e, h, sn, se, sh;
+            Forward(t, D(30.5), D(112.25), 0, out n, out e, out h);
+            // Row 0.5, column 1.75 from the east: 1.5" north, 3.75" west.
+            Forward(Tree(32, Wgs84A, Wgs84F, p => { p.lon0 = D(112); }), D(30.5, 0, 1.5), D(112.25) - D(0, 0, 3.75), 0, out sn, out se, out sh);
+            Assert.True(Math.Abs(n - sn) < 1e-4 && Math.Abs(e - se) < 1e-4, n - sn + " " + (e - se));
+            CoordinatesConverter.Use(t);
+            AssertRoundTrip(D(30.5), D(112.25), 0, n, e, h);
+            File.Delete(path);
         }
 
         [Fact]

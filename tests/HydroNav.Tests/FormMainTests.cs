@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using GARVIVEX.Common;
 using GARVIVEX.HydroNav.Common;
+using GARVIVEX.HydroNav.Common.Properties;
 using Xunit;
 
 namespace HydroNav.Tests
@@ -19,7 +20,7 @@ namespace HydroNav.Tests
         private sealed class MainWindow : IDisposable
         {
             public readonly FormMain.FormMain Form;
-            private readonly Timer closer = new Timer { Interval = 300 };
+            public readonly Timer Closer = new Timer { Interval = 300 };
 
             public MainWindow()
             {
@@ -34,12 +35,12 @@ namespace HydroNav.Tests
                 Form.Show();
                 Application.DoEvents();
                 // Any window a command opens modally is closed again.
-                closer.Tick += (s, e) =>
+                Closer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != Form && f.Modal).ToList())
                         f.Close();
                 };
-                closer.Start();
+                Closer.Start();
             }
 
             public void Do(string handler, EventArgs args = null, object sender = null)
@@ -66,7 +67,7 @@ namespace HydroNav.Tests
 
             public void Dispose()
             {
-                closer.Dispose();
+                Closer.Dispose();
                 if (ProjectManager.MeasureUnit.Recording)
                     ProjectManager.MeasureUnit.StopRecord();
                 Form.Close();
@@ -85,6 +86,28 @@ namespace HydroNav.Tests
                 w.Do("saveProject_toolStripButton_Click");
                 Assert.True(File.Exists(nav));
                 Assert.Equal("FormMainTest", HydroNavProject.LoadPro(nav).ProjectName);
+            }
+        }
+
+        [Fact]
+        public void RefusedOpenKeepsTheCurrentProject()
+        {
+            using (var w = new MainWindow())
+            {
+                w.Closer.Stop();
+                HydroNavProject current = ProjectManager.HydroNavProject;
+                string beta = HydroNavProject.CreatePro("FormMainBeta").NavFile, outside = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                // An outside copy of an existing project (answered No), an unreadable file, a file whose project has another name.
+                var refusals = new[] { ("FormMainBeta", Resources.MsgConflictProject), ("Bad", Resources.MsgNotOpenPro), ("Gamma", Resources.Tip_strCurrentFile) };
+                foreach (var (name, message) in refusals)
+                {
+                    string nav = Path.Combine(Directory.CreateDirectory(Path.Combine(outside, name)).FullName, name + ".nav");
+                    if (name == "Bad") File.WriteAllText(nav, "not a project"); else File.Copy(beta, nav);
+                    FormsTests.FileAnswer = nav;
+                    Assert.Equal(new[] { message }, FormsTests.Messages(() => w.Do("openProject＿toolStripMenuItem_Click"), DialogResult.No));
+                    Assert.Same(current, ProjectManager.HydroNavProject);
+                }
+                Directory.Delete(outside, true);
             }
         }
 

@@ -220,6 +220,46 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void CoordinateStoresPointsTypedInFeetInMetres()
+        {
+            Setup();
+            var points = ShapeDataManager.Instance.PointLib;
+            points.Clear();
+            SystemConfig.Config.UnitFeet = true;
+            var form = Open(new FormMain.FormCoordinate());
+            try
+            {
+                foreach (var (plane, b, l) in new[] { (true, "3280.8399", "6561.6798"), (false, "30°00'00", "120°00'00") })
+                {
+                    Field<RadioButton>(form, plane ? "radioButton_XYH" : "radioButton_BLH").Checked = true;
+                    Field<TextBox>(form, "textBox_B").Text = b;
+                    Field<TextBox>(form, "textBox_L").Text = l;
+                    Field<TextBox>(form, "textBox_H").Text = "0";
+                    Field<TextBox>(form, "textBox_radius").Text = "1";
+                    Assert.Empty(Messages(() => Do(form, "add_button_Click")));
+                }
+                double lat = 0, lon = 0, h = 0, x = 0, y = 0, z = 0;
+                CoordinatesConverter.ConvertToGeodetic(1000, 2000, 0, ref lat, ref lon, ref h);
+                CoordinatesConverter.ConvertToProjectCoordinate(Math.PI / 6, Math.PI * 2 / 3, 0, ref x, ref y, ref z);
+                Assert.Equal(1000, points[0].X, 4);
+                Assert.Equal(2000, points[0].Y, 4);
+                Assert.Equal(lat, points[0].B, 9);
+                Assert.Equal(lon, points[0].L, 9);
+                Assert.Equal(x, points[1].X, 4);
+                Assert.Equal(y, points[1].Y, 4);
+                // The grid shows both again in feet.
+                var shown = Field<System.ComponentModel.BindingList<GeoPoint>>(form, "pointFtUnitList");
+                Assert.Equal("3280.83990", shown[0].Xstr);
+                Assert.Equal(x / 0.3048, shown[1].X, 3);
+            }
+            finally
+            {
+                form.Close();
+                SystemConfig.Config.UnitFeet = false;
+            }
+        }
+
+        [Fact]
         public void LineJoinsTwoLibraryPointsAndRefusesAShortPolyline()
         {
             Setup();

@@ -145,12 +145,11 @@ namespace FormMain
 
                         string projectTempName = Path.GetFileNameWithoutExtension(selectProjectPath); // 临时文件的命名.更改成和名字一样.
 
-                        // The project is loaded before any copy or delete. A file that fails to
-                        // load, or has a wrong name, returns with nothing on disk changed.
-                        // However, ProjectManager.HydroNavProject has already been replaced at
-                        // that point.
-                        ProjectManager.HydroNavProject = HydroNavProject.LoadPro(selectProjectPath);
-                        if (ProjectManager.HydroNavProject == null)
+                        // The project is loaded into a local before any copy or delete, and
+                        // becomes the current one only at SetCurrentProject below. Every early
+                        // return leaves the current project and the files on disk as they were.
+                        HydroNavProject project = HydroNavProject.LoadPro(selectProjectPath);
+                        if (project == null)
                         {
                             MessageBoxEx.Show(Properties.Resources.MsgNotOpenPro);
                             return;
@@ -158,7 +157,7 @@ namespace FormMain
 
                         // The name stored inside the project file must also equal the file name.
                         // Later steps rely on all three names being the same.
-                        if (ProjectManager.HydroNavProject.ProjectName != projectTempName)
+                        if (project.ProjectName != projectTempName)
                         {
                             MessageBoxEx.Show(Properties.Resources.Tip_strCurrentFile);
                             return;
@@ -229,7 +228,7 @@ namespace FormMain
                         // The project is registered and saved to config only after every check and
                         // copy has passed. Each early return above leaves the previous config
                         // untouched.
-                        ProjectManager.SetCurrentProject(ProjectManager.HydroNavProject);
+                        ProjectManager.SetCurrentProject(project);
                         SystemConfig.Config.CurrentProject = ProjectManager.HydroNavProject.ProjectName;
                         SystemConfig.SaveConfig();
                         ProInfo_toolStripStatusLabel.Text = ProjectManager.HydroNavProject.ProjectName ?? string.Empty;

@@ -7,6 +7,7 @@ namespace GARVIVEX.HydroNav.Common
     /// <summary>
     /// A named survey point. A local point is entered as plane X, Y, Z and gets its geodetic
     /// B, L, H by conversion; a geodetic point is entered as B, L (radians) and H and gets X, Y, Z.
+    /// X and Y are stored in metres.
     /// </summary>
     [Serializable]
     public class GeoPoint
@@ -41,6 +42,11 @@ namespace GARVIVEX.HydroNav.Common
             IsShown = p.IsShown; IsChosen = p.IsChosen; IsCurr = p.IsCurr;
         }
 
+        /// <summary>
+        /// A point as the point forms make it: plane x, y in the current length unit, or B, L in
+        /// radians. X and Y are left in the current unit (a geodetic point's projected metres
+        /// turned into it), for the forms to turn into metres or to show; B and L are the place's.
+        /// </summary>
         public GeoPoint(string id, double x, double y, double z, bool isLocal, Color color, float radius, bool isShown)
         {
             ID = id;
@@ -48,18 +54,18 @@ namespace GARVIVEX.HydroNav.Common
             Color = color;
             Radius = radius;
             IsShown = isShown;
-            double a = 0, b = 0, c = 0;
+            double a = 0, b = 0, c = 0, f = UnitConvert.MetresPerUnit;
             if (isLocal)
             {
                 X = x; Y = y; Z = z;
-                CoordinatesConverter.ConvertToGeodetic(x, y, z, ref a, ref b, ref c);
+                CoordinatesConverter.ConvertToGeodetic(x * f, y * f, z, ref a, ref b, ref c);
                 B = a; L = b; H = c;
             }
             else
             {
                 B = x; L = y; H = z;
                 CoordinatesConverter.ConvertToProjectCoordinate(x, y, z, ref a, ref b, ref c);
-                X = a; Y = b; Z = c;
+                X = a / f; Y = b / f; Z = c;
             }
         }
 

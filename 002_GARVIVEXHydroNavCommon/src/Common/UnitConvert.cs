@@ -16,6 +16,12 @@ namespace GARVIVEX.HydroNav.Common
             get { return SystemConfig.Config.UnitFeet; }
         }
 
+        /// <summary>Metres in one current length unit.</summary>
+        public static double MetresPerUnit
+        {
+            get { return Feet ? MetresPerFoot : 1; }
+        }
+
         /// <summary>
         /// A value entered in the current unit, in metres, rounded to the given decimals.
         /// </summary>

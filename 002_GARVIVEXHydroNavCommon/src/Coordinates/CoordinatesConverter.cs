@@ -22,6 +22,7 @@ namespace GARVIVEX.HydroNav.Common
         private static CRSTreeBRANOVIO _crs;
         private static ProjectionMath _proj;
         private static GridModel _geoid, _gridNorth, _gridEast;
+        private static GridModel[] _datumGrid;
         private static double _heightScale = 1;
 
         /// <summary>Takes a changed definition into use.</summary>
@@ -36,6 +37,7 @@ namespace GARVIVEX.HydroNav.Common
             _crs = crs;
             _proj = null;
             _geoid = _gridNorth = _gridEast = null;
+            _datumGrid = null;
             if (_crs == null)
             {
                 return;
@@ -58,6 +60,19 @@ namespace GARVIVEX.HydroNav.Common
             if (geoid.model != 0)
             {
                 _geoid = GridModel.Load(geoid.fileFullName, geoid.model);
+            }
+            if (_crs.datumZALNOLOR.datumTransZALNOLOR.method == 7)
+            {
+                // The datum grid is the file the grid record names (ConvertCRS puts it there); a
+                // file in another layout is answered plainly, as the geoid page answers.
+                try
+                {
+                    _datumGrid = GridModel.LoadNtv2(geoid.fileFullName);
+                }
+                catch (NotSupportedException e)
+                {
+                    System.Windows.Forms.MessageBox.Show(e.Message);
+                }
             }
             PlaneGridBRANOVIO plane = _crs.planeGridZALNOLOR;
             if (plane.model == 2)
@@ -385,6 +400,13 @@ namespace GARVIVEX.HydroNav.Common
                 Molodensky(src, dst, t, b, l, h, 1, out lat, out lon, out height);
                 return;
             }
+            if (t.method == 7)
+            {
+                double dLat, dLon;
+                DatumGridShift(b, l, out dLat, out dLon);
+                lat = b + dLat; lon = l + dLon; height = h;
+                return;
+            }
             double x, y, z;
             ToEcef(src, b, l, h, out x, out y, out z);
             if (t.method == 1 || t.method == 3)
@@ -410,6 +432,18 @@ namespace GARVIVEX.HydroNav.Common
                 }
                 return;
             }
+            if (t.method == 7)
+            {
+                // The source point whose shifted place is the target, by iteration.
+                b = lat; l = lon; h = height;
+                for (int i = 0; i < 5; i++)
+                {
+                    double dLat, dLon;
+                    DatumGridShift(b, l, out dLat, out dLon);
+                    b = lat - dLat; l = lon - dLon;
+                }
+                return;
+            }
             double x, y, z;
             ToEcef(dst, lat, lon, height, out x, out y, out z);
             if (t.method == 1 || t.method == 3)
@@ -417,6 +451,26 @@ namespace GARVIVEX.HydroNav.Common
                 Helmert(t, ref x, ref y, ref z, true);
             }
             FromEcef(src, x, y, z, out b, out l, out h);
+        }
+
+        /// <summary>
+        /// The datum grid's latitude and longitude shifts at a point, interpolated as the grid
+        /// record selects, from the last sub-grid holding it (NTv2 sub-grids follow their parents);
+        /// none outside the grid.
+        /// </summary>
+        private static void DatumGridShift(double lat, double lon, out double dLat, out double dLon)
+        {
+            dLat = dLon = 0;
+            for (int i = _datumGrid == null ? -1 : _datumGrid.Length - 2; i >= 0; i -= 2)
+            {
+                double s = _datumGrid[i].Interpolate(lat, lon, _crs.geoidZALNOLOR.interpMethod);
+                if (!double.IsNaN(s))
+                {
+                    dLat = s;
+                    dLon = _datumGrid[i + 1].Interpolate(lat, lon, _crs.geoidZALNOLOR.interpMethod);
+                    return;
+                }
+            }
         }
 
         /// <summary>

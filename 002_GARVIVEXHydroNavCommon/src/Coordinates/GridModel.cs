@@ -7,7 +7,7 @@ using BellaVia;
 namespace GARVIVEX.HydroNav.Common
 {
     /// <summary>
-    /// A grid of values (geoid heights, plane-grid shifts) read from a grid file, with
+    /// A grid of values (geoid heights, plane-grid and NTv2 datum shifts) read from a grid file, with
     /// interpolation. The geometry comes from GeoidDBCLR.ReadGeoidFileHeadInfo; the node values
     /// are read here for the same formats: 3 Surfer GRD, 4 NGS binary, 7 ESRI ASCII, 14 BYN,
     /// 20 GTX. Geographic grids are kept in radians, projected grids in their own units.
@@ -38,6 +38,53 @@ namespace GARVIVEX.HydroNav.Common
             byte[] b = File.ReadAllBytes(path);
             g._values = g.ReadValues(b, format);
             return g._values == null ? null : g;
+        }
+
+        /// <summary>
+        /// The sub-grids of an NTv2 (.gsb) datum grid in file order, two grids each: the latitude
+        /// and the longitude (east positive) shifts in radians. Null when the file is missing;
+        /// NotSupportedException for a file in any other layout.
+        /// </summary>
+        public static GridModel[] LoadNtv2(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !File.Exists(path))
+            {
+                return null;
+            }
+            byte[] b = File.ReadAllBytes(path);
+            if (b.Length < 16 || Encoding.ASCII.GetString(b, 0, 8) != "NUM_OREC")
+            {
+                throw new NotSupportedException("This datum grid file format is not supported here; supported is NTv2 (GSB).");
+            }
+            // 16-byte records of an 8-character key and its value; NUM_OREC (11) gives the byte order.
+            bool be = b[8] == 0;
+            string type = Encoding.ASCII.GetString(b, 56, 8);
+            double unit = (type.StartsWith("MINUTES") ? 60 : type.StartsWith("DEGREES") ? 3600 : 1) * Math.PI / 648000;
+            int subs = Int(b, 40, 4, be), at = 16 * Int(b, 8, 4, be), srec = 16 * Int(b, 24, 4, be);
+            GridModel[] grids = new GridModel[2 * subs];
+            for (int k = 0; k < subs; k++)
+            {
+                // S_LAT, N_LAT, E_LONG, W_LONG, LAT_INC, LONG_INC; longitudes are positive west.
+                double s = Double(b, at + 72, be), n = Double(b, at + 88, be), e = Double(b, at + 104, be), w = Double(b, at + 120, be);
+                double dLat = Double(b, at + 136, be), dLon = Double(b, at + 152, be);
+                int rows = (int)Math.Round((n - s) / dLat) + 1, cols = (int)Math.Round((w - e) / dLon) + 1;
+                for (int i = 0; i < 2; i++)
+                {
+                    grids[2 * k + i] = new GridModel { _minY = s * unit, _minX = -w * unit, _dy = dLat * unit, _dx = dLon * unit, _rows = rows, _cols = cols, _values = new double[rows * cols] };
+                }
+                at += srec;
+                // Rows run from south to north, each from east to west: latitude shift, longitude
+                // shift (positive west) and two accuracies, four floats.
+                for (int r = 0; r < rows; r++)
+                {
+                    for (int c = cols - 1; c >= 0; c--, at += 16)
+                    {
+                        grids[2 * k]._values[r * cols + c] = Float(b, at, be) * unit;
+                        grids[2 * k + 1]._values[r * cols + c] = -Float(b, at + 4, be) * unit;
+                    }
+                }
+            }
+            return grids;
         }
 
         private double[] ReadValues(byte[] b, int format)

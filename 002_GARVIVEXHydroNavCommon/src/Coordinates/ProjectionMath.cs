@@ -232,7 +232,7 @@ namespace GARVIVEX.HydroNav.Common
                 double dx = x - FE, dy = lccRho0 - (y - FN);
                 double rho = Math.Sign(lccN) * Math.Sqrt(dx * dx + dy * dy);
                 double theta = Math.Atan2(Math.Sign(lccN) * dx, Math.Sign(lccN) * dy);
-                phi = PhiFromTs(Math.Pow(rho / (a * K * lccF), 1 / lccN));
+                phi = PhiFromTs(Math.Pow(rho / (a * (m == 14 ? K : 1) * lccF), 1 / lccN));
                 lam = Lon0 + theta / lccN;
                 return true;
             }
