@@ -29,9 +29,12 @@ namespace GARVIVEX.HydroNav.Common
         public GeoPoint()
         { }
 
+        /// <summary>A shown local point at plane x, y in metres, as the chart's drawing tools make it.</summary>
         public GeoPoint(double x, double y)
-            : this("", x, y, 0, true, Color.Red, 1, true)
-        { }
+            : this("", x / UnitConvert.MetresPerUnit, y / UnitConvert.MetresPerUnit, 0, true, Color.Red, 1, true)
+        {
+            X = x; Y = y;
+        }
 
         public GeoPoint(GeoPoint p)
         {
