@@ -303,18 +303,20 @@ namespace HydroNav.Tests
             using (var w = new MainWindow())
             {
                 var sounder = Node.CreateNode<SounderNode>(NodeType.Sensor, "Sounder1", (Node)ProjectManager.MeasureUnit.Root[0][1]);
-                typeof(FormMain.FormMain).GetField("getSateFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(w.Form, true);
                 var lines = ShapeDataManager.Instance.LineLib;
                 lines.Clear();
+                RecordDataManager.Instance.RecordLib.Clear();
                 Constant.isRegisterFlag = false; // recording behind the licence check: only this call clears the flag
                 for (int i = 0; i < 2; i++)
                 {
+                    typeof(FormMain.FormMain).GetField("getSateFlag", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(w.Form, true);
                     w.Do("tsb_Start_Click");
                     SounderMapper.HandleSounderData(sounder, false); // a depth of the line
                     w.Do("tsb_Stop_Click");
                 }
                 Constant.isRegisterFlag = true;
                 Assert.True(lines.Select(l => l.Type).SequenceEqual(new[] { LineType.LineTrace, LineType.LineTrace }));
+                Assert.Equal(2, RecordDataManager.Instance.RecordLib.Values.Count(r => r.Count == 1));
                 w.Do("tsb_up_Click");
                 Assert.True(lines[0].IsChosen && !lines[1].IsChosen);
                 w.Do("tsb_down_Click");

@@ -170,8 +170,9 @@ namespace GARVIVEX.HydroNav.Common
         }
 
         /// <summary>
-        /// Closes the line's .dep files, derives its .htt and .tid from the .dep and puts its track in
-        /// the line library as the chosen trace line (previous / next trace line step from it).
+        /// Closes the line's .dep files, derives its .htt and .tid from the .dep, puts its track in
+        /// the line library as the chosen trace line (previous / next trace line step from it) and
+        /// its soundings in the record library under the line's name.
         /// </summary>
         public static void DisposeRecord(ISounder s)
         {
@@ -197,6 +198,10 @@ namespace GARVIVEX.HydroNav.Common
                 list.ForEach(t => trace.PointList.Add(new GeoPoint(t.x, t.y)));
                 ShapeDataManager.Instance.LineLib.ForEach(l => l.IsChosen &= l.Type != LineType.LineTrace);
                 ShapeDataManager.Instance.LineLib.Add(trace);
+                // Its soundings stand in the record library, coloured by depth on the chart and for the tools that snap to them.
+                TrackPoint<DColorPoint> record = new TrackPoint<DColorPoint>(source, false, true, true);
+                list.ForEach(t => record.Add(new DColorPoint(record.Count + 1, t.x, t.y, t.Deep)));
+                RecordDataManager.Instance.RecordLib[name] = record;
                 Directory.CreateDirectory(Path.Combine(dir, "HTT"));
                 Directory.CreateDirectory(Path.Combine(dir, "TID"));
                 using (StreamWriter w = new StreamWriter(Path.Combine(dir, "HTT", name + ".htt")))
