@@ -127,14 +127,7 @@ namespace FormMain
             {
                 dp.Datetime = depData.Datetime;
                 dp.DoubleFrequency = high;
-                using (StreamWriter w = new StreamWriter(Path.Combine(SounderMapper.DepthsPath, lineName + ".dep")))
-                {
-                    dp.WriteHeader(w);
-                    foreach (DepFile.Dep d in dp.Deps)
-                    {
-                        w.WriteLine(d.ToLine());
-                    }
-                }
+                WriteDep(dp, lineName);
             }
             dp = dp ?? depData;
             deepSampleControl.Htt = new List<List<Htt>>();
@@ -196,20 +189,26 @@ namespace FormMain
                 return;
             }
             string name = lineName.EndsWith("_EA") ? lineName : lineName + "_EA";
-            using (StreamWriter w = new StreamWriter(Path.Combine(SounderMapper.DepthsPath, name + ".dep")))
-            {
-                progress.DepData.DoubleFrequency = depData.DoubleFrequency;
-                progress.DepData.WriteHeader(w);
-                foreach (DepFile.Dep d in progress.DepData.Deps)
-                {
-                    w.WriteLine(d.ToLine());
-                }
-            }
+            progress.DepData.DoubleFrequency = depData.DoubleFrequency;
+            WriteDep(progress.DepData, name);
             if (!listBoxLines.Items.Contains(name))
             {
                 listBoxLines.Items.Add(name);
             }
             listBoxLines.SelectedItem = name;
+        }
+
+        /// <summary>Writes a line's soundings as Depths\Name.dep.</summary>
+        private static void WriteDep(DepFile dep, string name)
+        {
+            using (StreamWriter w = new StreamWriter(Path.Combine(SounderMapper.DepthsPath, name + ".dep")))
+            {
+                dep.WriteHeader(w);
+                foreach (DepFile.Dep d in dep.Deps)
+                {
+                    w.WriteLine(d.ToLine());
+                }
+            }
         }
     }
 }
