@@ -104,10 +104,12 @@ namespace GARVIVEX.HydroNav.Common
                 xs[i] = points[i].X - midX;
                 ys[i] = points[i].Y - midY;
             }
-            // A super triangle holding every point; its corners are dropped at the end.
-            xs[n] = -20 * d; ys[n] = -d;
-            xs[n + 1] = 0; ys[n + 1] = 20 * d;
-            xs[n + 2] = 20 * d; ys[n + 2] = -d;
+            // A super triangle holding every point, its corners a million spans away: a nearer corner
+            // lies inside the circle of a thin triangle along the hull, which is then never formed.
+            // Its corners are dropped at the end.
+            xs[n] = -1e6 * d; ys[n] = -1e6 * d;
+            xs[n + 1] = 0; ys[n + 1] = 1e6 * d;
+            xs[n + 2] = 1e6 * d; ys[n + 2] = -1e6 * d;
 
             List<int[]> triangles = new List<int[]> { new int[] { n, n + 1, n + 2 } };
             for (int i = 0; i < n; i++)

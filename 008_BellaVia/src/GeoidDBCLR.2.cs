@@ -17,7 +17,8 @@ namespace BellaVia
 		/// columns. Geographic grids are given in radians; a Surfer or ASCII grid whose extent is
 		/// not in degrees (a projected grid) is given in its own units. Formats read here: 3 Surfer
 		/// GRD (DSAA text, DSBB Surfer 6 and DSRB Surfer 7 binary), 4 NGS binary, 7 ESRI ASCII grid,
-		/// 14 NRCan BYN, 20 NOAA GTX. Any other format sets error
+		/// 14 NRCan BYN, 20 NOAA GTX. An NTv2 datum grid (which the converter reads), whatever the
+		/// format code, gives its first sub-grid. Any other format sets error
 		/// HeadInfoFormatNotSupported and, when the file exists, throws NotSupportedException; a missing file or an invalid header returns false with
 		/// HeadInfoUnreadable. On false the outputs are left as they were.
 		/// </summary>
@@ -30,6 +31,11 @@ namespace BellaVia
 				error = HeadInfoFormatNotSupported;
 				if (File.Exists(path))
 				{
+					if (ReadNtv2HeadInfo(path, ref minLat, ref maxLat, ref minLon, ref maxLon, ref latRes, ref lonRes, ref rows, ref cols))
+					{
+						error = HeadInfoOk;
+						return true;
+					}
 					throw new NotSupportedException("This geoid file format is not supported here; supported are GRD, NGS, ASC, BYN and GTX.");
 				}
 				return false;
@@ -174,6 +180,45 @@ namespace BellaVia
 			rows = r;
 			cols = c;
 			error = HeadInfoOk;
+			return true;
+		}
+
+		/// <summary>
+		/// The first sub-grid of an NTv2 file: overview records (NUM_OREC, whose byte order is the
+		/// file's, GS_TYPE the unit of the angles), then S_LAT, N_LAT, E_LONG, W_LONG (positive
+		/// west), LAT_INC and LONG_INC at 72, 88, 104, 120, 136 and 152 bytes into the sub-grid.
+		/// </summary>
+		private static bool ReadNtv2HeadInfo(string path, ref double minLat, ref double maxLat, ref double minLon, ref double maxLon, ref double latRes, ref double lonRes, ref int rows, ref int cols)
+		{
+			byte[] b = new byte[1024];
+			int n;
+			using (FileStream fs = File.OpenRead(path))
+			{
+				n = fs.Read(b, 0, b.Length);
+			}
+			if (n < 176 || Encoding.ASCII.GetString(b, 0, 8) != "NUM_OREC")
+			{
+				return false;
+			}
+			bool be = b[8] == 0;
+			string type = Encoding.ASCII.GetString(b, 56, 8);
+			double unit = (type.StartsWith("MINUTES") ? 60 : type.StartsWith("DEGREES") ? 3600 : 1) * Math.PI / 648000;
+			int at = 16 * I32(b, 8, be);
+			if (at + 160 > n)
+			{
+				return false;
+			}
+			double s = D(b, at + 72, be), no = D(b, at + 88, be), e = D(b, at + 104, be), w = D(b, at + 120, be);
+			double dLat = D(b, at + 136, be), dLon = D(b, at + 152, be);
+			if (!(dLat > 0 && dLon > 0 && no > s && w > e))
+			{
+				return false;
+			}
+			rows = (int)Math.Round((no - s) / dLat) + 1;
+			cols = (int)Math.Round((w - e) / dLon) + 1;
+			minLat = s * unit; maxLat = no * unit;
+			minLon = -w * unit; maxLon = -e * unit;
+			latRes = dLat * unit; lonRes = dLon * unit;
 			return true;
 		}
 

@@ -291,6 +291,23 @@ namespace HydroNav.Tests
             Assert.True(Math.Abs(n - sn) < 1e-4 && Math.Abs(e - se) < 1e-4, n - sn + " " + (e - se));
             CoordinatesConverter.Use(t);
             AssertRoundTrip(D(30.5), D(112.25), 0, n, e, h);
+            // On the edges and corners the shifts (north, west) carry points out of the grid or
+            // bring the back iteration's steps outside it: each point still comes back to itself.
+            foreach (double[] p in new[] { new[] { 30.0, 112.0 }, new[] { 30.0, 113.0 }, new[] { 30.0, 114.0 }, new[] { 31.0, 114.0 },
+                new[] { 32.0, 114.0 }, new[] { 32.0, 113.0 }, new[] { 32.0, 112.0 }, new[] { 31.0, 112.0 } })
+            {
+                double b = 0, l = 0, back = 0;
+                Forward(t, D(p[0]), D(p[1]), 0, out n, out e, out h);
+                CoordinatesConverter.ConvertToGeodetic(n, e, h, ref b, ref l, ref back);
+                Assert.True(Math.Abs(b - D(p[0])) * 6.4e6 < 1e-6 && Math.Abs(l - D(p[1])) * 6.4e6 < 1e-6, p[0] + " " + p[1] + ": " + (b - D(p[0])) + " " + (l - D(p[1])));
+            }
+            // The editor's geoid page reads the grid's header (format code 2: any name it does not know).
+            int error = 0, rows = 0, cols = 0;
+            double s0 = 0, n0 = 0, w0 = 0, e0 = 0, dLat = 0, dLon = 0;
+            Assert.True(new GeoidDBCLR().ReadGeoidFileHeadInfo(path, 2, ref error, ref s0, ref n0, ref w0, ref e0, ref dLat, ref dLon, ref rows, ref cols));
+            double[] extent = { s0, n0, w0, e0, dLat, dLon }, expected = { D(30), D(32), D(112), D(114), D(1), D(1) };
+            for (int i = 0; i < 6; i++) { Assert.Equal(expected[i], extent[i], 12); }
+            Assert.Equal(new[] { 0, 3, 3 }, new[] { error, rows, cols });
             File.Delete(path);
         }
 

@@ -220,17 +220,43 @@ namespace HydroNav.Tests
         }
 
         [Fact]
-        public void CoordinateStatusShowsAHiddenPointAsCross()
+        public void CoordinateGridShowsStatusAndFormatAndKeepsTheNavigationTarget()
         {
             Setup();
-            ShapeDataManager.Instance.PointLib.Clear();
-            ShapeDataManager.Instance.PointLib.Add(new GeoPoint("A", 3400000, 500000, 0, true, Color.Red, 1, true));
+            var points = ShapeDataManager.Instance.PointLib;
+            points.Clear();
+            points.Add(new GeoPoint("A", 3400000, 500000, 0, true, Color.Red, 1, true));
+            points.Add(new GeoPoint("B", 3400100, 500100, 0, true, Color.Red, 1, true));
+            EmNavMode mode = WorkModeManager.NavMode;
             var form = Open(new FormMain.FormCoordinate());
             DataGridView grid = Field<DataGridView>(form, "dataGridView");
-            grid.Rows[0].Selected = true;
-            Do(form, "buttonHide_Click");
-            Assert.Equal("×", grid.Rows[0].Cells["status"].Value);
-            form.Close();
+            try
+            {
+                grid.Rows[0].Selected = true;
+                Do(form, "buttonHide_Click");
+                Assert.Equal("×", grid.Rows[0].Cells["status"].Value);
+                // A click on a Status cell, as the grid raises it, shows the point again.
+                typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
+                    new object[] { new DataGridViewCellMouseEventArgs(grid.Columns["status"].Index, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                Assert.True(points[0].IsShown);
+                Assert.Equal("√", grid.Rows[0].Cells["status"].Value);
+                // Navigate to B: the geodetic view lists B, L, and the target outlives the window.
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Do(form, "btPointNav_Click");
+                Field<RadioButton>(form, "radioButton_BLH").Checked = true;
+                Application.DoEvents();
+                Assert.Equal(points[1].Bdms, grid.Rows[1].Cells[1].Value);
+                Assert.Equal(points[1].Ldms, grid.Rows[1].Cells[2].Value);
+                form.Close();
+                Application.DoEvents();
+                Assert.True(points[1].IsCurr && points[1].IsChosen && !points[0].IsCurr);
+            }
+            finally
+            {
+                WorkModeManager.NavMode = mode;
+                form.Close();
+            }
         }
 
         [Fact]
@@ -265,6 +291,20 @@ namespace HydroNav.Tests
                 var shown = Field<System.ComponentModel.BindingList<GeoPoint>>(form, "pointFtUnitList");
                 Assert.Equal("3280.83990", shown[0].Xstr);
                 Assert.Equal(x / 0.3048, shown[1].X, 3);
+                // The first point's place typed again in feet is a repetition; its metres typed as
+                // feet are a new place.
+                Field<RadioButton>(form, "radioButton_XYH").Checked = true;
+                foreach (var (b, l, refused) in new[] { ("3280.8399", "6561.6798", true), ("1000", "2000", false) })
+                {
+                    string name = Field<TextBox>(form, "textBox_PointName").Text;
+                    Field<TextBox>(form, "textBox_B").Text = b;
+                    Field<TextBox>(form, "textBox_L").Text = l;
+                    Field<TextBox>(form, "textBox_H").Text = "0";
+                    Assert.Equal(refused ? new[] { string.Format(GARVIVEX.HydroNav.Common.Properties.Resources.MsgCurrentPointIsRepetitive, name) } : new string[0],
+                        Messages(() => Do(form, "add_button_Click")));
+                }
+                Assert.Equal(3, points.Count);
+                Assert.Equal(304.8, points[2].X, 4);
             }
             finally
             {

@@ -176,5 +176,34 @@ namespace HydroNav.Tests
             PColorDataManager.Instance.DcList = new List<DColorPoint>();
             PColorDataManager.Instance.CreateGridCommond = false;
         }
+
+        [Fact]
+        public void PColorGridCoversTheWholeOutlineOfIrregularPoints()
+        {
+            // 40 irregular points (id, x, y, depth): the Delaunay triangulation of their convex hull
+            // holds 524 nodes of the 10 m lattice from their lower-left corner, also along its
+            // nearly straight edges.
+            var canvas = new Canvas();
+            var layer = new PColorLayer();
+            canvas.LayerManager.Add(layer);
+            var points = new List<DColorPoint>();
+            foreach (string line in System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "colour_depth_plane_points.txt")))
+            {
+                string[] f = line.Split(',');
+                points.Add(new DColorPoint(points.Count + 1, double.Parse(f[1]), double.Parse(f[2]), double.Parse(f[3])));
+            }
+            PColorDataManager.Instance.DcList = points;
+            PColorDataManager.Instance.GridPadding = 10;
+            PColorDataManager.Instance.CreateGridCommond = true;
+            PColorDataManager.Instance.CalDistanceFlag = true;
+            using (var bmp = new Bitmap(200, 200))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                layer.Draw(g);
+            }
+            Assert.Equal(524, PColorDataManager.Instance.PcolorGridPointList.Count);
+            PColorDataManager.Instance.DcList = new List<DColorPoint>();
+            PColorDataManager.Instance.CreateGridCommond = false;
+        }
     }
 }

@@ -651,10 +651,12 @@ namespace FormMain
         /// </summary>
         private void dataGridView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (4 == e.ColumnIndex)
+            if (this.status.Index == e.ColumnIndex && e.RowIndex >= 0)
             {
                 int index = e.RowIndex;
                 this.pointList[index].IsShown = !this.pointList[index].IsShown;
+                this.pointFtUnitList[index].IsShown = this.pointList[index].IsShown;
+                this.pointFtUnitList.ResetItem(index);
                 ProjectManager.DXF.Invalidate();
             }
         }
@@ -714,6 +716,17 @@ namespace FormMain
                     this.textBox_L.KeyPress += new System.Windows.Forms.KeyPressEventHandler(longitude_KeyPress);
 
                 }
+                // Mono reads a column's property only when the grid is bound, so the grid is bound
+                // again; its selection (in point navigation, the target) is kept through it.
+                List<int> selected = new List<int>();
+                foreach (DataGridViewRow row in this.dataGridView.SelectedRows) selected.Add(row.Index);
+                this.dataGridView.SelectionChanged -= new System.EventHandler(dataGridView_SelectionChanged);
+                this.dataGridView.AutoGenerateColumns = false;
+                this.dataGridView.DataSource = null;
+                this.dataGridView.DataSource = pointFtUnitList;
+                this.dataGridView.ClearSelection();
+                selected.ForEach(i => this.dataGridView.Rows[i].Selected = true);
+                this.dataGridView.SelectionChanged += new System.EventHandler(dataGridView_SelectionChanged);
 
             }
             catch
@@ -967,6 +980,8 @@ namespace FormMain
             {
                 GARVIVEX.Common.Constant.pointSelectIndex = row.Index;
             }
+            // The closing grid clears its selection, which must not un-choose the navigation target.
+            this.dataGridView.SelectionChanged -= new System.EventHandler(this.dataGridView_SelectionChanged);
 
         }
 

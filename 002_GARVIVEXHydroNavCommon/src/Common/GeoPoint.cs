@@ -26,6 +26,13 @@ namespace GARVIVEX.HydroNav.Common
         public bool IsChosen { get; set; }
         public bool IsCurr { get; set; }
 
+        /// <summary>
+        /// X and Y as the point forms' constructor left them, in a unit of unitMetres metres; while
+        /// they stand so, the form has not yet turned them into metres. Not kept in the project.
+        /// </summary>
+        [NonSerialized]
+        private double unitX, unitY, unitMetres;
+
         public GeoPoint()
         { }
 
@@ -68,6 +75,7 @@ namespace GARVIVEX.HydroNav.Common
                 CoordinatesConverter.ConvertToProjectCoordinate(x, y, z, ref a, ref b, ref c);
                 X = a / f; Y = b / f; Z = c;
             }
+            unitX = X; unitY = Y; unitMetres = f;
         }
 
         public string Xstr { get { return X.ToString("0.00000"); } }
@@ -93,16 +101,23 @@ namespace GARVIVEX.HydroNav.Common
         }
 
         /// <summary>
-        /// True when the list already holds a point at the same place (same X and Y to 0.1 mm).
+        /// True when the list already holds a point at the same place (same X and Y in metres to
+        /// 0.1 mm), also while this point's X and Y are still in the form's unit.
         /// </summary>
         public bool IsExisted(IList<GeoPoint> list)
         {
             foreach (GeoPoint p in list)
             {
-                if (Math.Abs(p.X - X) < 1e-4 && Math.Abs(p.Y - Y) < 1e-4)
+                if (Math.Abs(p.Metres(p.X) - Metres(X)) < 1e-4 && Math.Abs(p.Metres(p.Y) - Metres(Y)) < 1e-4)
                     return true;
             }
             return false;
+        }
+
+        /// <summary>X or Y in metres: as the constructor left it, in its unit; once set again, metres.</summary>
+        private double Metres(double v)
+        {
+            return X == unitX && Y == unitY && unitMetres > 0 ? v * unitMetres : v;
         }
     }
 }

@@ -405,7 +405,7 @@ namespace GARVIVEX.HydroNav.Common
             if (t.method == 7)
             {
                 double dLat, dLon;
-                DatumGridShift(b, l, out dLat, out dLon);
+                DatumGridShift(b, l, false, out dLat, out dLon);
                 lat = b + dLat; lon = l + dLon; height = h;
                 return;
             }
@@ -436,13 +436,20 @@ namespace GARVIVEX.HydroNav.Common
             }
             if (t.method == 7)
             {
-                // The source point whose shifted place is the target, by iteration.
+                // The source point whose shifted place is the target, by iteration. An iterate just
+                // outside the grid takes the shift of the grid's nearest place, so a point on an edge
+                // comes back to itself; a target that no point of the grid is shifted to lies
+                // outside it and keeps its place, as the forward leaves it.
                 b = lat; l = lon; h = height;
+                double dLat, dLon;
                 for (int i = 0; i < 5; i++)
                 {
-                    double dLat, dLon;
-                    DatumGridShift(b, l, out dLat, out dLon);
+                    DatumGridShift(b, l, true, out dLat, out dLon);
                     b = lat - dLat; l = lon - dLon;
+                }
+                if (!DatumGridShift(b, l, false, out dLat, out dLon) || Math.Abs(b + dLat - lat) + Math.Abs(l + dLon - lon) > 1e-10)
+                {
+                    b = lat; l = lon;
                 }
                 return;
             }
@@ -458,9 +465,10 @@ namespace GARVIVEX.HydroNav.Common
         /// <summary>
         /// The datum grid's latitude and longitude shifts at a point, interpolated as the grid
         /// record selects, from the last sub-grid holding it (NTv2 sub-grids follow their parents);
-        /// none outside the grid.
+        /// false outside the grid, with no shift, or with nearest those of the first grid's
+        /// nearest place.
         /// </summary>
-        private static void DatumGridShift(double lat, double lon, out double dLat, out double dLon)
+        private static bool DatumGridShift(double lat, double lon, bool nearest, out double dLat, out double dLon)
         {
             dLat = dLon = 0;
             for (int i = _datumGrid == null ? -1 : _datumGrid.Length - 2; i >= 0; i -= 2)
@@ -470,9 +478,15 @@ namespace GARVIVEX.HydroNav.Common
                 {
                     dLat = s;
                     dLon = _datumGrid[i + 1].Interpolate(lat, lon, _crs.geoidZALNOLOR.interpMethod);
-                    return;
+                    return true;
                 }
             }
+            if (nearest && _datumGrid != null && _datumGrid.Length >= 2)
+            {
+                dLat = _datumGrid[0].Interpolate(lat, lon, _crs.geoidZALNOLOR.interpMethod, true);
+                dLon = _datumGrid[1].Interpolate(lat, lon, _crs.geoidZALNOLOR.interpMethod, true);
+            }
+            return false;
         }
 
         /// <summary>

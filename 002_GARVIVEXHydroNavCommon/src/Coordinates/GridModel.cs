@@ -167,14 +167,20 @@ namespace GARVIVEX.HydroNav.Common
 
         /// <summary>
         /// The value at (y, x): latitude and longitude in radians for geographic grids. method 0
-        /// bilinear, 1 biquadratic, 2 bicubic spline. NaN outside the grid.
+        /// bilinear, 1 biquadratic, 2 bicubic spline. NaN outside the grid, or with nearest the
+        /// value at the grid's nearest place.
         /// </summary>
-        public double Interpolate(double y, double x, int method)
+        public double Interpolate(double y, double x, int method, bool nearest = false)
         {
             double fy = (y - _minY) / _dy, fx = (x - _minX) / _dx;
             if (fx < 0 && _dx * _cols > 6.2)
             {
                 fx += 2 * Math.PI / _dx;
+            }
+            if (nearest)
+            {
+                fy = Math.Max(0, Math.Min(_rows - 1, fy));
+                fx = Math.Max(0, Math.Min(_cols - 1, fx));
             }
             if (fy < -1e-9 || fx < -1e-9 || fy > _rows - 1 + 1e-9 || fx > _cols - 1 + 1e-9)
             {
