@@ -31,9 +31,9 @@ namespace HydroNav.Tests
             Node.CreateNode<Node>(NodeType.GPS, "GPS", Boat);
             Node sounders = Node.CreateNode<Node>(NodeType.Sounder, "Sounder", Boat);
             Sounder = Node.CreateNode<SounderNode>(NodeType.Sensor, "Sounder1", sounders);
-            ProjectManager.SetCurrentProject(project);
             if (ProjectManager.DXF == null)
                 ProjectManager.DXF = new GARVIVEX.HydroNav.Control.DXFControl2D();
+            ProjectManager.SetCurrentProject(project);
             return project;
         }
 
@@ -177,18 +177,28 @@ namespace HydroNav.Tests
         }
 
         [Fact]
-        public void ColorConfigStoresTheDepthRangeAndRefusesAnInvertedOne()
+        public void ColorConfigSetsTheChartBackgroundAndDepthRangeAndRefusesAnInvertedOne()
         {
             Setup();
+            Assert.True(ProjectManager.DXF.BackColorReserve);
             var form = Open(new FormMain.FormColorConfig());
             Field<ComboBox>(form, "cbMinDepth").Text = "20";
             Field<ComboBox>(form, "cbMaxDepth").Text = "10";
             Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MinMaxDepthTip }, Messages(() => Do(form, "Setting_button_Click")));
             Field<ComboBox>(form, "cbMinDepth").Text = "2";
             Field<ComboBox>(form, "cbMaxDepth").Text = "50";
+            Do(form, "white_label_Click");
             Messages(() => Do(form, "Setting_button_Click"));
             Assert.Equal(2, ProjectManager.HydroNavProject.ShapeConfig.MinDepth, 3);
             Assert.Equal(50, ProjectManager.HydroNavProject.ShapeConfig.MaxDepth, 3);
+            // Black chosen: the chart turns black; each project made current brings its own colour.
+            Assert.False(ProjectManager.DXF.BackColorReserve);
+            HydroNavProject black = ProjectManager.HydroNavProject;
+            Setup();
+            Assert.True(ProjectManager.DXF.BackColorReserve);
+            ProjectManager.SetCurrentProject(black);
+            Assert.False(ProjectManager.DXF.BackColorReserve);
+            Setup();
         }
         [Fact]
         public void CoordinateAddsAndImportsPointsAndRefusesANameTwice()

@@ -211,8 +211,11 @@ namespace HydroNav.Tests
             Application.DoEvents();
             Get<ListBox>(form, "listBoxLines").SelectedIndex = 0;
             var view = Get<DeepSampleControl>(form, "deepSampleControl");
-            // The soundings lie in the view, from its left to its right.
-            Assert.InRange(At(view, 39).X - At(view, 0).X, view.Width / 2, view.Width);
+            // The soundings lie in the view, from its left to its right, the first and the last dot
+            // (6 px) whole: clear of the 30 px depth scale and of the depth scroll bar.
+            Point first = At(view, 0), last = At(view, 39);
+            Assert.InRange(last.X - first.X, view.Width / 2, view.Width);
+            Assert.True(first.X - 3 > 30 && last.X + 3 < Get<VScrollBar>(view, "vScrollBar2").Left, first.X + " " + last.X);
             Get<CheckBox>(form, "checkBoxDelete").Checked = true;
             Click(view, At(view, 5));
             Get<CheckBox>(form, "checkBoxDelete").Checked = false;

@@ -100,6 +100,7 @@ namespace FormMain
             {
                 ProjectManager.HydroNavProject.ShapeConfig.BackColorReserve = false;
             }
+            ProjectManager.DXF.BackColorReserve = ProjectManager.HydroNavProject.ShapeConfig.BackColorReserve;
 
             // The item text is a KnownColor name, so Color.FromName resolves it.
             ProjectManager.HydroNavProject.ShapeConfig.ChosenColor = Color.FromName(cmbMouseColor.SelectedItem.ToString());

@@ -56,6 +56,7 @@ namespace FormMain
             FormMainHelper.FormrMain = this;
             FormMainHelper.ClearFormMain = this;
             ProjectManager.DXF = dxfControl2D;
+            if (ProjectManager.HydroNavProject != null) dxfControl2D.BackColorReserve = ProjectManager.HydroNavProject.ShapeConfig.BackColorReserve;
             dxfControl2D.FormMain = this;
             timer = new System.Threading.Timer(timer_tick, null, Timeout.Infinite, RefreshPeriod);
 

@@ -91,13 +91,17 @@ namespace FormMain
             }
             // The depth axis over the line's range class (0: up to 3 m ... 5: over 80 m), a grid step
             // of 1, 2, 5, 10, 20 or 50 m (tick table entries 6 to 11); the time axis over the line's
-            // span across the plot (the control's width less its 20 px margin and 30 px depth scale),
-            // labelled about every tenth of it.
+            // span across the plot (the control's width less its 20 px margin and 30 px depth scale)
+            // less room for a sounding's dot at each end, the view starting that room before the
+            // first sounding; labelled about every tenth of it.
+            const int dotRoom = 10;
             double seconds = (deepSampleControl.DepUtil.EndTime - deepSampleControl.DepUtil.StartTime).TotalSeconds;
             deepSampleControl.DeepInterval = progress.Height2 + 6;
             deepSampleControl.TimeScale = Math.Max(1, (int)(seconds / 10));
-            deepSampleControl.TimePerPixel = seconds / (deepSampleControl.Width - 50);
+            deepSampleControl.TimePerPixel = seconds / (deepSampleControl.Width - 50 - 2 * dotRoom);
             deepSampleControl.resetScrollBar();
+            deepSampleControl.ScrollBar.Minimum = -dotRoom;
+            deepSampleControl.ScrollBar.Value = -dotRoom;
             dxfControl2DX.DxfLayer.FillToScreenForSample(name);
             labelResult.Text = "";
         }

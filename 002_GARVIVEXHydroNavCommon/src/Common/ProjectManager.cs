@@ -42,7 +42,8 @@ namespace GARVIVEX.HydroNav.Common
 
         /// <summary>
         /// Makes p the current project: its device tree becomes MeasureUnit (and sets the boat
-        /// count the chart draws), and its saved data libraries replace those on the chart.
+        /// count the chart draws), its saved data libraries replace those on the chart, and the
+        /// chart takes its background colour.
         /// </summary>
         public static void SetCurrentProject(HydroNavProject p)
         {
@@ -51,6 +52,7 @@ namespace GARVIVEX.HydroNav.Common
             GARVIVEX.Common.Constant.BoatTotalCnt = p.DeviceTree.Root.Length;
             p.GiveLibraries();
             CoordinatesConverter.UpdateCRSProperty(p.CrsProperty);
+            if (DXF != null) DXF.BackColorReserve = p.ShapeConfig.BackColorReserve;
         }
 
         /// <summary>

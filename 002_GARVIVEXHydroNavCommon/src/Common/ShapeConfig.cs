@@ -20,7 +20,8 @@ namespace GARVIVEX.HydroNav.Common
         public bool YawSee { get; set; } = true;
         public bool PointLock { get; set; }
         public bool LineLock { get; set; }
-        public bool BackColorReserve { get; set; }
+        /// <summary>True: white chart background (a new project's, as the chart starts), false: black.</summary>
+        public bool BackColorReserve { get; set; } = true;
         public bool BoatFixedSize { get; set; }
         public bool BoatOnScreen { get; set; } = true;
         public Color ChosenColor { get; set; } = Color.Red;
