@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using GARVIVEX.HydroNav.Common;
 using WW.Math;
@@ -142,29 +143,39 @@ namespace HydroNav.Tests
             Assert.False(DrawHistory.HasNext);
         }
 
-        [Fact]
-        public void PColorGridInterpolatesDepthLinearlyInsideTheTriangulatedPoints()
+        /// <summary>
+        /// The colour-depth layer's grid of the points every padding units, as the create-grid
+        /// command has the chart draw it. The points are made once the canvas has set up the
+        /// project their colours come from.
+        /// </summary>
+        private static List<DColorPoint> PColorGrid(Func<List<DColorPoint>> points, float padding)
         {
             var canvas = new Canvas();
             var layer = new PColorLayer();
             canvas.LayerManager.Add(layer);
-            // Depth = x + 2y is a plane, so interpolation over any triangulation gives it exactly.
-            PColorDataManager.Instance.DcList = new List<DColorPoint>
-            {
-                new DColorPoint(1, 0, 0, 0), new DColorPoint(2, 4, 0, 4), new DColorPoint(3, 4, 4, 12),
-                new DColorPoint(4, 0, 4, 8), new DColorPoint(5, 1, 3, 7)
-            };
-            PColorDataManager.Instance.GridPadding = 1;
+            PColorDataManager.Instance.DcList = points();
+            PColorDataManager.Instance.GridPadding = padding;
             PColorDataManager.Instance.CreateGridCommond = true;
             PColorDataManager.Instance.CalDistanceFlag = true;
-
             using (var bmp = new Bitmap(200, 200))
             using (var g = Graphics.FromImage(bmp))
             {
                 layer.Draw(g);
             }
+            PColorDataManager.Instance.DcList = new List<DColorPoint>();
+            PColorDataManager.Instance.CreateGridCommond = false;
+            return PColorDataManager.Instance.PcolorGridPointList;
+        }
 
-            List<DColorPoint> grid = PColorDataManager.Instance.PcolorGridPointList;
+        [Fact]
+        public void PColorGridInterpolatesDepthLinearlyInsideTheTriangulatedPoints()
+        {
+            // Depth = x + 2y is a plane, so interpolation over any triangulation gives it exactly.
+            List<DColorPoint> grid = PColorGrid(() => new List<DColorPoint>
+            {
+                new DColorPoint(1, 0, 0, 0), new DColorPoint(2, 4, 0, 4), new DColorPoint(3, 4, 4, 12),
+                new DColorPoint(4, 0, 4, 8), new DColorPoint(5, 1, 3, 7)
+            }, 1);
             Assert.Equal(25, grid.Count);
             Assert.Equal(25, new HashSet<PointF>(grid.ConvertAll(p => new PointF((float)p.X, (float)p.Y))).Count);
             foreach (DColorPoint p in grid)
@@ -173,8 +184,6 @@ namespace HydroNav.Tests
             }
             Assert.True(PColorDataManager.CreateDataOverFlag);
             Assert.True(PColorDataManager.CreateDrawOverFlag);
-            PColorDataManager.Instance.DcList = new List<DColorPoint>();
-            PColorDataManager.Instance.CreateGridCommond = false;
         }
 
         [Fact]
@@ -183,27 +192,10 @@ namespace HydroNav.Tests
             // 40 irregular points (id, x, y, depth): the Delaunay triangulation of their convex hull
             // holds 524 nodes of the 10 m lattice from their lower-left corner, also along its
             // nearly straight edges.
-            var canvas = new Canvas();
-            var layer = new PColorLayer();
-            canvas.LayerManager.Add(layer);
-            var points = new List<DColorPoint>();
-            foreach (string line in System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "colour_depth_plane_points.txt")))
-            {
-                string[] f = line.Split(',');
-                points.Add(new DColorPoint(points.Count + 1, double.Parse(f[1]), double.Parse(f[2]), double.Parse(f[3])));
-            }
-            PColorDataManager.Instance.DcList = points;
-            PColorDataManager.Instance.GridPadding = 10;
-            PColorDataManager.Instance.CreateGridCommond = true;
-            PColorDataManager.Instance.CalDistanceFlag = true;
-            using (var bmp = new Bitmap(200, 200))
-            using (var g = Graphics.FromImage(bmp))
-            {
-                layer.Draw(g);
-            }
-            Assert.Equal(524, PColorDataManager.Instance.PcolorGridPointList.Count);
-            PColorDataManager.Instance.DcList = new List<DColorPoint>();
-            PColorDataManager.Instance.CreateGridCommond = false;
+            string[] lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "colour_depth_plane_points.txt"));
+            List<DColorPoint> grid = PColorGrid(() => lines.Select(l => l.Split(','))
+                .Select((f, i) => new DColorPoint(i + 1, double.Parse(f[1]), double.Parse(f[2]), double.Parse(f[3]))).ToList(), 10);
+            Assert.Equal(524, grid.Count);
         }
     }
 }
