@@ -210,6 +210,35 @@ namespace HydroNav.Tests
         }
 
         [Fact]
+        public void HalfLineExtendsThroughTwoPickedPointsAndFreesALeftPick()
+        {
+            using (var w = new MainWindow())
+            {
+                var chart = w.Get<GARVIVEX.HydroNav.Control.DXFControl2D>("dxfControl2D");
+                var points = ShapeDataManager.Instance.PointLib;
+                points.Clear();
+                foreach (var (id, x, y) in new[] { ("S1", 100, 100), ("S2", 200, 100) })
+                {
+                    WW.Math.Point2D m = chart.DxfLayer.GetModelSpaceCoordinatesDouble(new WW.Math.Point2D(x, y));
+                    points.Add(new GeoPoint(id, m.X, m.Y, 0, true, Color.Red, 1, true));
+                }
+                w.Get<TextBox>("distanceTextBox").Text = "50";
+                w.Do("toolStripMenuItem_DrawPointByHalfLine_Click");
+                w.Click(100, 100);
+                w.Do("tsb_Draw_Point_Click");
+                w.Do("toolStripMenuItem_DrawPointByHalfLine_Click");
+                int count = ShapeDataManager.Instance.LineLib.Count;
+                w.Click(100, 100);
+                w.Click(200, 100);
+                Assert.Equal(count + 1, ShapeDataManager.Instance.LineLib.Count);
+                Line line = ShapeDataManager.Instance.LineLib.Last();
+                double run = points[1].X - points[0].X, rise = points[1].Y - points[0].Y, length = Math.Sqrt(run * run + rise * rise);
+                Assert.Equal(points[1].X + run * 50 / length, line.PointList[1].X, 6);
+                Assert.False(points[0].IsChosen || points[1].IsChosen);
+            }
+        }
+
+        [Fact]
         public void QueriesShowTheirResultInTheStatusBar()
         {
             using (var w = new MainWindow())

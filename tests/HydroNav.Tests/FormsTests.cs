@@ -261,6 +261,10 @@ namespace HydroNav.Tests
                 form.Close();
                 Application.DoEvents();
                 Assert.True(points[1].IsCurr && points[1].IsChosen && !points[0].IsCurr);
+                // Opened again, the window selects B alone and keeps it the target.
+                form = Open(new FormMain.FormCoordinate());
+                Assert.Equal(new[] { 1 }, Field<DataGridView>(form, "dataGridView").SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
+                Assert.True(points[1].IsCurr && !points[0].IsCurr);
             }
             finally
             {

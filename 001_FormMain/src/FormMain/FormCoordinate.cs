@@ -87,10 +87,11 @@ namespace FormMain
                     string lastID = pointList[count - 1].ID;
                     textBox_PointName.Text = "P" + PlanLineDrawLayer.IdAutoIncrement(lastID).ToString("00000");
                 }
-                // Restores the row saved in FormClosing. The bound check covers points removed
-                // since the form was last open.
+                // Restores the row saved in FormClosing in place of the first row the binding
+                // selected. The bound check covers points removed since the form was last open.
                 if (dataGridView.RowCount > 0 && GARVIVEX.Common.Constant.pointSelectIndex < dataGridView.RowCount)
                 {
+                    dataGridView.ClearSelection();
                     dataGridView.Rows[GARVIVEX.Common.Constant.pointSelectIndex].Selected = true;
                 }
                 // Setting the text raises TextChanged, which parses it and writes the tolerance

@@ -175,6 +175,9 @@ namespace FormMain
         {
             WorkModeManager.DrawMode = EmDrawMode.DRAW_NULL;
             WorkModeManager.ToolMode = EmToolMode.NONE;
+            // A point the last session picked, the tool left before its second pick, is freed.
+            foreach (GeoPoint p in halfLineLayer.SelectedPoints)
+                p.IsChosen = false;
             halfLineLayer.SelectedPoints.Clear();
             halfLineMode = true;
             UpdateMenuStatus();
