@@ -275,7 +275,7 @@ namespace FormMain
                         outputinfo_t output2 = new outputinfo_t();
                         input2.s = d.Depth1;
                         input2.azi = inputInfo.azi;
-                        input2.pitch = this.installDiff * Math.PI / 180.0;
+                        input2.pitch = d.Pitch + this.installDiff * Math.PI / 180.0;
                         input2.roll = 0;
                         input2.kangle = angle * Math.PI / 180.0;
                         input2.h0 = d.Height;
@@ -288,11 +288,11 @@ namespace FormMain
                         dd.Id = d.Id;
                         dd.DateTime = d.DateTime;
                         dd.State = d.State;
-                        // The corrected signed coordinates are stored while the original
+                        // The corrected coordinates are stored as magnitudes while the original
                         // hemisphere letters are kept.
-                        dd.Latitude = output2.B;
+                        dd.Latitude = Math.Abs(output2.B);
                         dd.LatHem = d.LatHem;
-                        dd.Longitude = output2.L;
+                        dd.Longitude = Math.Abs(output2.L);
                         dd.LonHem = d.LonHem;
                         dd.Height = d.Height;
                         dd.Azimuth = inputInfo.azi;
@@ -317,9 +317,9 @@ namespace FormMain
                         dd.Id = d.Id;
                         dd.DateTime = d.DateTime;
                         dd.State = d.State;
-                        dd.Latitude = outputInfo.B;
+                        dd.Latitude = Math.Abs(outputInfo.B);
                         dd.LatHem = d.LatHem;
-                        dd.Longitude = outputInfo.L;
+                        dd.Longitude = Math.Abs(outputInfo.L);
                         dd.LonHem = d.LonHem;
                         dd.Height = d.Height;
                         dd.Azimuth = inputInfo.azi;
@@ -349,6 +349,7 @@ namespace FormMain
             }
             catch (Exception ex)
             {
+                writeFlag = false;
                 MessageBoxEx.Show(ex.Message);
                 return new DepFile();
             }
