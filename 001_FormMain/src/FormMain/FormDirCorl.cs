@@ -305,6 +305,7 @@ namespace FormMain
             resources.ApplyResources(this.radioButton_doubleAntenna, "radioButton_doubleAntenna");
             this.radioButton_doubleAntenna.Name = "radioButton_doubleAntenna";
             this.radioButton_doubleAntenna.UseVisualStyleBackColor = true;
+            this.radioButton_doubleAntenna.CheckedChanged += new System.EventHandler(this.DirCtrl_CheckedChanged);
             // 
             // button_Cancel
             // 
@@ -351,6 +352,7 @@ namespace FormMain
             this.radioButton_compass.Name = "radioButton_compass";
             this.radioButton_compass.TabStop = true;
             this.radioButton_compass.UseVisualStyleBackColor = true;
+            this.radioButton_compass.CheckedChanged += new System.EventHandler(this.DirCtrl_CheckedChanged);
             // 
             // FormDirCorl
             // 
