@@ -174,10 +174,10 @@ namespace GARVIVEX.HydroNav.UI
             {
                 this.comboBoxInstrumentType.SelectedItem = node.AntennaType;
             }
-            else
+            else if (this.comboBoxInstrumentType.Items.Count > 0)
             {
-                // Index 0 needs at least one antenna type; with an empty list this assignment
-                // fails.
+                // Index 0 needs at least one antenna type; with an empty list nothing is
+                // selected.
                 this.comboBoxInstrumentType.SelectedIndex = 0;
             }
             this.comboBoxDataFormat.SelectedIndex = 0;
