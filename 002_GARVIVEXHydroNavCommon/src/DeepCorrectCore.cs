@@ -320,7 +320,7 @@ namespace GARVIVEX.HydroNav.Common
 
             // 站心差 Vx Vy
             outputinfo.Vx = 6371 * 1000 * Math.Sin(outputinfo.B - inputinfo.B);
-            outputinfo.Vy = 6371 * 1000 * Math.Sin(outputinfo.L - inputinfo.L);
+            outputinfo.Vy = 6371 * 1000 * Math.Cos(inputinfo.B) * Math.Sin(outputinfo.L - inputinfo.L);
 
             outputinfo.SlopePitch = pitchTerr;
             outputinfo.SlopeRoll = rollTerr;
