@@ -166,7 +166,7 @@ namespace GARVIVEX.HydroNav.Common
             // the click hits no visible sounding or survey point.
             if (ss == null)
             {
-                if (isSnappingLine && _newLine.Count >= 2)
+                if (isSnappingLine && _newLine.Count >= 2 && e.Button == MouseButtons.Left)
                 {
                     // Removing the last vertex and then appending targetExtendPoint replaces the
                     // corner: with A, B drawn and the cursor nearly in line, B gives way to the
