@@ -246,6 +246,8 @@ namespace GARVIVEX.HydroNav.Common
         private void DrawReversibleRectangle(Point p1, Point p2)
         {
             //画矩形函数
+            p1 = (Canvas as UserControl).PointToScreen(p1);
+            p2 = (Canvas as UserControl).PointToScreen(p2);
             ControlPaint.DrawReversibleLine(new Point(p1.X, p1.Y), new Point(p1.X, p2.Y), Color.Red);
             ControlPaint.DrawReversibleLine(new Point(p1.X, p2.Y), new Point(p2.X, p2.Y), Color.Red);
             ControlPaint.DrawReversibleLine(new Point(p2.X, p2.Y), new Point(p2.X, p1.Y), Color.Red);
