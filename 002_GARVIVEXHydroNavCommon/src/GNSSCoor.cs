@@ -115,9 +115,8 @@ namespace GARVIVEX.HydroNav.Common
             get { return sec; }
             set
             {
-                // Seconds are a double but only 0 to 59 inclusive is kept, so a reading such as
-                // 59.5 is dropped and the previous second stays.
-                if(value>=0 && value<=59)
+                // Seconds are a double and any value from 0 up to, but not including, 60 is kept.
+                if(value>=0 && value<60)
                 { 
                     this.sec = value;
                 }
@@ -443,8 +442,7 @@ namespace GARVIVEX.HydroNav.Common
 
             this.Hour = (Convert.ToInt32(temp.Substring(0, 2)) + 8) % 24;
             this.Min = Convert.ToInt32(temp.Substring(2, 2)) % 60;
-            // The seconds are wrapped with % 60 but no carry goes into Min. A result such as 59.5
-            // also fails the Sec setter and leaves the old value.
+            // The seconds are wrapped with % 60 but no carry goes into Min.
             this.Sec = (Convert.ToDouble(temp.Substring(4, 5)) + 17) % 60;
 
             return this.Hour.ToString() + "_" + this.Min.ToString() + "_" + this.Sec.ToString();
