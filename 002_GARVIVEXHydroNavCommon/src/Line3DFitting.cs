@@ -36,7 +36,7 @@ namespace GARVIVEX.HydroNav.Common
                 }
                 else if (h < -distance)
                 {
-                    g = -Math.PI / 4 + Math.Atan(h / distance);
+                    g = -Math.PI / 2;
                 }
             }
 
