@@ -795,12 +795,12 @@ namespace GARVIVEX.HydroNav.Common
                 }
             }
 
-            // Every planned line from the boundary's position to the end of the library is
-            // removed, including lines that follow later boundaries.
+            // Planned lines from the boundary's position to the end of the library are removed
+            // when their points lie on this boundary's edges.
             for (int i = index; i < ShapeDataManager.Instance.LineLib.Count; i++)
             {
                 Line l = ShapeDataManager.Instance.LineLib[i];
-                if (l.Type == LineType.PlanLine)
+                if (l.Type == LineType.PlanLine && LiesOnBoundary(closeLine, l))
                 {
                     ShapeDataManager.Instance.LineLib[i].IsChosen = false;
                     ShapeDataManager.Instance.LineLib.RemoveAt(i);
@@ -811,6 +811,29 @@ namespace GARVIVEX.HydroNav.Common
                     i--;
                 }
             }
+        }
+
+        private static bool LiesOnBoundary(Line closeLine, Line planLine)
+        {
+            int count = closeLine.PointList.Count;
+            foreach (GeoPoint p in planLine.PointList)
+            {
+                bool onEdge = false;
+                for (int k = 0; k < count && !onEdge; k++)
+                {
+                    GeoPoint s = closeLine.PointList[k];
+                    GeoPoint e = closeLine.PointList[(k + 1) % count];
+                    double len = Math.Sqrt((s.X - e.X) * (s.X - e.X) + (s.Y - e.Y) * (s.Y - e.Y));
+                    double d1 = Math.Sqrt((p.X - s.X) * (p.X - s.X) + (p.Y - s.Y) * (p.Y - s.Y));
+                    double d2 = Math.Sqrt((p.X - e.X) * (p.X - e.X) + (p.Y - e.Y) * (p.Y - e.Y));
+                    onEdge = Math.Abs(d1 + d2 - len) < 0.0001;
+                }
+                if (!onEdge)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
     }
 }
