@@ -405,13 +405,13 @@ namespace GARVIVEX.HydroNav.Common
                     if (key == "DA")
                     {
                         double value = 0;
-                        if (double.TryParse(head.Substring(2, 8), out value))
+                        if (double.TryParse(head.Substring(2, Math.Min(8, head.Length - 2)), out value))
                             _dataRecorder.RealTimeDepth = value;
                     }
                     else if (key == "DB")
                     {
                         double value = 0;
-                        if (double.TryParse(head.Substring(2, 8), out value))
+                        if (double.TryParse(head.Substring(2, Math.Min(8, head.Length - 2)), out value))
                             _dataRecorder.RealTimeDepth1 = value;
                     }
 
@@ -809,7 +809,7 @@ namespace GARVIVEX.HydroNav.Common
                         i = headindex;
                         offset = headindex;
 
-                        for (int j = starIndex; j <= headindex; j++)
+                        for (int j = starIndex; j <= headindex && j < recBuffer.Length; j++)
                         {
                             snyHead.Add(recBuffer[j]);
                         }
@@ -857,11 +857,9 @@ namespace GARVIVEX.HydroNav.Common
                         _rangeType = (sny[2] == 1) ? 0 : 1;
                         _range = sny[3];
                         _incrementType = (sny[4] == 1) ? 0 : 1;
-                        string incrementStr = string.Format("{0:X2}", sny[5]);
-                        // The byte is prefixed with FFFFFF to read it as a signed value. For
-                        // example 0xFE gives -2. 0x05 gives 0xFFFFFF05 = -251, which is outside
-                        // -40..80 and so becomes 0.
-                        int temp = Convert.ToInt32("FFFFFF" + incrementStr, 16);
+                        // The byte is read as a signed value. For example 0xFE gives -2 and
+                        // 0x05 gives 5. A value outside -40..80 becomes 0.
+                        int temp = unchecked((sbyte)sny[5]);
                         if (temp > 80 || temp < -40)
                             _increment = 0;
                         else
@@ -1426,7 +1424,7 @@ namespace GARVIVEX.HydroNav.Common
                         if (cnt == 0) continue;
                         for (int i = 1; i <= cnt; i++)
                         {
-                            strBuilder.Append(queue.Dequeue());
+                            lock (readlock) strBuilder.Append(queue.Dequeue());
                         }
                         // Encoding.Default is the system ANSI code page. The lines are plain ASCII
                         // digits and separators.
@@ -1596,7 +1594,8 @@ namespace GARVIVEX.HydroNav.Common
                 }
 
                 //解析经纬度
-                if (DateTime.TryParseExact(double.Parse(parameters[1]).ToString("000000.00"), "HHmmss.ff", null, System.Globalization.DateTimeStyles.AssumeUniversal, out utc) && double.TryParse(parameters[2], out lat) &&
+                double ggaTime;
+                if (double.TryParse(parameters[1], out ggaTime) && DateTime.TryParseExact(ggaTime.ToString("000000.00"), "HHmmss.ff", null, System.Globalization.DateTimeStyles.AssumeUniversal, out utc) && double.TryParse(parameters[2], out lat) &&
                     double.TryParse(parameters[4], out lon) &&
                     int.TryParse(parameters[6], out rtkState) &&
                     int.TryParse(parameters[7], out satCount) && double.TryParse(parameters[8], out hdop) &&
@@ -2442,7 +2441,7 @@ namespace GARVIVEX.HydroNav.Common
                         {
                             string content = time + "," + Constant.AutoRange.ToString() + "," + Constant.SoundSpeed.ToString() + "," + Constant.EatwaterGrayCnt.ToString() + "," + realDepth.ToString() + "," + sss + "\r\n";
                             if (content == null || content == "") { return; }
-                            queue.Enqueue(content);
+                            lock (readlock) queue.Enqueue(content);
                             if (Constant.isPrintThreadFlag)
                             {
                                 Constant.queueConstant.Enqueue(content);
@@ -2491,7 +2490,7 @@ namespace GARVIVEX.HydroNav.Common
                     {
                         string content = time + "," + Constant.AutoRange.ToString() + "," + Constant.SoundSpeed.ToString() + "," + Constant.EatwaterGrayCnt.ToString() + "," + realDepth.ToString() + "," + sss + "\r\n";
                         if (content == null || content == "") { return; }
-                        queue.Enqueue(content);
+                        lock (readlock) queue.Enqueue(content);
                         if (Constant.isPrintThreadFlag)
                         {
                             Constant.queueConstant.Enqueue(content);
