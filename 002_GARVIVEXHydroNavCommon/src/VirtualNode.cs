@@ -77,8 +77,9 @@ namespace GARVIVEX.HydroNav.Common
    
             VirtualNode.Initialize(x, y);
 
-            // Fires every 100 ms, matching INTERVAL = 0.1 s. Any earlier timer is replaced without
-            // being disposed.
+            // Fires every 100 ms, matching INTERVAL = 0.1 s. Any earlier timer is disposed before
+            // being replaced.
+            if (_virtualNode._timer != null) _virtualNode._timer.Dispose();
             _virtualNode._timer = new Timer(_virtualNode.simulateVirtualData, null, 0, 100);
 
             ProjectManager.MeasureUnit = VirtualNode._virtualNode.Tree;
