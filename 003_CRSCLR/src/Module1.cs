@@ -1298,9 +1298,16 @@ internal partial class Module1
                 }
                 *(int*)((nint)angle + 4) = minuteLimit - currentMinutes;
             }
-            else if (currentMinuteValue == 0.0 && !(*(double*)((nint)angle + 8) > 0.0) && *(double*)((nint)angle + 8) == 0.0)
+            else if (currentMinuteValue == 0.0)
             {
-                circle = 360;
+                if (*(double*)((nint)angle + 8) > 0.0)
+                {
+                    *(int*)((nint)angle + 4) = minuteLimit - currentMinutes;
+                }
+                else if (*(double*)((nint)angle + 8) == 0.0)
+                {
+                    circle = 360;
+                }
             }
             *(int*)angle = circle - *(int*)angle;
         }
@@ -3675,7 +3682,7 @@ internal partial class Module1
                             IntPtr newBlock = Marshal.ReAllocHGlobal(new IntPtr(begin), new IntPtr((int)(*__pexit_list_size * 4 + 8)));
                             end = (delegate*<void>*)((nint)newBlock.ToPointer() - (nint)begin + (nint)end);
                             begin = (delegate*<void>*)newBlock.ToPointer();
-                            *__pexit_list_size += 4;
+                            *__pexit_list_size += 2;
                         }
                     }
                     *end = func;
