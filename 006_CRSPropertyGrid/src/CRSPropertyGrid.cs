@@ -328,10 +328,9 @@ namespace CRSPropertyGrid
                         p.ElpsName = strLineSplited[0];
                         // Column 0 is the name, 2 the semi-major axis, 3 the inverse flattening;
                         // column 1 is not read. "A, x, 6378137, 298.257" gives SemiMajor 6378137
-                        // and FlatInv 298.257. Parsing follows the current culture's number
-                        // format.
-                        p.SemiMajor = Double.Parse(strLineSplited[2]);
-                        p.FlatInv = Double.Parse(strLineSplited[3]);
+                        // and FlatInv 298.257. Parsing uses the invariant number format.
+                        p.SemiMajor = Double.Parse(strLineSplited[2], CultureInfo.InvariantCulture);
+                        p.FlatInv = Double.Parse(strLineSplited[3], CultureInfo.InvariantCulture);
                         ellipsoidList.Add(p);
                     }
                 }
@@ -476,7 +475,7 @@ namespace CRSPropertyGrid
                 return false;
             }
           
-                using (System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open))
+                using (System.IO.FileStream fs = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
                 {
                     System.Xml.Serialization.XmlSerializer deserializer =
                         new System.Xml.Serialization.XmlSerializer(typeof(T));
