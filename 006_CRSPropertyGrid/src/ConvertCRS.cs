@@ -136,9 +136,9 @@ namespace CRSPropertyGrid
                 long degree = long.Parse(m.Groups["degree"].Value);
                 int minute = int.Parse(m.Groups["minute"].Value);
                 double second = double.Parse(m.Groups["second"].Value, System.Globalization.CultureInfo.InvariantCulture);
-                // A negative degree forces a negative sign even with an N or E suffix. Note that
-                // -0 parses as 0, so "-0:30:00" comes out positive.
-                if (degree < 0)
+                // A negative degree forces a negative sign even with an N or E suffix, including
+                // a degree of -0 such as "-0:30:00".
+                if (m.Groups["degree"].Value.StartsWith("-"))
                     sign = -1;
 
                 // Example: 30:15:36 gives 30 + 15/60 + 36/3600 = 30.26 degrees, about 0.52814
