@@ -52,9 +52,9 @@ namespace CRSPropertyGrid
                 }
             }
             // Input with no digits, such as "abc" or "-", fails to parse and throws an exception
-            // with the localized wrong-input message. Parsing uses the current culture, not the
+            // with the localized wrong-input message. Parsing uses the invariant culture, not the
             // culture argument.
-            result = double.TryParse(temStr, out outDou);
+            result = double.TryParse(temStr, NumberStyles.Float, CultureInfo.InvariantCulture, out outDou);
             if (result == false)
                 throw new Exception(Resources.str_WrongInput);
             return outDou;
