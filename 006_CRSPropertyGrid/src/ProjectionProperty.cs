@@ -20,9 +20,9 @@ namespace CRSPropertyGrid
         private int projectWay;
         private double centralMeridian;
         /// <summary>
-        /// Holds the last central meridian entered through the grid text, or through
-        /// CentralMeridian while the method is not UTM. The Neys branch of UpdateProjectionModels
-        /// copies it back into centralMeridian.
+        /// Holds the default meridian, or the last central meridian entered through the grid
+        /// text, or through CentralMeridian while the method is not UTM. The Neys branch of
+        /// UpdateProjectionModels copies it back into centralMeridian.
         /// </summary>
         private double centralMeridian_cache;
         private double originalLat;
@@ -71,6 +71,7 @@ namespace CRSPropertyGrid
             pAngleCLR.setAngle(117.0);
             pAngleCLR.angleToRadian();
             centralMeridian = pAngleCLR.getRadian();
+            centralMeridian_cache = centralMeridian;
             // Derive zone from the default meridian so that zone and meridian agree from the
             // start.
             CentralMeridianChanged();
