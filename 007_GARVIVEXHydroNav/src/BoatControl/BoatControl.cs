@@ -527,11 +527,11 @@ namespace GARVIVEX.HydroNav.BoatControl
                     // fit. This method neither refits nor repaints.
                     if (max_x < x + radius)
                         max_x = x + radius;
-                    else if (min_x > x - radius)
+                    if (min_x > x - radius)
                         min_x = x - radius;
                     if (max_y < y + radius)
                         max_y = y + radius;
-                    else if (min_y > y - radius)
+                    if (min_y > y - radius)
                         min_y = y - radius;
                 }
             }
@@ -736,13 +736,16 @@ namespace GARVIVEX.HydroNav.BoatControl
                 throw ex;
             }
 
-            // The stored bounds alone set the view. The matrix must be in place before pixelSpace
-            // is built below.
+            // The stored bounds set the view, or the default box when they are infinite. The
+            // matrix must be in place before pixelSpace is built below.
             max_x = br.ReadDouble();
             max_y = br.ReadDouble();
             min_x = br.ReadDouble();
             min_y = br.ReadDouble();
-            calculateTransform(max_x, max_y, min_x, min_y);
+            if (double.IsInfinity(max_x) || double.IsInfinity(max_y) || double.IsInfinity(min_x) || double.IsInfinity(min_y))
+                calculateTransform(InitMax, InitMax, InitMin, InitMin);
+            else
+                calculateTransform(max_x, max_y, min_x, min_y);
             this.modelSpace.Clear();
             this.pixelSpace.Clear();
             this.paintMode = PaintMode.Painted;
