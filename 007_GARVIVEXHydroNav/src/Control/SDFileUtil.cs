@@ -147,6 +147,8 @@ namespace GARVIVEX.HydroNav.Control
                 // The buffer is 100 px wider than the region so a strip just past the right edge
                 // can still be drawn. Its height reaches from the top of the control to the
                 // region's bottom.
+                if (dcBufferData != null) dcBufferData.Dispose();
+                if (dataBufferLayer != null) dataBufferLayer.Dispose();
                 dataBufferLayer = new Bitmap(rec.Width + 100, rec.Top + rec.Height);
                 dcBufferData = Graphics.FromImage(dataBufferLayer);
                 dcBufferData.SmoothingMode = SmoothingMode.AntiAlias;
@@ -215,13 +217,12 @@ namespace GARVIVEX.HydroNav.Control
                     for (int j = 0; j < indexList.Count; j++)
                     {
                         // Shading scales the base colour by (8 - level) / 7, so level 1 is full
-                        // colour and higher levels are darker. Level 0 gives 8/7 of 255, which is
-                        // over 255, so FromArgb throws, and the empty catch then ends the whole
-                        // draw.
+                        // colour and higher levels are darker. Levels outside 1..8 give components
+                        // outside 0..255, which are clamped to that range.
                         r = R * (8 - dataList[j]) / 7;
                         g = G * (8 - dataList[j]) / 7;
                         b = B * (8 - dataList[j]) / 7;
-                        recBrush.Color = Color.FromArgb(r, g, b);
+                        recBrush.Color = Color.FromArgb(Math.Min(255, Math.Max(0, r)), Math.Min(255, Math.Max(0, g)), Math.Min(255, Math.Max(0, b)));
 
                         pY = 0;
                         if (_topTick >= 0)
