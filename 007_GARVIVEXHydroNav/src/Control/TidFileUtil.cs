@@ -373,13 +373,14 @@ namespace GARVIVEX.HydroNav.Control
             {
                 double xlocation = (point.X - rec.Left) * timePerPixel + frameStartTime;
                 // Formatting to time-of-day and parsing it back keeps only hours down to
-                // hundredths of a second, with today's date attached.
-                DateTime time = DateTime.Parse(_startTime.AddSeconds(xlocation).ToString("HH:mm:ss.ff"));
+                // hundredths of a second, on the date of the clicked time.
+                DateTime clicked = _startTime.AddSeconds(xlocation);
+                DateTime time = clicked.Date + DateTime.Parse(clicked.ToString("HH:mm:ss.ff")).TimeOfDay;
 
                 float height = 20;
-                int indexOf = 0;
+                int indexOf = tidDotList.Count;
                 // This finds the first point later than the clicked time; if none is found,
-                // indexOf stays 0 and the new point is inserted at the front.
+                // the new point is appended at the end.
                 for (int j = 0; j < tidDotList.Count; j++)
                 {
                     if (tidDotList[j].X > xlocation)
@@ -388,14 +389,14 @@ namespace GARVIVEX.HydroNav.Control
                         break;
                     }
                 }
-                if (indexOf > 0)
+                if (indexOf > 0 && indexOf < tidDotList.Count)
                 {
                     // The new height is the mean of the two points on either side of the click;
                     // for example, 2.4 m and 2.6 m give 2.5 m.
                     height = (float)(tidDotList[indexOf - 1].Y + tidDotList[indexOf].Y) / 2;
                 }
                 else {
-                    height = (float)tidDotList[indexOf].Y;
+                    height = (float)tidDotList[Math.Min(indexOf, tidDotList.Count - 1)].Y;
                 }
                 List<Point2D> insertlist = new List<Point2D>();
                 int insertflag = 0;
@@ -448,6 +449,7 @@ namespace GARVIVEX.HydroNav.Control
            {
                // States 1 or 2 are drawn red, 4 green, 5 yellow, and all others in the default
                // point colour.
+               pointBrush.Dispose();
                if (1 == points.Points[i].State || 2 == points.Points[i].State)
                {
                    pointBrush = new SolidBrush(singleStateColor);
