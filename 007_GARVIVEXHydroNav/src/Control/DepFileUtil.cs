@@ -1222,14 +1222,15 @@ namespace GARVIVEX.HydroNav.Control
             try
             {
                 double xR = ((point.X - rec.Left) * timePerPixel + frameStartTime);
-                // Only the time of day is kept, and it is parsed back onto today's date. The
-                // inserted point's DT therefore loses the date, while X keeps the exact offset.
-                DateTime datetime = DateTime.Parse(_startTime.AddSeconds(xR).ToString("HH:mm:ss.ff"));
+                // The time of day is kept down to hundredths of a second, on the date of the
+                // clicked time.
+                DateTime clicked = _startTime.AddSeconds(xR);
+                DateTime datetime = clicked.Date + DateTime.Parse(clicked.ToString("HH:mm:ss.ff")).TimeOfDay;
                 double yR = (point.Y - rec.Top) / _pixelPerMeter + _topTick;
-                int index = 0;
+                int index = _depDotList.Count;
                 // The new point goes before the first dot later than the mouse time. If no dot is
-                // later, index stays 0 and the point is put at the front. It copies the motion
-                // fields from the dot before it.
+                // later, it is appended at the end. It copies the motion fields from the dot
+                // before it.
                 for (int i = 0; i < _depDotList.Count; i++)
                 {
                     if (_depDotList[i].X > xR)
