@@ -215,7 +215,8 @@ namespace GARVIVEX.HydroNav.Common
                 DateTime dT = DateTime.UtcNow;
                 // The time field is reformatted to 000000.00 so that a value with a shorter
                 // integer part still matches HHmmss.ff. For example, 93015.5 becomes 093015.50.
-                if (DateTime.TryParseExact(double.Parse(parts[1]).ToString("000000.00"), "HHmmss.ff", null,
+                double ggaTime;
+                if (double.TryParse(parts[1], out ggaTime) && DateTime.TryParseExact(ggaTime.ToString("000000.00"), "HHmmss.ff", null,
                     DateTimeStyles.AssumeUniversal, out dT) &&
                     double.TryParse(parts[2], out latitude) &&
                     double.TryParse(parts[4], out longitude) &&
