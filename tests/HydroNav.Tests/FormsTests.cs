@@ -143,6 +143,14 @@ namespace HydroNav.Tests
             Field<TextBox>(form, "textBox_manual").Text = "abc";
             Assert.NotEmpty(Messages(() => Do(form, "FormDirCorl_OK_button_Click")));
             form.Close();
+
+            foreach (string mode in new[] { "radioButton_doubleAntenna", "radioButton_compass" })
+            {
+                form = Open(new FormMain.FormDirCorl());
+                Field<RadioButton>(form, mode).Checked = true;
+                Do(form, "FormDirCorl_OK_button_Click");
+            }
+            Assert.Equal(HeadCtrlMode.Compass, tree.HeadCtrlMode);
         }
 
         [Fact]
@@ -607,8 +615,12 @@ namespace HydroNav.Tests
             var area = new Line { Type = LineType.Polygon, ID = "area" };
             foreach (var xy in new[] { new[] { 0.0, 0.0 }, new[] { 200.0, 0.0 }, new[] { 200.0, 200.0 }, new[] { 0.0, 200.0 } })
                 area.PointList.Add(new GeoPoint(xy[0], xy[1]));
+            var later = new Line { Type = LineType.PlanLine, ID = "later" };
+            later.PointList.Add(new GeoPoint(500, 500));
+            later.PointList.Add(new GeoPoint(600, 500));
             lines.Add(other);
             lines.Add(area);
+            lines.Add(later);
             BaseDrawLayer.Instance.PlanLineDrawLayer.SelectCloseLine = area;
             var form = Open(new GARVIVEX.HydroNav.UI.FormDrawPlanLine());
             Field<TextBox>(form, "textBox_LineCoor").Text = "45";
@@ -618,7 +630,8 @@ namespace HydroNav.Tests
             Assert.Equal(45, SystemConfig.Config.PlanlineAngle);
             Assert.Equal(20, SystemConfig.Config.PlanlineDistance);
             Assert.Contains(other, lines);
-            int planned = lines.Count(l => l.Type == LineType.PlanLine) - 1;
+            Assert.Contains(later, lines);
+            int planned = lines.Count(l => l.Type == LineType.PlanLine) - 2;
             lines.RemoveAll(l => l.Type == LineType.PlanLine);
             BaseDrawLayer.Instance.PlanLineDrawLayer.PlanLine(45, 20, 1, "PL", "", 1, 0, true);
             Assert.True(planned >= 10);
@@ -688,28 +701,35 @@ namespace HydroNav.Tests
             Assert.Equal(-0.4, boat.Antenna_y);
             Assert.Equal(0.3, boat.Eatwater);
             Assert.Equal(GARVIVEX.HydroNav.Communication.CommType.UnmannedBoat, boat.CommunicateOption.CommunicationType);
+            Open(new GARVIVEX.HydroNav.UI.FormUnmannedBoatSetting(new Point(0, 0), boat)).Close();
         }
         [Fact]
         public void AttitudeProgressCompensatesTheDepthsOfALine()
         {
             Setup();
-            DepFile Line(double pitch)
+            DepFile Line(double pitch, string latHem)
             {
                 var f = new DepFile { Eatwater = 0.5 };
                 for (int i = 0; i < 6; i++)
-                    f.Deps.Add(new DepFile.Dep { Id = "P" + i, DateTime = new DateTime(2026, 1, 1, 8, 0, i), State = 4, Latitude = 0.5236 + i * 1e-6, LatHem = "N", Longitude = 2.0944, LonHem = "E", Depth = 20, Pitch = pitch });
+                    f.Deps.Add(new DepFile.Dep { Id = "P" + i, DateTime = new DateTime(2026, 1, 1, 8, 0, i), State = 4, Latitude = 0.5236 + i * 1e-6, LatHem = latHem, Longitude = 2.0944, LonHem = "E", Depth = 20, Pitch = pitch });
                 return f;
             }
-            var form = new FormMain.FormAttutideProgress(Line(0), Line(0.1), "/tmp/EUline.dep", 0, 0);
-            form.Show();
-            for (int i = 0; i < 100 && !form.IsDisposed; i++)
+            // A line south of the equator keeps its latitude as a magnitude beside the S.
+            foreach (string latHem in new[] { "N", "S" })
             {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(30);
+                var form = new FormMain.FormAttutideProgress(Line(0, latHem), Line(0.1, latHem), "/tmp/EUline.dep", 0, 0);
+                form.Show();
+                for (int i = 0; i < 100 && !form.IsDisposed; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(30);
+                }
+                Assert.True(form.WriteFlag);
+                Assert.Equal(5, form.DepData.Deps.Count);
+                Assert.True(form.DepData.Deps[0].Depth < 20, form.DepData.Deps[0].Depth.ToString());
+                Assert.Equal(latHem, form.DepData.Deps[0].LatHem);
+                Assert.Equal(0.5236, form.DepData.Deps[0].Latitude, 3);
             }
-            Assert.True(form.WriteFlag);
-            Assert.Equal(5, form.DepData.Deps.Count);
-            Assert.True(form.DepData.Deps[0].Depth < 20, form.DepData.Deps[0].Depth.ToString());
         }
     }
 }
