@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// The native side of the TransCLR wrappers, written in C#: memory from the C library, the records'
 /// construction, the transformer's options and the string slot (the transformation, er, is in
-/// Module1.2.cs).
+/// Module1.Transformation.cs).
 /// </summary>
 internal partial class Module1
 {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// The Module1 members that Module1.cs and the wrappers call but that no file defines.
 /// The angle constants are the project's own logic and are set here, and the CRS library of
-/// SqlCoordManage is in Module1.3.cs; the rest (the C++/CLI start-up code and the STL, ATL,
+/// SqlCoordManage is in Module1.CrsDatabase.cs; the rest (the C++/CLI start-up code and the STL, ATL,
 /// CppSQLite3 and record functions no job reaches) lived in the original native image of CRSCLR
 /// and are only declared, so that the code calling them compiles.
 /// </summary>
