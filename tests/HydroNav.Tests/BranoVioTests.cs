@@ -91,7 +91,7 @@ namespace HydroNav.Tests
         [Fact]
         public void CrdFileWrittenIsReadBackEqualAndOtherFilesAreRefused()
         {
-            string path = Path.Combine(Path.GetTempPath(), "h1-branovio-" + System.Guid.NewGuid() + ".crd");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-branovio-" + System.Guid.NewGuid() + ".crd");
             CRSTreeBRANOVIO tree = MakeTree();
             CRSTreeBRANOVIO read = new CRSTreeBRANOVIO();
             try

@@ -31,7 +31,7 @@ namespace HydroNav.Tests
         [Fact]
         public void DatabaseRoundTripOfGroupsCrsFilesAndEllipsoids()
         {
-            string path = Path.Combine(Path.GetTempPath(), "h13-" + Guid.NewGuid().ToString("N") + ".db");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-crs-" + Guid.NewGuid().ToString("N") + ".db");
             using (var db = new SQLCoordManageCLR())
             {
                 Assert.True(db.CreateNewDatabase(path));

@@ -173,7 +173,7 @@ namespace HydroNav.Tests
         [Fact]
         public void DefinitionSavedToCrdFileLoadsBackEqual()
         {
-            string path = Path.Combine(Path.GetTempPath(), "h5-crs-" + Guid.NewGuid().ToString("N") + ".crd");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-crs-" + Guid.NewGuid().ToString("N") + ".crd");
             try
             {
                 CRSProperty crs = Sample();
@@ -207,7 +207,7 @@ namespace HydroNav.Tests
         public void GeoidPageReadsTheHeaderOfTheChosenGridFile()
         {
             // NOAA GTX, big-endian: south, west, dlat, dlon (degrees), rows, cols.
-            string file = Path.Combine(Path.GetTempPath(), "h5-geoid-" + Guid.NewGuid().ToString("N") + ".gtx");
+            string file = Path.Combine(Path.GetTempPath(), "hydronav-geoid-" + Guid.NewGuid().ToString("N") + ".gtx");
             var bytes = new List<byte>();
             foreach (double d in new[] { 30.0, 100.0, 0.5, 0.25 }) bytes.AddRange(Enumerable.Reverse(BitConverter.GetBytes(d)));
             foreach (int i in new[] { 5, 13 }) bytes.AddRange(Enumerable.Reverse(BitConverter.GetBytes(i)));
@@ -265,7 +265,7 @@ namespace HydroNav.Tests
         [Fact]
         public void LoadFallsBackToXmlAndNeverReturnsNull()
         {
-            string path = Path.Combine(Path.GetTempPath(), "h5-crs-" + Guid.NewGuid().ToString("N") + ".xml");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-crs-" + Guid.NewGuid().ToString("N") + ".xml");
             try
             {
                 CRSProperty crs = Sample();

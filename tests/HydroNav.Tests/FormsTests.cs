@@ -227,7 +227,7 @@ namespace HydroNav.Tests
             Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgHasSamePointName }, Messages(() => Do(form, "add_button_Click")));
             Field<TextBox>(form, "textBox_PointName").Text = "";
             Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgNoPointName }, Messages(() => Do(form, "add_button_Click")));
-            string file = Path.Combine(Path.GetTempPath(), "h11points" + Guid.NewGuid().ToString("N") + ".csv");
+            string file = Path.Combine(Path.GetTempPath(), "hydronav-points-" + Guid.NewGuid().ToString("N") + ".csv");
             File.WriteAllLines(file, new[] { "K2,3400100,500100,6,1,G", "K3,30°00'00,N,120°00'00,E,4,2,B" });
             FileAnswer = file;
             Messages(() => Do(form, "load_button_Click"));
@@ -504,7 +504,7 @@ namespace HydroNav.Tests
             PColorDataManager.Instance.DcList.Clear();
             var form = Open(new FormMain.FormPColorLayer());
             Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.Tip_ImportPcolorData }, Messages(() => Do(form, "btCreateGrid_Click")));
-            string file = Path.Combine(Path.GetTempPath(), "h11colour" + Guid.NewGuid().ToString("N") + ".dat");
+            string file = Path.Combine(Path.GetTempPath(), "hydronav-colour-" + Guid.NewGuid().ToString("N") + ".dat");
             File.WriteAllLines(file, new[] { "1,3400000,500000,-5.5", "2,3400010,500000,-6.0", "3,3400000,500010,-6.5" });
             FileAnswer = file;
             Messages(() => Do(form, "btOpenFile_Click"));
@@ -644,7 +644,7 @@ namespace HydroNav.Tests
             var dep = new DepFile { Eatwater = 0.5 };
             for (int i = 0; i < 5; i++)
                 dep.Deps.Add(new DepFile.Dep { Id = "P" + i, DateTime = new DateTime(2026, 1, 1, 8, 0, i), State = 4, Latitude = 30, LatHem = "N", Longitude = 120, LonHem = "E", Depth = 10 + i, Depth1 = 10 + i });
-            string path = Path.Combine(Path.GetTempPath(), "h11line" + Guid.NewGuid().ToString("N") + ".dep");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-line-" + Guid.NewGuid().ToString("N") + ".dep");
             using (var w = new StreamWriter(path))
             {
                 dep.WriteHeader(w);

@@ -120,7 +120,7 @@ namespace HydroNav.Tests
         public void WaterLevelsAreEditedAndSavedInTimeOrder()
         {
             NewProject();
-            string path = Path.Combine(Path.GetTempPath(), "h12-" + Guid.NewGuid().ToString("N") + ".tid");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-" + Guid.NewGuid().ToString("N") + ".tid");
             File.WriteAllText(path, "2026-01-02 10:00:00.00,1.5\n2026-01-02 10:10:00.00,1.7\n");
             var form = new FormMain.FormWaterLevel();
             form.Show();
@@ -154,7 +154,7 @@ namespace HydroNav.Tests
             Get<CheckedListBox>(form, "checkedListBoxLayers").SetItemChecked(1, false);
             Assert.False(ProjectManager.HydroNavProject.ShapeConfig.GridSee);
 
-            string path = Path.Combine(Path.GetTempPath(), "h12-" + Guid.NewGuid().ToString("N") + ".dxf");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-" + Guid.NewGuid().ToString("N") + ".dxf");
             var model = new DxfModel();
             model.Entities.Add(new DxfPoint(new Point3D(100, 200, 0)));
             model.Entities.Add(new DxfText("Pier", new Point3D(110, 210, 0)));
@@ -289,7 +289,7 @@ namespace HydroNav.Tests
         public void PrintWritesTheQueuedDepthsAndMarksUntilTheMainWindowEndsIt()
         {
             NewProject();
-            string path = Path.Combine(Path.GetTempPath(), "h12-" + Guid.NewGuid().ToString("N") + ".txt");
+            string path = Path.Combine(Path.GetTempPath(), "hydronav-" + Guid.NewGuid().ToString("N") + ".txt");
             var form = new FormMain.FormPrintSetting();
             form.Show();
             Get<TextBox>(form, "textBoxFile").Text = path;
