@@ -94,9 +94,9 @@ namespace FormMain
                     dataGridView.ClearSelection();
                     dataGridView.Rows[GARVIVEX.Common.Constant.pointSelectIndex].Selected = true;
                 }
-                // Setting the text raises TextChanged, which parses it and writes the tolerance
-                // back to the configuration.
-                textBox1.Text = SystemConfig.Config.PilingValue;
+                // The stored metres are shown in the current unit. Setting the text raises
+                // TextChanged, which parses it and writes the tolerance back to the configuration.
+                textBox1.Text = UnitConvert.UnitLengthConvert(double.Parse(SystemConfig.Config.PilingValue), Unit.UnitFormat.FEETDECIMAL_UNIT, 3, false);
                 // The hemisphere combos default to index 0, which leaves the sign unchanged on
                 // save.
                 cmbXhalf.SelectedIndex = 0;
