@@ -98,6 +98,10 @@ namespace System.Windows.Forms
         public static void ShowSpecials()
         {
             specialsFlag = true;
+            // Clear any leftover done signal from an earlier drawing job before the wait thread
+            // starts, so a job that finishes first is still seen; otherwise the new popup would
+            // close at once.
+            PColorDataManager.CreateDrawOverFlag = false;
             threadSpecials = new Thread(CreateWaitSpecials);
             // A background thread does not keep the process alive on exit while it waits for the
             // done signal.
@@ -112,6 +116,10 @@ namespace System.Windows.Forms
         public static void ShowTriangulate()
         {
             triangulateFlag = true;
+            // Clear any leftover done signal from an earlier job before the wait thread starts,
+            // so a job that finishes first is still seen; otherwise the new popup would close at
+            // once.
+            PColorDataManager.CreateTriangOverFlag = false;
             threadTriangulate = new Thread(CreateWaitTriangulate);
             threadTriangulate.IsBackground = true;
             threadTriangulate.Start();
@@ -129,9 +137,6 @@ namespace System.Windows.Forms
             // point.
             msgBox.Update();
 
-            // Clear any leftover done signal from an earlier job first; otherwise the new popup
-            // would close at once.
-            PColorDataManager.CreateTriangOverFlag = false;
             // Checks every 100 ms, so the popup closes within about 100 ms of the job setting
             // CreateTriangOverFlag. The thread ends when triangulateFlag goes false.
             while (triangulateFlag)
@@ -158,9 +163,6 @@ namespace System.Windows.Forms
             msgBox.Show();
             msgBox.Update();
 
-            // Clear any leftover done signal from an earlier drawing job first; otherwise the new
-            // popup would close at once.
-            PColorDataManager.CreateDrawOverFlag = false;
             // Checks every 100 ms until the drawing job sets CreateDrawOverFlag. The thread ends
             // when specialsFlag goes false.
             while (specialsFlag)
