@@ -37,19 +37,19 @@ namespace GARVIVEX.HydroNav.Common
             }
 
             //把鼠标当前点击的DXF点转换为实际值，WGS84投影
-            if (_maxId == 0)
+            // The library is read again at each click, since points may have been loaded or
+            // imported since the last one.
+            _maxId = 0;
+            // Removing every "P" and parsing the rest finds the highest existing number. IDs
+            // that do not parse are ignored.
+            foreach (GeoPoint pointTemp in ShapeDataManager.Instance.PointLib)
             {
-                // Removing every "P" and parsing the rest finds the highest existing number. IDs
-                // that do not parse are ignored.
-                foreach (GeoPoint pointTemp in ShapeDataManager.Instance.PointLib)
+                string strRemoveP = pointTemp.ID.Replace("P", "");
+                int dNum = 0;
+                if (int.TryParse(strRemoveP, out dNum))
                 {
-                    string strRemoveP = pointTemp.ID.Replace("P", "");
-                    int dNum = 0;
-                    if (int.TryParse(strRemoveP, out dNum))
-                    {
-                        if (dNum > _maxId)
-                            _maxId = dNum;
-                    }
+                    if (dNum > _maxId)
+                        _maxId = dNum;
                 }
             }
 
@@ -58,8 +58,7 @@ namespace GARVIVEX.HydroNav.Common
 
             try
             {
-                // The counter is increased before the point is built, so a failed projection still
-                // uses up a number.
+                // The new point takes the number after the highest one in the library.
                 _maxId++;
                 double dX = downDxf.X;
                 double dY = downDxf.Y;
