@@ -78,6 +78,9 @@ namespace FormMain
                 }
             }
 
+            // The built-in shapes come first, in DefaultBoat order.
+            defaultShip.AddRange(Enum.GetNames(typeof(DefaultBoat)));
+            listBox.Items.AddRange(defaultShip.ToArray());
             string[] strArr = Directory.GetFiles(dir, "*.shp");
             foreach (string item in strArr)
             {
@@ -382,10 +385,11 @@ namespace FormMain
                 return;
             }
 
-            // The list is rebuilt from disk, then the saved name is selected, which reloads the
-            // preview.
+            // The list is rebuilt from the built-in shapes and the disk, then the saved name is
+            // selected, which reloads the preview.
             this.boatControlEdit.Recover();
             listBox.Items.Clear();
+            listBox.Items.AddRange(defaultShip.ToArray());
             string[] strArr = Directory.GetFiles(dir, "*.shp");
             foreach (string item in strArr)
             {
