@@ -652,6 +652,8 @@ public class FormSystemSetting : RadForm
 				if (formUnmannedBoat == null || formUnmannedBoat.IsDisposed) {
 					formUnmannedBoat = new FormUnmannedBoatSetting(location, (IUnmanned)INode);
 					formUnmannedBoat.ShowDialog();
+					// A closed modal form is only hidden; disposed, the next double-click opens it again.
+					formUnmannedBoat.Dispose();
 				}
 				else {
 					formUnmannedBoat.WindowState = FormWindowState.Normal;
