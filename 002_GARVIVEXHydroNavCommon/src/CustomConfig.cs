@@ -64,8 +64,10 @@ namespace GARVIVEX.HydroNav.Common
             catch (Exception excep)
             {
                 // A file that fails to deserialize is overwritten with an empty config before the
-                // exception is rethrown, so the user's entries in it are lost.
-                LoadCustomConfig(true);
+                // exception is rethrown, so the user's entries in it are lost. It is not read
+                // again, so a write that fails cannot repeat this without end.
+                _cusstomConfig = new CustomConfig();
+                SaveCustomConfig();
                 throw excep;
             }
         }
