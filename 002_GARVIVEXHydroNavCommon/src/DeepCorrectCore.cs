@@ -272,15 +272,15 @@ namespace GARVIVEX.HydroNav.Common
                 Pitch = 0 + pitchTerr;
             }
 
-            // Roll is always 0 at this point, so the outcome depends only on rollTerr and the full
-            // opening angle.
-            if (inputinfo.roll > inputinfo.kangle / 2.0 + rollTerr)
+            // Roll is always 0 at this point, so the outcome depends only on rollTerr and the
+            // depth-reduced opening angle, as for pitch.
+            if (inputinfo.roll > kangle + rollTerr)
             {
-                Roll = inputinfo.roll - inputinfo.kangle / 2.0;
+                Roll = inputinfo.roll - kangle;
             }
-            else if (inputinfo.roll < -inputinfo.kangle / 2.0 + rollTerr)
+            else if (inputinfo.roll < -kangle + rollTerr)
             {
-                Roll = inputinfo.roll + inputinfo.kangle / 2.0;
+                Roll = inputinfo.roll + kangle;
             }
             else
             {
