@@ -285,9 +285,10 @@ namespace GARVIVEX.HydroNav.Control
                         }
                     }
                 }
-                // Once set, IsNewDayStart stays true for the rest of the file. Every later record
-                // is shifted forward one day, and the record is modified in place in dep.Deps.
-                if (IsNewDayStart)
+                // Once set, IsNewDayStart stays true for the rest of the file. Every later record,
+                // and any record earlier than the first (a run past midnight), is shifted forward
+                // one day, and the record is modified in place in dep.Deps.
+                if (IsNewDayStart || d.DateTime < start)
                 {
                     d.DateTime = d.DateTime.Add(new TimeSpan(1, 0, 0, 0));
                 }
@@ -623,7 +624,7 @@ namespace GARVIVEX.HydroNav.Control
         public void Init(Rectangle region, int grid) //准备绘图前的初始化 主要是网格布局
         {
             //换算每像素所代表的水深值
-            _pixelPerMeter = region.Height / Common.TicksTable[tableIndex] / gridNum;
+            _pixelPerMeter = region.Height / Common.TicksTable[tableIndex] / grid;
             rec = region;
             gridNum = grid;
         }
@@ -953,10 +954,11 @@ namespace GARVIVEX.HydroNav.Control
                 {
                     if (points.Points[i].Y >= region.Top && points.Points[i].Y <= region.Bottom)
                     {
-                        // The original record is read by the dot's index. After inserts or deletes
-                        // the index no longer lines up with _dep.Deps. Any exception ends the
-                        // selection early with a partial result.
-                        DepFile.Dep point = _dep.Deps[points.Points[i].Index];
+                        // The original record is the last one at or before the dot's time, since
+                        // after inserts or deletes the dot's index no longer lines up with
+                        // _dep.Deps; an inserted dot takes the record before it. Any exception ends
+                        // the selection early with a partial result.
+                        DepFile.Dep point = _dep.Deps.FindLast(d => d.DateTime <= points.Points[i].DT);
                     double latitude; double longitude; //底部改正后的经纬度
                     // Southern and western hemispheres are given negative signs before projection.
                     if (point.LatHem == "S")
@@ -977,7 +979,7 @@ namespace GARVIVEX.HydroNav.Control
                     }
                         CoordinatesConverter.ConvertToProjectCoordinate(latitude, longitude, point.Height, ref ttmplat, ref tmplng, ref hResult);
                         CoordinatesConverter.CorrectCoordinate(ttmplat, tmplng, hResult, point.Azimuth, _dep.AntennaToBottom,
-                             _dep.Antenna_x, _dep.Antenna_y, _dep.Antenna_h, _dep.FixedError_x, _dep.FixedError_y, _dep.FixedError_y,
+                             _dep.Antenna_x, _dep.Antenna_y, _dep.Antenna_h, _dep.FixedError_x, _dep.FixedError_y, _dep.FixedError_h,
                              out xResult, out yResult, out hResult);
                         selection.Add(new Point2D(xResult, yResult));
                         selectionIndex.Add(points.Points[i]);
@@ -1003,7 +1005,7 @@ namespace GARVIVEX.HydroNav.Control
             double xResult = 0, tmplat = 0, tmplng = 0, yResult = 0, hResult = 0;
             try
             {
-                DepFile.Dep p = _dep.Deps[point.Index];
+                DepFile.Dep p = _dep.Deps.FindLast(d => d.DateTime <= point.DT);
                     double latitude; double longitude; //底部改正后的经纬度
                     if (p.LatHem == "S")
                     {
@@ -1024,7 +1026,7 @@ namespace GARVIVEX.HydroNav.Control
                     CoordinatesConverter.ConvertToProjectCoordinate(latitude, longitude, p.Height, ref xResult, 
                         ref tmplat, ref tmplng);
                     CoordinatesConverter.CorrectCoordinate(xResult, tmplat, tmplng, p.Azimuth, _dep.AntennaToBottom,
-                       _dep.Antenna_x, _dep.Antenna_y, _dep.Antenna_h, _dep.FixedError_x, _dep.FixedError_y, _dep.FixedError_y,
+                       _dep.Antenna_x, _dep.Antenna_y, _dep.Antenna_h, _dep.FixedError_x, _dep.FixedError_y, _dep.FixedError_h,
                        out xResult, out yResult, out hResult);
                     selection.Add(new Point2D(xResult, yResult));
                     selectionIndex.Add(point);
@@ -1249,6 +1251,7 @@ namespace GARVIVEX.HydroNav.Control
                     p.FlowVelocity, p.FlowDirection, p.LineDistance, p.TrackDistance, p.TrackDirection,
                     p.A, p.B, p.C, p.D);
                 _depDotList.Insert(index, tmpPoint);
+                _rawDepTempList.Insert(index, tmpPoint);
                 hasEdited = true;
                 HasBuffer = true;
             }

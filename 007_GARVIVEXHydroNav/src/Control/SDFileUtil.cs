@@ -75,7 +75,7 @@ namespace GARVIVEX.HydroNav.Control
         /// </summary>
         public void Init(Rectangle region, int grid)
         {
-            _pixelPerMeter = region.Height / ticks[tableIndex - 6] / gridNum;//grid = 5
+            _pixelPerMeter = region.Height / ticks[tableIndex - 6] / grid;//grid = 5
             rec = region;
             gridNum = grid;
         }
