@@ -48,12 +48,48 @@ namespace HydroNav.Tests
             Assert.Equal(new double[] { 2.5, 3.0, 3.5 }, util.DepDotList.ConvertAll(p => p.Y));
             Assert.Equal("gj000002", util.DepDotList[1].ID);
 
+            // A line whose times run past midnight keeps its order.
+            DepFile night = ReadLine();
+            night.Deps[0].DateTime = new DateTime(2024, 5, 1, 23, 59, 59);
+            util.Load(night, false);
+            Assert.Equal(new double[] { 0, 36002, 36003 }, util.DepDotList.ConvertAll(p => p.X));
+
             // A line needs two soundings; the refusal speaks the configured language.
             DepFile one = ReadLine();
             one.Deps.RemoveRange(1, 2);
             SystemConfig.Config.Lang = "en-US";
             Assert.Equal("No data found.", Assert.Throws<Exception>(() => util.Load(one, false)).Message);
             Assert.False(util.Existed);
+        }
+
+        [Fact]
+        public void APointInsertedInALineIsSelectedAndDeletedWithItsNeighbours()
+        {
+            List<Point2D> Select(DepFileUtil line)
+            {
+                var selection = new List<Point2D>();
+                line.ParseData(0, 0.01, Point.Empty, 1);
+                line.SetSelection(new Rectangle(50, 0, 200, 100), selection);
+                return selection;
+            }
+            DepFileUtil plain = new DepFileUtil();
+            plain.Load(ReadLine(), false);
+            plain.Init(new Rectangle(30, 0, 200, 100), 10);
+            List<Point2D> second = Select(plain);
+
+            // Ten grid cells of 1 m in 100 px: a click 50 px down inserts a 5 m sounding at 0.5 s.
+            DepFileUtil util = new DepFileUtil();
+            util.Load(ReadLine(), false);
+            util.Init(new Rectangle(30, 0, 200, 100), 10);
+            util.GetTimeAndDepthByMouseLocation(1, new Point(80, 50), 0.01, 0);
+            Assert.Equal(5, util.DepDotList[1].Y, 6);
+            List<Point2D> selected = Select(util);
+            Assert.Equal(3, selected.Count);
+            Assert.Equal(second[0].X, selected[1].X);
+            Assert.Equal(second[0].Y, selected[1].Y);
+            util.DeleteSelection();
+            Assert.Equal(new[] { "gj000001" }, util.DepDotList.ConvertAll(p => p.ID));
+            Assert.Equal(util.DepDotList, util.RawDepTempList);
         }
 
         [Fact]

@@ -288,9 +288,12 @@ namespace HydroNav.Tests
             var points = ShapeDataManager.Instance.PointLib;
             points.Clear();
             SystemConfig.Config.UnitFeet = true;
+            SystemConfig.Config.PilingValue = "0.3";
             var form = Open(new FormMain.FormCoordinate());
             try
             {
+                // The tolerance, kept in metres, is shown in feet and stays the same.
+                Assert.Equal(0.3, double.Parse(SystemConfig.Config.PilingValue), 3);
                 foreach (var (plane, b, l) in new[] { (true, "3280.8399", "6561.6798"), (false, "30°00'00", "120°00'00") })
                 {
                     Field<RadioButton>(form, plane ? "radioButton_XYH" : "radioButton_BLH").Checked = true;
@@ -427,6 +430,12 @@ namespace HydroNav.Tests
             Assert.Contains("P2", File.ReadAllText(Path.Combine(result, name + ".dxf")));
             File.Delete(htt);
             form.Close();
+            // A custom format file that can't be read, nor written over, is refused once.
+            string config = AppDomain.CurrentDomain.BaseDirectory + "CustomConfig.xml";
+            File.WriteAllText(config, "<CustomConfig");
+            using (new FileStream(config, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.ThrowsAny<Exception>(() => CustomConfig.LoadCustomConfig());
+            File.Delete(config);
         }
 
         [Fact]
@@ -509,6 +518,12 @@ namespace HydroNav.Tests
             FileAnswer = file;
             Messages(() => Do(form, "btOpenFile_Click"));
             PColorDataManager.CreateTriangOverFlag = true;
+            // The wait popup closes once the job is done, even when that is before its thread runs.
+            Func<System.Threading.Thread> wait = () => (System.Threading.Thread)typeof(MessageBoxEx).GetField("threadTriangulate", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(wait().Join(3000));
+            MessageBoxEx.ShowTriangulate();
+            PColorDataManager.CreateTriangOverFlag = true;
+            Assert.True(wait().Join(3000));
             Assert.Equal(3, PColorDataManager.Instance.DcList.Count);
             Assert.Equal(3400000, PColorDataManager.Instance.DcList[0].X);
             Assert.Equal(500000, PColorDataManager.Instance.DcList[0].Y);
@@ -565,6 +580,22 @@ namespace HydroNav.Tests
             item(root.Nodes[0].Nodes[1].Nodes[0], 2).PerformClick();
             Assert.Single(((Node)Boat[1]).Children);
             Assert.Single(root.Nodes[0].Nodes[1].Nodes);
+            // The unmanned boat's dialog opens at each double-click.
+            int shown = 0;
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.OfType<GARVIVEX.HydroNav.UI.FormUnmannedBoatSetting>().Where(f => f.Visible).ToList())
+                {
+                    shown++;
+                    f.Close();
+                }
+            };
+            closer.Start();
+            for (int i = 0; i < 2; i++)
+                form.GetType().GetMethod("set", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { root.Nodes[2].Nodes[0].Nodes[0] });
+            closer.Dispose();
+            Assert.Equal(2, shown);
             form.Close();
         }
 
@@ -665,6 +696,10 @@ namespace HydroNav.Tests
         {
             Setup();
             var form = Open(new FormMain.FormBoatSetting(new Point(0, 0), Boat));
+            // The built-in shapes head the list and their names can't be taken.
+            Assert.Equal(new[] { "Normal", "GalvorioNo5" }, Field<ListBox>(form, "listBox").Items.Cast<string>().Take(2));
+            Field<TextBox>(form, "textBox_BoatName").Text = "Normal";
+            Assert.Equal(new[] { GARVIVEX.HydroNav.Common.Properties.Resources.MsgCannotCover }, Messages(() => Do(form, "buttonSave_Click")));
             Do(form, "buttonNew_Click");
             Field<TextBox>(form, "textBoxpX").Text = "20000";
             Field<TextBox>(form, "textBoxpY").Text = "0";
@@ -679,6 +714,7 @@ namespace HydroNav.Tests
             Field<TextBox>(form, "textBox_BoatName").Text = name;
             Assert.Empty(Messages(() => Do(form, "buttonSave_Click")));
             Assert.Contains(name, Field<ListBox>(form, "listBox").Items.Cast<string>());
+            Assert.Equal("Normal", Field<ListBox>(form, "listBox").Items[0]);
             string shp = Path.Combine(Field<string>(form, "dir"), name + ".shp");
             Assert.True(File.Exists(shp) || File.Exists(Field<string>(form, "dir") + name + ".shp"));
             form.Close();
@@ -730,6 +766,15 @@ namespace HydroNav.Tests
                 Assert.Equal(latHem, form.DepData.Deps[0].LatHem);
                 Assert.Equal(0.5236, form.DepData.Deps[0].Latitude, 3);
             }
+            // A slope across the track is met within the opening angle the depth leaves, as along it.
+            double Tilt(double pitchTerr, double rollTerr)
+            {
+                var input = new inputinfo_t { kangle = 0.2, s = 250 };
+                var output = new outputinfo_t();
+                DeepCorrectCore.CompensateTerrain(0, ref input, ref output, pitchTerr, rollTerr);
+                return output.A;
+            }
+            Assert.Equal(Tilt(0.3, 0), Tilt(0, 0.3), 9);
         }
     }
 }

@@ -105,6 +105,12 @@ namespace HydroNav.Tests
                 layer.Draw(g);
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(100, 100).ToArgb());
             }
+            // Points loaded since: the next one is numbered after the highest in the library.
+            ShapeDataManager.Instance.PointLib.Add(new GeoPoint("P00050", 0, 0, 0, true, Color.Red, 1, true));
+            BaseDrawLayer.Instance.DrawMode = EmDrawMode.DRAW_POINT;
+            canvas.LayerManager.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 120, 120, 0));
+            BaseDrawLayer.Instance.DrawMode = EmDrawMode.DRAW_NULL;
+            Assert.Equal("P00051", ShapeDataManager.Instance.PointLib[2].ID);
         }
 
         [Fact]
