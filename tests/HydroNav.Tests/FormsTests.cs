@@ -531,6 +531,8 @@ namespace HydroNav.Tests
             FileAnswer = file + ".dms";
             File.WriteAllLines(FileAnswer, new[] { "1,31°00'00\",121°00'00\",-5.5" });
             Messages(() => Do(form, "btOpenFile_Click"));
+            PColorDataManager.CreateTriangOverFlag = true;
+            Assert.True(wait().Join(3000));
             double x = 0, y = 0, h = 0;
             CoordinatesConverter.ConvertToProjectCoordinate(31 * Math.PI / 180, 121 * Math.PI / 180, -5.5, ref x, ref y, ref h);
             Assert.Equal(x, PColorDataManager.Instance.DcList[0].X, 6);
