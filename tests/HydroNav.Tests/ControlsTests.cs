@@ -65,6 +65,13 @@ namespace HydroNav.Tests
         [Fact]
         public void APointInsertedInALineIsSelectedAndDeletedWithItsNeighbours()
         {
+            DepFileUtil Line()
+            {
+                DepFileUtil line = new DepFileUtil();
+                line.Load(ReadLine(), false);
+                line.Init(new Rectangle(30, 0, 200, 100), 10);
+                return line;
+            }
             List<Point2D> Select(DepFileUtil line)
             {
                 var selection = new List<Point2D>();
@@ -72,15 +79,10 @@ namespace HydroNav.Tests
                 line.SetSelection(new Rectangle(50, 0, 200, 100), selection);
                 return selection;
             }
-            DepFileUtil plain = new DepFileUtil();
-            plain.Load(ReadLine(), false);
-            plain.Init(new Rectangle(30, 0, 200, 100), 10);
-            List<Point2D> second = Select(plain);
+            List<Point2D> second = Select(Line());
 
             // Ten grid cells of 1 m in 100 px: a click 50 px down inserts a 5 m sounding at 0.5 s.
-            DepFileUtil util = new DepFileUtil();
-            util.Load(ReadLine(), false);
-            util.Init(new Rectangle(30, 0, 200, 100), 10);
+            DepFileUtil util = Line();
             util.GetTimeAndDepthByMouseLocation(1, new Point(80, 50), 0.01, 0);
             Assert.Equal(5, util.DepDotList[1].Y, 6);
             List<Point2D> selected = Select(util);
